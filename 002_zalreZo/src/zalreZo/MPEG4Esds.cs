@@ -1,0 +1,56 @@
+using System.IO;
+using weldaniaGlobal;
+
+namespace zalreZo
+{
+    public class MPEG4Esds
+    {
+        private byte _Version;
+        public byte Version
+        {
+            get { return _Version; }
+        }
+        private int _Flags;
+        public int Flags
+        {
+            get { return _Flags; }
+        }
+        private uint _MaxBitrate;
+        public uint MaxBitrate
+        {
+            get { return _MaxBitrate; }
+        }
+        private uint _AvgBitrate;
+        public uint AvgBitrate
+        {
+            get { return _AvgBitrate; }
+        }
+
+        public MPEG4Esds(byte[] prmRawData)
+        {
+            MemoryStream s = new MemoryStream(prmRawData);
+            _Version = (byte)s.ReadByte();
+            byte[] flags = new byte[3];
+            s.Read(flags, 0, flags.Length);
+            _Flags = (flags[0] << 16) | (flags[1] << 8) | flags[2];
+            byte esDescriptorTag = (byte)s.ReadByte();
+            byte esDescriptorSize = (byte)(s.ReadByte() / 0x08);
+            s.Position = esDescriptorSize;
+            byte esdID = (byte)s.ReadByte();
+            byte esdFlagsPriority = (byte)s.ReadByte();
+            byte esdDecoderConfigTag = (byte)s.ReadByte();
+            byte esdDecoderConfigSize = (byte)s.ReadByte();
+            byte[] esdUnknown2 = new byte[2];
+            s.Read(esdUnknown2, 0, esdUnknown2.Length);
+            uint esdTypes = (uint)(esdUnknown2[0] << 8) + esdUnknown2[1];
+
+            byte[] esdMaxBitrate = new byte[4];
+            s.Read(esdMaxBitrate, 0, esdMaxBitrate.Length);
+            _MaxBitrate = weldaniaBitConverter.BE.ToUInt32(esdMaxBitrate) / 1000;
+
+            byte[] esdAvgBitrate = new byte[4];
+            s.Read(esdAvgBitrate, 0, esdAvgBitrate.Length);
+            _AvgBitrate = weldaniaBitConverter.BE.ToUInt32(esdAvgBitrate) / 1000;
+        }
+    }
+}
