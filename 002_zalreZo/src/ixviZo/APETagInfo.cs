@@ -121,10 +121,10 @@ namespace ixviZo
         private List<Image> _Covers = new List<Image>();
 
 
-        public APETagInfo(List<yacibAPE.APETagItem> prmListAPETagItem)
+        public APETagInfo(List<weldaniaAPE.APETagItem> prmListAPETagItem)
         {
 
-            foreach (yacibAPE.APETagItem TagItem in prmListAPETagItem)
+            foreach (weldaniaAPE.APETagItem TagItem in prmListAPETagItem)
             {
                 // Keys match regardless of case, and unknown keys are ignored. Repeated keys
                 // overwrite the single-value fields but append to the list fields.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using yacibGlobal;
+using weldaniaGlobal;
 
 namespace landeNo
 {

@@ -121,7 +121,7 @@ namespace norveVex
 
                                     // Duration comes from the frame count. For example, 10,000
                                     // frames * 1152 samples / 44,100 Hz is about 261.2 s.
-                                    seconds = ((ulong)_XingHeader.NumberOfFrames * _MPEGRawFirstFrame.SamplePerFrame) / (double)frequency;
+                                    seconds = ((ulong)_XingHeader.NumberOfFrames * (ulong)_MPEGRawFirstFrame.SamplePerFrame) / (double)frequency;
                                     bitrate = _XingHeader.NumberOfBytes * 8 / (seconds);
 
                                     if (_XingHeader.HasLame)
@@ -141,7 +141,7 @@ namespace norveVex
                                 _VbriHeader = new VbriHeader(_MPEGRawFirstFrame.RawFrame);
                                     if (_VbriHeader.HasVbri)
                                     {
-                                        seconds = ((ulong)_VbriHeader.NumberOfFrames * _MPEGRawFirstFrame.SamplePerFrame) / (double)frequency;
+                                        seconds = ((ulong)_VbriHeader.NumberOfFrames * (ulong)_MPEGRawFirstFrame.SamplePerFrame) / (double)frequency;
                                         //Vbriのバイト数はID3が含まれているので、こちらの計算を使用する
                                         bitrate = _VbriHeader.NumberOfBytes * 8 / (seconds);
 

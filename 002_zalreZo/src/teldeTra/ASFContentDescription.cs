@@ -97,7 +97,7 @@ namespace teldeTra {
                 Array.Copy(prmRawData, 10, lTitle, 0, lTitle.Length);
                 // Encoding.Unicode reads UTF-16 little-endian, so a length of 6 gives three
                 // characters.
-                this._Title = yacibGlobal.Global.RemoveNullChar(System.Text.Encoding.Unicode.GetString(lTitle));
+                this._Title = weldaniaGlobal.Global.RemoveNullChar(System.Text.Encoding.Unicode.GetString(lTitle));
             }
 
             // Authorを切り出し
@@ -108,7 +108,7 @@ namespace teldeTra {
                            lAuthor,
                            0,
                            lAuthor.Length);
-                this._Author = yacibGlobal.Global.RemoveNullChar(System.Text.Encoding.Unicode.GetString(lAuthor));
+                this._Author = weldaniaGlobal.Global.RemoveNullChar(System.Text.Encoding.Unicode.GetString(lAuthor));
             }
 
             // Copyrightを切り出し
@@ -119,7 +119,7 @@ namespace teldeTra {
                            lCopyright,
                            0,
                            lCopyright.Length);
-                this._Copyright = yacibGlobal.Global.RemoveNullChar(System.Text.Encoding.Unicode.GetString(lCopyright));
+                this._Copyright = weldaniaGlobal.Global.RemoveNullChar(System.Text.Encoding.Unicode.GetString(lCopyright));
             }
 
             // Descriptionを切り出し
@@ -130,7 +130,7 @@ namespace teldeTra {
                            lDescription,
                            0,
                            lDescription.Length);
-                this._Description = yacibGlobal.Global.RemoveNullChar(System.Text.Encoding.Unicode.GetString(lDescription));
+                this._Description = weldaniaGlobal.Global.RemoveNullChar(System.Text.Encoding.Unicode.GetString(lDescription));
             }
 
             // Ratingを切り出し
@@ -144,7 +144,7 @@ namespace teldeTra {
                     _CopyrightLength +
                     _DescriptionLength, lRating,
                     0, lRating.Length);
-                this._Rating = yacibGlobal.Global.RemoveNullChar(System.Text.Encoding.Unicode.GetString(lRating));
+                this._Rating = weldaniaGlobal.Global.RemoveNullChar(System.Text.Encoding.Unicode.GetString(lRating));
             }
         }
 
