@@ -26,7 +26,7 @@ namespace zalnoTec
             string tFileInput = dataGridViewFiles.Rows[_CurrentFileIndex].Cells[ColumnFileInfoFilePath.Index].Tag.ToString();
             // The converter writes to one fixed temp name under the startup folder, with the
             // extension of the chosen output type. Only one file can be converted at a time.
-            string tFileOutput = string.Format("{0}\\yacibTempOutput.{1}", Application.StartupPath, comboBoxOutputFileType.SelectedValue);
+            string tFileOutput = string.Format("{0}\\weldaniaTempOutput.{1}", Application.StartupPath, comboBoxOutputFileType.SelectedValue);
             FileInfo tFileOutputInfo = new FileInfo(tFileOutput);
             // A missing or zero-length temp file counts as an encoding failure, and
             // _EncodingMessage is reported instead.

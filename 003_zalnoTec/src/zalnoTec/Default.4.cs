@@ -8,15 +8,12 @@ using System.Diagnostics;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using weldaniaATL;
 using norveVex;
 using ixviZo;
 using landeNo;
 using teldeTra;
 using veldaTor;
-using weldaniaDatagridview;
-using weldaniaDialog;
-using weldaniaSerializer;
+using lorraRix;
 
 #endregion
 

@@ -260,5 +260,7 @@ namespace zalnoTec
         private bool _ArtworkSize;
         private int _ArtworkSizeWidth;
         private int _ArtworkSizeHeight;
+        private bool _CheckForUpdates;
+        private System.Collections.Generic.List<string> _ListFiles = new System.Collections.Generic.List<string>();
     }
 }

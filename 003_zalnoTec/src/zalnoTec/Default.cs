@@ -11,6 +11,76 @@ namespace zalnoTec
 
     public partial class Default : Form
     {
+        public Default()
+        {
+            InitializeComponent();
+        }
+
+        #region -> Load, Closing <-
+
+        private void Default_Load(object sender, EventArgs e)
+        {
+            // The lists are bound before the output type, whose change handler resets the tabs.
+            TabMp3Fill();
+            TabMp4FaacFill();
+            TabMp4NeroFill();
+            TabWavFill();
+            ComboBoxID3v2VersionFill();
+            ComboBoxOutputFileTypeFill();
+
+            ReadSoftwareConfig();
+
+            UpdateStatusStripFilesInfo();
+
+            if (_CheckForUpdates)
+            {
+                backgroundWorkerCheckForUpdate.RunWorkerAsync();
+            }
+        }
+
+        /// <summary>
+        /// A running add is canceled and a running conversion is canceled first, then asked about,
+        /// before the settings are saved.
+        /// </summary>
+        private void Default_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (_AddRunning)
+            {
+                _AddCanceled = true;
+                // Prevents closing 
+                e.Cancel = true;
+                return;
+            }
+
+            if (_ProcessRunning)
+            {
+                if (!_ProcessCanceled)
+                {
+                    cancelToolStripMenuItem_Click(sender, EventArgs.Empty);
+                    // Prevents closing 
+                    e.Cancel = true;
+                    return;
+                }
+
+                DialogResult d1 = MessageBox.Show(this, "Process is running.\nAre you sure you want to quit?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                if (d1 != DialogResult.Yes)
+                {
+                    // Prevents closing 
+                    e.Cancel = true;
+                    return;
+                }
+
+                processCaller.StdErrReceived -= new DataReceivedHandler(WriteStreamInfo);
+                processCaller.StdOutReceived -= new DataReceivedHandler(WriteStreamInfo);
+                processCaller.Completed -= new EventHandler(ProcessCompletedOrCanceled);
+                processCaller.Cancelled -= new EventHandler(ProcessCompletedOrCanceled);
+            }
+
+            SaveConfigFile();
+        }
+
+        #endregion
+
         #region -> DataGridViewFiles Elapsed <-
 
         private void timerDataGridElapsed_Tick(object sender, EventArgs e)
@@ -18,6 +88,24 @@ namespace zalnoTec
             DateTime DateTimeEnd = DateTime.Now;
             TimeSpan TimeSpanResult = DateTimeEnd - _AddStartDateTime;
             labelDataGridViewLoadingElapsedTime.Text = Methods.TimeSpanToString(TimeSpanResult);
+        }
+
+        #endregion
+
+        #region -> Process Elapsed <-
+
+        private void timerFileElapsed_Tick(object sender, EventArgs e)
+        {
+            DateTime DateTimeEnd = DateTime.Now;
+            TimeSpan TimeSpanResult = DateTimeEnd - _FileStartDateTime;
+            labelFileElapsed.Text = Methods.TimeSpanToString(TimeSpanResult);
+        }
+
+        private void timerAllElapsed_Tick(object sender, EventArgs e)
+        {
+            DateTime DateTimeEnd = DateTime.Now;
+            TimeSpan TimeSpanResult = DateTimeEnd - _ProcessStartDateTime;
+            labelAllElapsed.Text = Methods.TimeSpanToString(TimeSpanResult);
         }
 
         #endregion

@@ -131,6 +131,7 @@ namespace zalnoTec {
         public static bool ColumnTagInfoCopyright = true;
         public static bool ColumnTagInfoEncoded = false;
         public static bool ColumnTagInfoComments = true;
+        public static bool ColumnSoftwareInfoInput = true;
 
         /// <summary>
         /// Index 1 is "Good" in FLVDetector.Quality.

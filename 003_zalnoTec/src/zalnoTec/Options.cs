@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Configuration;
 using System.IO;
-using SoftwareOptions;
-using SoftwareOptions.Metadata;
-using SoftwareOptions.DataGridView;
-using SoftwareOptions.Encdec.Mp3.ID3;
+using OptionItem = zalnoTec.SoftwareOptions.OptionItem;
+using ID3v2 = zalnoTec.SoftwareOptions.Encdec.Mp3.ID3.ID3v2;
 
 namespace zalnoTec
 {
@@ -237,8 +235,8 @@ namespace zalnoTec
         }
 
         /// <summary>
-        /// Positions 1, 9, 10 and 27 are DIRECTORY, GENRE, YEAR and REPLAY_GAIN in
-        /// DataGridView.Columns. Every other column is checked.
+        /// Positions 1, 9, 10 and 27 are FilePath, Description, Tags and Encoded in
+        /// SoftwareOptions.DataGridView.Columns. Every other column is checked.
         /// </summary>
         private void buttonColumnsDefault_Click(object sender, EventArgs e)
         {

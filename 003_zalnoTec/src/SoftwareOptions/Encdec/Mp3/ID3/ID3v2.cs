@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SoftwareOptions.Encdec.Mp3.ID3.ID3v2;
 
 namespace SoftwareOptions.Encdec.Mp3.ID3
 {
