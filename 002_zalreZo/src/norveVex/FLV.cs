@@ -204,10 +204,10 @@ namespace norveVex
                                                 #endregion
                                             case 3: // 3 = Object type
                                                 #region 3 = Object type
-                                                // Object and ECMA array bodies are read up to and
-                                                // including the first 00 00 09 end marker. That
-                                                // marker can also occur inside a value, which would
-                                                // end the body early.
+                                                // Object bodies are read up to and including the
+                                                // first 00 00 09 end marker. That marker can also
+                                                // occur inside a value, which would end the body
+                                                // early.
                                                 List<byte> tagObjectRawData = new List<byte>();
 
                                                 while (memoryStream.Position < memoryStream.Length)
@@ -235,27 +235,14 @@ namespace norveVex
                                                 #endregion
                                             case 8: // 8 = ECMA array
                                                 #region 8 = ECMA array
-                                                // The 4-byte ECMA element count is skipped. Parsing
-                                                // relies only on the end marker.
+                                                // The 4-byte ECMA element count is skipped. The
+                                                // array is the last value of onMetaData, so it runs
+                                                // to the end of the tag, end marker included.
                                                 byte[] arrayBuffer = new byte[4];
                                                 memoryStream.Read(arrayBuffer, 0, arrayBuffer.Length);
 
-                                                List<byte> tagECMAArrayRawData = new List<byte>();
-
-                                                while (memoryStream.Position < memoryStream.Length)
-                                                {
-                                                    tagECMAArrayRawData.Add((byte)memoryStream.ReadByte());
-
-                                                    if (tagECMAArrayRawData.Count > 2 &&
-                                                        tagECMAArrayRawData[tagECMAArrayRawData.Count - 3] == 0 &&
-                                                        tagECMAArrayRawData[tagECMAArrayRawData.Count - 2] == 0 &&
-                                                        tagECMAArrayRawData[tagECMAArrayRawData.Count - 1] == 9)
-                                                    {
-                                                        break;
-                                                    }
-                                                }
-
-                                                dataBuffer = tagECMAArrayRawData.ToArray();
+                                                dataBuffer = new byte[memoryStream.Length - memoryStream.Position];
+                                                memoryStream.Read(dataBuffer, 0, dataBuffer.Length);
                                                 
                                                 break;
                                                 #endregion

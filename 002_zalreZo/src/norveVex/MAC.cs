@@ -234,7 +234,7 @@ namespace norveVex
                         _Duration = TimeSpan.FromMilliseconds((totalSamples * 1000) / _SampleRate);
 
                         //Calcular bitrate
-                        double totalBits = (double)(_FileInfo.Length + APE.HasAPE(_FileInfo.FullName) + ID3v1.HasTag(_FileInfo.FullName)) * 8.0;
+                        double totalBits = (double)(_FileInfo.Length - APE.HasAPE(_FileInfo.FullName) - ID3v1.HasTag(_FileInfo.FullName)) * 8.0;
                         _Bitrate = (int)Math.Round((totalBits / _Duration.TotalSeconds) / 1000, 0);
                     }
                     else

@@ -127,17 +127,14 @@ namespace norvoLor
 
                 byte lastByte = (byte)ms.ReadByte();
                 // Bits per sample is 5 bits holding the value minus one: the low bit of the third
-                // byte is the top bit, the high nibble of the next byte the rest. The +1 is added
-                // only to the nibble, so the top bit is not offset.
-                _BitsPerSample = (((rate_channels_bitspersample_totalsamples_first_chunk_raw_data[2]) & 0x01) << 4) | ((((lastByte) >> 4) & 0x0F) + 1);
+                // byte is the top bit, the high nibble of the next byte the rest.
+                _BitsPerSample = ((((rate_channels_bitspersample_totalsamples_first_chunk_raw_data[2]) & 0x01) << 4) | (((lastByte) >> 4) & 0x0F)) + 1;
 
                 // 4 bytes TotalSamples
                 byte[] totalSamplesBytes = new byte[4];
                 ms.Read(totalSamplesBytes, 0, totalSamplesBytes.Length);
-                // Total samples is 36 bits: the low nibble of lastByte is the top 4 bits, but here
-                // it is OR-ed in unshifted as the low bits, and the int shifts can sign-extend
-                // when byte 0 is 128 or more.
-                _TotalSamples = (lastByte & 0x0F) | totalSamplesBytes[0] << 24 | totalSamplesBytes[1] << 16 | totalSamplesBytes[2] << 8 | totalSamplesBytes[3];
+                // Total samples is 36 bits: the low nibble of lastByte is the top 4 bits.
+                _TotalSamples = (long)(lastByte & 0x0F) << 32 | (long)totalSamplesBytes[0] << 24 | totalSamplesBytes[1] << 16 | totalSamplesBytes[2] << 8 | totalSamplesBytes[3];
 
                 // A sample rate of 0 gives an infinite or NaN duration, and the bitrate then comes
                 // from dividing by it.

@@ -650,10 +650,9 @@ namespace veldaTor
 
             foreach (OGGVorbisCommentItem item in items)
             {
-                // Each item's 4-byte length prefix comes from item.Length, while the bytes that
-                // follow are built here from Key and Value.
-                li.AddRange(BitConverter.GetBytes(item.Length));
-                li.AddRange(Encoding.UTF8.GetBytes(String.Format("{0}={1}", item.Key, item.Value)));
+                byte[] bItem = Encoding.UTF8.GetBytes(String.Format("{0}={1}", item.Key, item.Value));
+                li.AddRange(BitConverter.GetBytes(bItem.Length));
+                li.AddRange(bItem);
             }
 
             // add: block

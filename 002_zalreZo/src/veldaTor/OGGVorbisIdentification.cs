@@ -122,9 +122,10 @@ namespace veldaTor
                     _BitrateMode = "VBR";
 
                 _BlockSize = prmRawData[28];
-                // Each nibble is a power of two exponent: 0xB8 gives 2^11 = 2048 and 2^8 = 256.
-                _BlockSize0 = (uint)Math.Pow(2, (_BlockSize >> 4) & 0xf);
-                _BlockSize1 = (uint)Math.Pow(2, _BlockSize & 0xf);
+                // Each nibble is a power of two exponent, blocksize_0 in the low one: 0xB8 gives
+                // 2^8 = 256 and 2^11 = 2048.
+                _BlockSize0 = (uint)Math.Pow(2, _BlockSize & 0xf);
+                _BlockSize1 = (uint)Math.Pow(2, (_BlockSize >> 4) & 0xf);
 
                 _FramingFlag = prmRawData[29];
             }
