@@ -1,8 +1,14 @@
 using System;
+using System.Linq;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Xml;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace zalnoTec.Tests
 {
@@ -34,6 +40,52 @@ namespace zalnoTec.Tests
                     throw new InvalidOperationException(string.Format("{0} {1}: {2}", fileName, arguments, error));
                 }
             }
+        }
+
+        /// <summary>
+        /// Points the program at a zalnoTec.exe.config of its own, made from App.config with the
+        /// given "key=value" settings changed, and returns that folder. Update checks are off.
+        /// </summary>
+        public static string ProgramFolder(params string[] prmSettings)
+        {
+            string folder = NewFolder();
+            File.WriteAllText(Path.Combine(folder, "zalnoTec.exe"), string.Empty);
+            XmlDocument config = new XmlDocument();
+            config.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "zalnoTec.exe.config"));
+            foreach (string setting in new string[] { "checkBoxCheckForUpdates.Checked=False" }.Concat(prmSettings))
+            {
+                string[] keyValue = setting.Split(new char[] { '=' }, 2);
+                ((XmlElement)config.SelectSingleNode(string.Format("//add[@key='{0}']", keyValue[0]))).SetAttribute("value", keyValue[1]);
+            }
+            config.Save(Path.Combine(folder, "zalnoTec.exe.config"));
+            SoftwareProperties.ZalnoTecExe = Path.Combine(folder, "zalnoTec.exe");
+            return folder;
+        }
+
+        /// <summary>
+        /// A setting of the program's current zalnoTec.exe.config, as saved.
+        /// </summary>
+        public static string Setting(string prmKey)
+        {
+            XmlDocument config = new XmlDocument();
+            config.Load(SoftwareProperties.ZalnoTecExe + ".config");
+            return ((XmlElement)config.SelectSingleNode(string.Format("//add[@key='{0}']", prmKey))).GetAttribute("value");
+        }
+
+        /// <summary>
+        /// A form's control or field, by its name in the form's code.
+        /// </summary>
+        public static T Field<T>(object prmOwner, string prmName)
+        {
+            return (T)prmOwner.GetType().GetField(prmName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(prmOwner);
+        }
+
+        /// <summary>
+        /// Calls a form's private method, e.g. an event handler.
+        /// </summary>
+        public static object Call(object prmOwner, string prmName, params object[] prmArguments)
+        {
+            return prmOwner.GetType().GetMethod(prmName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(prmOwner, prmArguments);
         }
 
         public static int FreePort()

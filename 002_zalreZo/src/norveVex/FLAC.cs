@@ -20,7 +20,6 @@ namespace norveVex
         private FLACStreamInfo _StreamInfo;
         private FLACVorbisComments _VorbisComments;
         private List<OGGVorbisPictureItem> _Pictures = new List<OGGVorbisPictureItem>();
-        private byte[] _RawAudioData;
 
         #endregion
 
@@ -47,15 +46,6 @@ namespace norveVex
         public List<OGGVorbisPictureItem> Pictures
         {
             get { return _Pictures; }
-        }
-
-        /// <summary>
-        /// The frames from the end of the metadata to the end of the file; null unless
-        /// prmReadAudioData was set.
-        /// </summary>
-        public byte[] RawAudioData
-        {
-            get { return _RawAudioData; }
         }
 
         #endregion
@@ -118,12 +108,6 @@ namespace norveVex
                     // The bitrate needs the length of the frames, which start where the metadata
                     // ends.
                     _StreamInfo = new FLACStreamInfo(streamInfoBuffer, fileStream.Length - fileStream.Position);
-
-                    if (prmReadAudioData)
-                    {
-                        _RawAudioData = new byte[fileStream.Length - fileStream.Position];
-                        fileStream.Read(_RawAudioData, 0, _RawAudioData.Length);
-                    }
                 }
             }
             catch (Exception ex)
