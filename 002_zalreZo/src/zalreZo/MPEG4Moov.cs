@@ -96,26 +96,17 @@ namespace zalreZo
             }
         }
         /// <summary>
-        /// The rebuilt order is tracks first, then udta when metadata exists, then the other
-        /// top-level boxes.
+        /// The rebuilt order is the other top-level boxes first (mvhd among them, which players
+        /// need before the tracks), then tracks, then udta when metadata exists.
         /// </summary>
         public byte[] ToArray()
         {
             List<byte> _Moov = new List<byte>();
             _Moov.AddRange(new byte[4]);
             _Moov.AddRange(Encoding.ASCII.GetBytes("moov"));
-            foreach (MPEG4Trak mpegTrak in _Tracks)
-            {
-                _Moov.AddRange(mpegTrak.ToArray());
-            }
-            // udta is written only when metadata with an ilst is present.
-            if (_Meta != null && _Meta.Ilst != null)
-            {
-                _Moov.AddRange(UdtaToArray());
-            }
             foreach (MPEG4Box mpegBox in this._Moov.ListBoxes)
             {
-                // Old udta and trak boxes are skipped because they were written above; free boxes
+                // Old udta and trak boxes are skipped because they are written below; free boxes
                 // are dropped.
                 if (mpegBox.Type != "udta" && mpegBox.Type != "trak" && mpegBox.Type != "free")
                 {
@@ -125,6 +116,15 @@ namespace zalreZo
                     _Box.AddRange(mpegBox.RawData);
                     _Moov.AddRange(_Box);
                 }
+            }
+            foreach (MPEG4Trak mpegTrak in _Tracks)
+            {
+                _Moov.AddRange(mpegTrak.ToArray());
+            }
+            // udta is written only when metadata with an ilst is present.
+            if (_Meta != null && _Meta.Ilst != null)
+            {
+                _Moov.AddRange(UdtaToArray());
             }
             // The patched length includes the 8-byte moov header.
             byte[] byteMoovLength = weldaniaBitConverter.BE.GetBytes(_Moov.Count);
