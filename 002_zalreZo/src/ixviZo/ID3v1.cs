@@ -269,7 +269,9 @@ namespace ixviZo
                             _MainTag.Artist = Global.RemoveNullChar(Encoding.GetEncoding(28591).GetString(byterr, 33, 30));
                             _MainTag.Album = Global.RemoveNullChar(Encoding.GetEncoding(28591).GetString(byterr, 63, 30));
                             _MainTag.Year = Global.RemoveNullChar(Encoding.GetEncoding(28591).GetString(byterr, 93, 4));
-                            _MainTag.Comment = Global.RemoveNullChar(Encoding.GetEncoding(28591).GetString(byterr, 97, 30));
+                            // A zero at byte 125 ends a 28-byte comment (v1.1), so byte 126, the
+                            // track number, is not read as comment text.
+                            _MainTag.Comment = Global.RemoveNullChar(Encoding.GetEncoding(28591).GetString(byterr, 97, byterr[125] == 0 ? 28 : 30));
 
                             // After null chars are removed, a length of 28 or less means byte 126
                             // may hold a track number. Zero or 32 there is treated as no track

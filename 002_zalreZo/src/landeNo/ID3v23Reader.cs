@@ -1,14 +1,21 @@
-using System;
 using System.Collections.Generic;
 
 namespace landeNo
 {
-    // PLACEHOLDER: replaced by the ID3v2.3 work.
-    public class ID3v23Reader
+    /// <summary>
+    /// Reads ID3v2.3 frames as ID3v24Reader does; the frame sizes are plain 32-bit big-endian
+    /// numbers and the year frame is TYER.
+    /// </summary>
+    public class ID3v23Reader : ID3v24Reader
     {
-        public ID3v23Reader(List<byte> prmListFrameBuffer) { }
-        public ID3v2MainTag GetMainTag() { throw new NotImplementedException(); }
-        public ID3v2ExtendedTag GetExtendedTag() { throw new NotImplementedException(); }
-        public ID3v2ArtworkTag GetArtworkTag() { throw new NotImplementedException(); }
+        public ID3v23Reader(List<byte> prmListFrameBuffer) : base(prmListFrameBuffer)
+        {
+            _ListMainTagFrames[_ListMainTagFrames.IndexOf("TDRC")] = "TYER";
+        }
+
+        protected override int FrameSize(byte[] prmFrameSize)
+        {
+            return weldaniaGlobal.weldaniaBitConverter.BE.ToInt32(prmFrameSize);
+        }
     }
 }

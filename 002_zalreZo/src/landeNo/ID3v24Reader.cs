@@ -15,6 +15,14 @@ namespace landeNo
 
         public ID3v24Reader(List<byte> prmListFrameBuffer) { _ListFrameBuffer = prmListFrameBuffer; }
 
+        /// <summary>
+        /// ID3v2.4 frame sizes are syncsafe: 7 bits in each of the four bytes.
+        /// </summary>
+        protected virtual int FrameSize(byte[] prmFrameSize)
+        {
+            return ID3v2Properties.ID3v2TagSize4BytesToInt(prmFrameSize);
+        }
+
         public ID3v2MainTag GetMainTag()
         {
             ID3v2MainTag ID3v2MainTag = new ID3v2MainTag();
@@ -36,7 +44,7 @@ namespace landeNo
                         {
                             byteArray1 = new byte[4];
                             _ListFrameBuffer.CopyTo(i + 4, byteArray1, 0, 4);
-                            int TagSize = ID3v2Properties.ID3v2TagSize4BytesToInt(byteArray1);
+                            int TagSize = FrameSize(byteArray1);
 
                             byteArray1 = new byte[2];
                             _ListFrameBuffer.CopyTo(i + 8, byteArray1, 0, 2);
@@ -130,6 +138,7 @@ namespace landeNo
                                 break;
                             }
                         case "TDRC":
+                        case "TYER":
                             {
                                 byte Encoding = 0;
 
@@ -280,7 +289,7 @@ namespace landeNo
                         {
                             byteArray1 = new byte[4];
                             _ListFrameBuffer.CopyTo(i + 4, byteArray1, 0, 4);
-                            int TagSize = ID3v2Properties.ID3v2TagSize4BytesToInt(byteArray1);
+                            int TagSize = FrameSize(byteArray1);
 
                             byteArray1 = new byte[2];
                             _ListFrameBuffer.CopyTo(i + 8, byteArray1, 0, 2);
@@ -557,7 +566,7 @@ namespace landeNo
                             _ListFrameBuffer.CopyTo(i + 8, byteArray2, 0, 2);
                             Flags = (int)((byteArray2[0] << 8) | byteArray2[1]);
 
-                            int TagSize = ID3v2Properties.ID3v2TagSize4BytesToInt(byteArray1);
+                            int TagSize = FrameSize(byteArray1);
 
                             if (TagSize > 0) { if (_ListFrameBuffer.Count >= i + 10 + TagSize)
                                 {

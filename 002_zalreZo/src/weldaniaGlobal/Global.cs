@@ -15,9 +15,12 @@ namespace weldaniaGlobal
         #endregion
 
         #region Public Methods
+        /// <summary>
+        /// Also removes the byte order mark that UTF-16 text keeps when it is decoded with it.
+        /// </summary>
         public static string RemoveNullChar(this string prmText)
         {
-            return prmText.Replace("\0", string.Empty);
+            return prmText.Replace("\0", string.Empty).Replace("\uFEFF", string.Empty);
         }
 
         /// <summary>

@@ -17,11 +17,12 @@ namespace weldaniaGlobal
         }
 
         /// <summary>
-        /// Joins an integer part and a fraction part, e.g. 44100 and 0 give 44100.0, 1 and 5 give 1.5.
+        /// Joins the two 16-bit halves of a 16.16 fixed-point number, e.g. 44100 and 0 give 44100.0,
+        /// 1 and 32768 give 1.5.
         /// </summary>
         public static double FromTwoInt32(int prmIntegerPart, int prmFractionPart)
         {
-            return prmIntegerPart + prmFractionPart / Math.Pow(10, prmFractionPart.ToString().Length);
+            return prmIntegerPart + prmFractionPart / 65536d;
         }
         #endregion
 
