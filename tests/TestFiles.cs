@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 using Xunit;
 
@@ -86,6 +88,37 @@ namespace zalnoTec.Tests
         public static object Call(object prmOwner, string prmName, params object[] prmArguments)
         {
             return prmOwner.GetType().GetMethod(prmName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(prmOwner, prmArguments);
+        }
+
+        /// <summary>
+        /// Runs the action and answers every modal dialog it opens (a MessageBox, Results,
+        /// Update, ...) with the given result. Returns "caption: text" of each dialog, in order.
+        /// </summary>
+        public static List<string> Answer(DialogResult prmResult, Action prmAction)
+        {
+            List<string> dialogs = new List<string>();
+            HashSet<Form> answered = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && answered.Add(f)).ToList())
+                {
+                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    dialogs.Add(string.Format("{0}: {1}", form.Text, text == null ? string.Empty : text.GetValue(form)));
+                    form.DialogResult = prmResult;
+                }
+            };
+            timer.Start();
+            try
+            {
+                prmAction();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return dialogs;
         }
 
         public static int FreePort()
