@@ -397,6 +397,7 @@ namespace zalnoTec
     /// </summary>
     private void backgroundWorkerCheckForUpdate_DoWork(object sender, DoWorkEventArgs e)
     {
+      _NewVersion = null;
       SoftwareUpdate tmpSoftwareUpdate = new SoftwareUpdate(SoftwareProperties.ZalnoTecUpdateURL, out _ErrorMessage);
       if (_ErrorMessage == string.Empty)
       {
