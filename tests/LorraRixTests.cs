@@ -1,8 +1,6 @@
 using System;
 using System.IO;
-using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 using lorraRix;
 using Xunit;
 
@@ -13,27 +11,11 @@ namespace zalnoTec.Tests
         [Fact]
         public void SoftwareUpdateReadsVersionFromServedFile()
         {
-            int port = TestFiles.FreePort();
-            using (HttpListener listener = new HttpListener())
-            {
-                listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
-                listener.Start();
-                Thread server = new Thread(() =>
-                {
-                    HttpListenerContext context = listener.GetContext();
-                    byte[] body = new byte[] { 3, 0, 7, 0, 2, 0 };
-                    context.Response.OutputStream.Write(body, 0, body.Length);
-                    context.Response.Close();
-                });
-                server.Start();
+            string error;
+            SoftwareUpdate update = new SoftwareUpdate(TestFiles.ServeOnce(new byte[] { 3, 0, 7, 0, 2, 0 }), out error);
 
-                string error;
-                SoftwareUpdate update = new SoftwareUpdate(string.Format("http://127.0.0.1:{0}/Update/zalnoTec.update", port), out error);
-                server.Join();
-
-                Assert.Equal(string.Empty, error);
-                Assert.Equal(new Version(3, 7, 2, 0), update.Version);
-            }
+            Assert.Equal(string.Empty, error);
+            Assert.Equal(new Version(3, 7, 2, 0), update.Version);
         }
 
         [Fact]

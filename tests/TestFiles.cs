@@ -129,5 +129,27 @@ namespace zalnoTec.Tests
             listener.Stop();
             return port;
         }
+
+        /// <summary>
+        /// Serves the body once on a free loopback port, as the update server serves
+        /// zalnoTec.update, and returns that file's URL.
+        /// </summary>
+        public static string ServeOnce(byte[] prmBody)
+        {
+            HttpListener listener = new HttpListener();
+            string url = string.Format("http://127.0.0.1:{0}/", FreePort());
+            listener.Prefixes.Add(url);
+            listener.Start();
+            System.Threading.Thread server = new System.Threading.Thread(() =>
+            {
+                HttpListenerContext context = listener.GetContext();
+                context.Response.OutputStream.Write(prmBody, 0, prmBody.Length);
+                context.Response.Close();
+                listener.Close();
+            });
+            server.IsBackground = true;
+            server.Start();
+            return url + "Update/zalnoTec.update";
+        }
     }
 }
