@@ -730,9 +730,9 @@ namespace zalnoTec
 				{
 					if (pictureBox.Image != null)
 					{
-						// GetTempPath already ends in a separator, so this path holds a doubled
-						// backslash; Windows accepts it.
-						string tmpArtworkPath = string.Format("{0}\\{1}", Path.GetTempPath(), @"zalnoTecArtworkTemp.jpg");
+						// Path.Combine, because Image.Save hands the path to GDI+ as it is, where
+						// a backslash is no separator under Mono.
+						string tmpArtworkPath = Path.Combine(Path.GetTempPath(), @"zalnoTecArtworkTemp.jpg");
 						if (File.Exists(tmpArtworkPath)) File.Delete(tmpArtworkPath);
 						pictureBox.Image.Save(tmpArtworkPath, ImageFormat.Jpeg);
 						System.Diagnostics.Process.Start(tmpArtworkPath);
