@@ -106,7 +106,8 @@ namespace zalnoTec.Tests
         }
 
         /// <summary>
-        /// Answers Mono's open-file dialog with the given files, or its folder browser with a folder.
+        /// Answers Mono's open-file dialog with the given files, typed as a user types them, or its
+        /// folder browser with a folder, set on the dialog as choosing it in the tree does.
         /// </summary>
         private static void Choose(string prmPaths, Action prmAction)
         {
