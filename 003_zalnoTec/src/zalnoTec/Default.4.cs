@@ -329,8 +329,9 @@ namespace zalnoTec
       try
       {
         // The same executable is launched with a switch that opens the detector tool instead of
-        // this window.
-        Process.Start(SoftwareProperties.ZalnoTecExe, "/flvmp4detector");
+        // this window. The full path has the system's separators: Mono finds the started
+        // program's zalnoTec.exe.config (its binding redirects) only by such a path.
+        Process.Start(Path.GetFullPath(SoftwareProperties.ZalnoTecExe), "/flvmp4detector");
       }
       catch (Exception ex) 
       {

@@ -392,6 +392,8 @@ namespace zalnoTec
                 this.dataGridViewFiles.Rows[this._CurrentFileIndex].Cells[this.ColumnOutput.Index].Value = Methods.FileLengthToString(fiOutputFile.Length);
                 this.dataGridViewFiles.Rows[this._CurrentFileIndex].Cells[this.ColumnOutput.Index].Tag = fiOutputFile.Length.ToString();
                 this.dataGridViewFiles.Rows[this._CurrentFileIndex].Cells[this.ColumnOutputFile.Index].ToolTipText = strOutputFile;
+                // Mono raises no CellToolTipTextChanged
+                this.dataGridViewFiles_CellToolTipTextChanged(this.dataGridViewFiles, new DataGridViewCellEventArgs(this.ColumnOutputFile.Index, this._CurrentFileIndex));
                 this.richTextBoxProcessInfo.AppendText(string.Format("\nOutput = {0}", Methods.FileLengthToString(fiOutputFile.Length)));
                 this.richTextBoxProcessInfo.ScrollToCaret();
             }
@@ -498,6 +500,7 @@ namespace zalnoTec
                 this.dataGridViewFiles.Rows[x].Cells[this.ColumnOutput.Index].Value = string.Empty;
                 this.dataGridViewFiles.Rows[x].Cells[this.ColumnOutput.Index].Tag = string.Empty;
                 this.dataGridViewFiles.Rows[x].Cells[this.ColumnOutputFile.Index].ToolTipText = string.Empty;
+                this.dataGridViewFiles_CellToolTipTextChanged(this.dataGridViewFiles, new DataGridViewCellEventArgs(this.ColumnOutputFile.Index, x));
             }
         }
        

@@ -379,6 +379,7 @@ namespace zalnoTec
                                             {
                                                 fiOutput.MoveTo(strFullName);
                                                 this.dataGridViewFiles.SelectedRows[0].Cells[this.ColumnOutputFile.Index].ToolTipText = fiOutput.FullName;
+                                                this.dataGridViewFiles_CellToolTipTextChanged(this.dataGridViewFiles, new DataGridViewCellEventArgs(this.ColumnOutputFile.Index, this.dataGridViewFiles.SelectedRows[0].Index));
                                                 
                                             }
                                             else
