@@ -1,0 +1,94 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace zalnoTec.Tests
+{
+    public class DetectorTests
+    {
+        /// <summary>
+        /// Starts the detector with Firefox's cache under a test folder and detects. Mono gives
+        /// LocalApplicationData from XDG_DATA_HOME, read at each call (HOME is read once).
+        /// </summary>
+        static void Detect(Action<string> prmFillCache, Action<FLVMP4Detector> prmJob)
+        {
+            string data = TestFiles.NewFolder();
+            string cache = Path.Combine(data, "Mozilla", "Firefox", "Profiles", "x.default", "cache2", "entries");
+            Directory.CreateDirectory(cache);
+            prmFillCache(cache);
+            string oldData = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+            try
+            {
+                using (FLVMP4Detector form = new FLVMP4Detector())
+                {
+                    form.Show();
+                    Assert.Equal(new[] { "Firefox" }, TestFiles.Field<ListView>(form, "listViewBrowsers").Items.Cast<ListViewItem>().Select(i => i.Text));
+                    TestFiles.Call(form, "buttonDetect_Click", null, EventArgs.Empty);
+                    prmJob(form);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", oldData);
+            }
+        }
+
+        static void Flv(string prmPath)
+        {
+            TestFiles.Run("ffmpeg", string.Format("-v error -f lavfi -i testsrc=d=2:s=160x120 -f lavfi -i sine=d=2 -c:v flv -c:a libmp3lame -b:a 96k -f flv \"{0}\"", prmPath));
+        }
+
+        [Fact]
+        public void DetectListsFlvAndMp4FromTheBrowserCache()
+        {
+            TestFiles.ProgramFolder();
+            Detect(cache =>
+            {
+                Flv(Path.Combine(cache, "8A3F21B0"));
+                TestFiles.Run("ffmpeg", string.Format("-v error -f lavfi -i testsrc=d=3:s=160x120 -f lavfi -i sine=d=3 -c:v libx264 -c:a aac -f mp4 \"{0}\"", Path.Combine(cache, "5C2E9A7B.tmp")));
+                File.WriteAllText(Path.Combine(cache, "ABCDEF01"), "not a video");
+            }, form =>
+            {
+                DataGridView grid = TestFiles.Field<DataGridView>(form, "dataGridViewFiles");
+                string[] rows = grid.Rows.Cast<DataGridViewRow>().OrderBy(r => r.Cells[1].Value)
+                    .Select(r => string.Join(" ", r.Cells[1].Value, r.Cells[2].Value, r.Cells[4].Value, r.Cells[5].Value, r.Cells[6].Value != null)).ToArray();
+                Assert.Equal(new[] { "5C2E9A7B.tmp .mp4 00:00:03 69 kbps True", "8A3F21B0 .flv 00:00:02 93 kbps True" }, rows);
+            });
+        }
+
+        [Fact]
+        public void ConvertFlvToMp3()
+        {
+            string target = TestFiles.NewFolder();
+            TestFiles.ProgramFolder("labelTargetFolder.Text=" + target);
+            string oldPath = Environment.GetEnvironmentVariable("PATH");
+            // The program runs cmd.exe from PATH, as the start command sets it
+            Environment.SetEnvironmentVariable("PATH", Application.StartupPath + ":" + oldPath);
+            try
+            {
+                Detect(cache => Flv(Path.Combine(cache, "8A3F21B0")), form =>
+                {
+                    Assert.Equal(new[] { "Information: \nFinished \n\nSuccessfully: 1 \nFailed: 0" }, TestFiles.Answer(DialogResult.OK, () =>
+                    {
+                        TestFiles.Call(form, "buttonConvertStart_Click", null, EventArgs.Empty);
+                        while (TestFiles.Field<bool>(form, "_ConversionRunning"))
+                        {
+                            Application.DoEvents();
+                        }
+                    }));
+                    string output = Directory.GetFiles(target).Single();
+                    Assert.Equal(Path.GetFileName(output), TestFiles.Field<DataGridView>(form, "dataGridViewFiles").Rows[0].Cells[7].Value);
+                    string error;
+                    Assert.Equal(2, Math.Round(new norveVex.MPEG(output, out error).MPEGInfo.Duration.TotalSeconds));
+                });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", oldPath);
+            }
+        }
+    }
+}
