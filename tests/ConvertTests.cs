@@ -9,24 +9,6 @@ namespace zalnoTec.Tests
 {
     public class ConvertTests
     {
-        static readonly string[] _Tools = { "cmd.exe", "ffmpeg.exe", "lame.exe", "flac.exe", "faad.exe", "faac.exe", "neroAacEnc.exe" };
-
-        /// <summary>
-        /// The program looks for its tools in Application.StartupPath and runs them from there; under
-        /// the test host that is the host's folder, so the stand-ins are put there and on PATH.
-        /// </summary>
-        static void Tools()
-        {
-            foreach (string tool in _Tools)
-            {
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, tool), Path.Combine(Application.StartupPath, tool), true);
-            }
-            if (!Environment.GetEnvironmentVariable("PATH").StartsWith(Application.StartupPath + Path.PathSeparator))
-            {
-                Environment.SetEnvironmentVariable("PATH", Application.StartupPath + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
-            }
-        }
-
         /// <summary>
         /// Drops the files on the grid, then runs Start (and the action, if any, right after it)
         /// and pumps the messages until the batch ends; returns the dialogs opened, all answered OK.
@@ -64,7 +46,7 @@ namespace zalnoTec.Tests
             TestFiles.Run("ffmpeg", string.Format("-f lavfi -i sine=d=2 \"{0}\"", Path.Combine(media, "song.wav")));
             TestFiles.Run("lame", string.Format("--silent --add-id3v2 --ta Artist1 --tt Title1 --tl Album1 --ty 2001 --tn 3 --tg Rock --ti \"{0}\" \"{1}\" \"{2}\"", Path.Combine(media, "cover.jpg"), Path.Combine(media, "song.wav"), Path.Combine(media, "song.mp3")));
             TestFiles.ProgramFolder("labelTargetFolder.Text=" + target, "comboBoxOutputFileType.SelectedValue=mp3", "comboBoxID3v2Version.SelectedIndex=2");
-            Tools();
+            TestFiles.Tools();
 
             using (Default form = new Default())
             {
@@ -91,7 +73,7 @@ namespace zalnoTec.Tests
             TestFiles.Run("ffmpeg", string.Format("-f lavfi -i sine=d=2 \"{0}\"", Path.Combine(media, "song.wav")));
             TestFiles.Run("flac", string.Format("--silent -T ARTIST=Artist2 -T TITLE=Title2 -T ALBUM=Album2 -T DATE=2002 -T TRACKNUMBER=4 -T GENRE=Jazz --picture=\"{0}\" -o \"{1}\" \"{2}\"", Path.Combine(media, "cover.jpg"), Path.Combine(media, "song.flac"), Path.Combine(media, "song.wav")));
             TestFiles.ProgramFolder("labelTargetFolder.Text=" + target, "comboBoxOutputFileType.SelectedValue=m4a");
-            Tools();
+            TestFiles.Tools();
 
             using (Default form = new Default())
             {
@@ -113,7 +95,7 @@ namespace zalnoTec.Tests
             string media = TestFiles.NewFolder();
             TestFiles.Run("ffmpeg", string.Format("-f lavfi -i sine=d=1 \"{0}\"", Path.Combine(media, "song.wav")));
             TestFiles.ProgramFolder("labelTargetFolder.Text=" + media, "comboBoxOutputFileType.SelectedValue=mp4", "faacToolStripMenuItem.Checked=False", "neroAacEncToolStripMenuItem.Checked=True");
-            Tools();
+            TestFiles.Tools();
             File.Delete(Path.Combine(Application.StartupPath, "neroAacEnc.exe"));
 
             using (Default form = new Default())
@@ -123,7 +105,7 @@ namespace zalnoTec.Tests
                 Assert.Equal(string.Empty, Log(form));
             }
             Assert.False(File.Exists(Path.Combine(media, "song.mp4")));
-            Tools();
+            TestFiles.Tools();
         }
 
         [Fact]
@@ -133,7 +115,7 @@ namespace zalnoTec.Tests
             TestFiles.Run("ffmpeg", string.Format("-f lavfi -i sine=d=1 \"{0}\"", Path.Combine(media, "a.wav")));
             TestFiles.Run("ffmpeg", string.Format("-f lavfi -i sine=d=1 \"{0}\"", Path.Combine(media, "b.wav")));
             TestFiles.ProgramFolder("labelTargetFolder.Text=" + media, "comboBoxOutputFileType.SelectedValue=mp3");
-            Tools();
+            TestFiles.Tools();
 
             using (Default form = new Default())
             {
@@ -155,7 +137,7 @@ namespace zalnoTec.Tests
             string media = TestFiles.NewFolder();
             TestFiles.Run("ffmpeg", string.Format("-f lavfi -i sine=d=1 -c:a aac -f adts \"{0}\"", Path.Combine(media, "song.aac")));
             TestFiles.ProgramFolder("labelTargetFolder.Text=" + media, "comboBoxOutputFileType.SelectedValue=wav", "comboBoxWavAdvancedBit.SelectedIndex=0", "comboBoxWavAdvancedFrequency.SelectedIndex=5");
-            Tools();
+            TestFiles.Tools();
             string logFile = Path.Combine(Application.StartupPath, "zalnoTec.log");
             File.Delete(logFile);
 

@@ -64,31 +64,22 @@ namespace zalnoTec.Tests
         {
             string target = TestFiles.NewFolder();
             TestFiles.ProgramFolder("labelTargetFolder.Text=" + target);
-            string oldPath = Environment.GetEnvironmentVariable("PATH");
-            // The program runs cmd.exe from PATH, as the start command sets it
-            Environment.SetEnvironmentVariable("PATH", Application.StartupPath + ":" + oldPath);
-            try
+            TestFiles.Tools();
+            Detect(cache => Flv(Path.Combine(cache, "8A3F21B0")), form =>
             {
-                Detect(cache => Flv(Path.Combine(cache, "8A3F21B0")), form =>
+                Assert.Equal(new[] { "Information: \nFinished \n\nSuccessfully: 1 \nFailed: 0" }, TestFiles.Answer(DialogResult.OK, () =>
                 {
-                    Assert.Equal(new[] { "Information: \nFinished \n\nSuccessfully: 1 \nFailed: 0" }, TestFiles.Answer(DialogResult.OK, () =>
+                    TestFiles.Call(form, "buttonConvertStart_Click", null, EventArgs.Empty);
+                    while (TestFiles.Field<bool>(form, "_ConversionRunning"))
                     {
-                        TestFiles.Call(form, "buttonConvertStart_Click", null, EventArgs.Empty);
-                        while (TestFiles.Field<bool>(form, "_ConversionRunning"))
-                        {
-                            Application.DoEvents();
-                        }
-                    }));
-                    string output = Directory.GetFiles(target).Single();
-                    Assert.Equal(Path.GetFileName(output), TestFiles.Field<DataGridView>(form, "dataGridViewFiles").Rows[0].Cells[7].Value);
-                    string error;
-                    Assert.Equal(2, Math.Round(new norveVex.MPEG(output, out error).MPEGInfo.Duration.TotalSeconds));
-                });
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", oldPath);
-            }
+                        Application.DoEvents();
+                    }
+                }));
+                string output = Directory.GetFiles(target).Single();
+                Assert.Equal(Path.GetFileName(output), TestFiles.Field<DataGridView>(form, "dataGridViewFiles").Rows[0].Cells[7].Value);
+                string error;
+                Assert.Equal(2, Math.Round(new norveVex.MPEG(output, out error).MPEGInfo.Duration.TotalSeconds));
+            });
         }
     }
 }

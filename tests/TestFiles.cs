@@ -121,6 +121,24 @@ namespace zalnoTec.Tests
             return dialogs;
         }
 
+        static readonly string[] _Tools = { "cmd.exe", "ffmpeg.exe", "lame.exe", "flac.exe", "faad.exe", "faac.exe", "neroAacEnc.exe" };
+
+        /// <summary>
+        /// The program looks for its tools in Application.StartupPath and runs them from there; under
+        /// the test host that is the host's folder, so the stand-ins are put there and on PATH.
+        /// </summary>
+        public static void Tools()
+        {
+            foreach (string tool in _Tools)
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, tool), Path.Combine(Application.StartupPath, tool), true);
+            }
+            if (!Environment.GetEnvironmentVariable("PATH").StartsWith(Application.StartupPath + Path.PathSeparator))
+            {
+                Environment.SetEnvironmentVariable("PATH", Application.StartupPath + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            }
+        }
+
         public static int FreePort()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
