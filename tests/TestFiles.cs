@@ -161,6 +161,7 @@ namespace zalnoTec.Tests
             System.Threading.Thread server = new System.Threading.Thread(() =>
             {
                 HttpListenerContext context = listener.GetContext();
+                context.Response.ContentLength64 = prmBody.Length;
                 context.Response.OutputStream.Write(prmBody, 0, prmBody.Length);
                 context.Response.Close();
                 listener.Close();
