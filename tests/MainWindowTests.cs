@@ -79,27 +79,6 @@ namespace zalnoTec.Tests
             return tmpFolder;
         }
 
-        /// <summary>
-        /// Runs the action and handles every modal form it opens with prmAnswer.
-        /// </summary>
-        private static void WithDialogs(Action<Form> prmAnswer, Action prmAction)
-        {
-            HashSet<Form> tmpSeen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            using (Timer tmpTimer = new Timer())
-            {
-                tmpTimer.Interval = 50;
-                tmpTimer.Tick += (sender, e) =>
-                {
-                    foreach (Form tmpForm in Application.OpenForms.Cast<Form>().Where(f => f.Modal && tmpSeen.Add(f)).ToList())
-                    {
-                        prmAnswer(tmpForm);
-                    }
-                };
-                tmpTimer.Start();
-                prmAction();
-            }
-        }
-
         private static IEnumerable<Control> Controls(Control prmParent)
         {
             return prmParent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
@@ -111,7 +90,7 @@ namespace zalnoTec.Tests
         /// </summary>
         private static void Choose(string prmPaths, Action prmAction)
         {
-            WithDialogs(prmForm =>
+            TestFiles.WithDialogs(prmForm =>
             {
                 TreeView tmpTree = Controls(prmForm).OfType<TreeView>().FirstOrDefault();
                 if (tmpTree != null)
@@ -349,7 +328,7 @@ namespace zalnoTec.Tests
             string target = TestFiles.NewFolder();
             using (Default form = Start())
             {
-                WithDialogs(prmOptions =>
+                TestFiles.WithDialogs(prmOptions =>
                 {
                     TestFiles.Field<TextBox>(prmOptions, "textBoxTargetFolder").Text = target;
                     TestFiles.Field<CheckBox>(prmOptions, "checkBoxCheckForUpdates").Checked = true;

@@ -91,33 +91,39 @@ namespace zalnoTec.Tests
         }
 
         /// <summary>
+        /// Runs the action and handles every modal form it opens with prmAnswer.
+        /// </summary>
+        public static void WithDialogs(Action<Form> prmAnswer, Action prmAction)
+        {
+            HashSet<Form> tmpSeen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            using (Timer tmpTimer = new Timer())
+            {
+                tmpTimer.Interval = 50;
+                tmpTimer.Tick += (sender, e) =>
+                {
+                    foreach (Form tmpForm in Application.OpenForms.Cast<Form>().Where(f => f.Modal && tmpSeen.Add(f)).ToList())
+                    {
+                        prmAnswer(tmpForm);
+                    }
+                };
+                tmpTimer.Start();
+                prmAction();
+            }
+        }
+
+        /// <summary>
         /// Runs the action and answers every modal dialog it opens (a MessageBox, Results,
         /// Update, ...) with the given result. Returns "caption: text" of each dialog, in order.
         /// </summary>
         public static List<string> Answer(DialogResult prmResult, Action prmAction)
         {
             List<string> dialogs = new List<string>();
-            HashSet<Form> answered = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            Timer timer = new Timer();
-            timer.Interval = 50;
-            timer.Tick += (sender, e) =>
+            WithDialogs(form =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && answered.Add(f)).ToList())
-                {
-                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    dialogs.Add(string.Format("{0}: {1}", form.Text, text == null ? string.Empty : text.GetValue(form)));
-                    form.DialogResult = prmResult;
-                }
-            };
-            timer.Start();
-            try
-            {
-                prmAction();
-            }
-            finally
-            {
-                timer.Dispose();
-            }
+                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                dialogs.Add(string.Format("{0}: {1}", form.Text, text == null ? string.Empty : text.GetValue(form)));
+                form.DialogResult = prmResult;
+            }, prmAction);
             return dialogs;
         }
 
