@@ -100,8 +100,13 @@ namespace zalnoTec.Tests
                 }
                 else
                 {
-                    Controls(prmForm).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = prmPaths;
-                    Controls(prmForm).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                    // The media folder is typed first: the folder Mono remembers may be gone.
+                    ComboBox tmpFileName = Controls(prmForm).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+                    foreach (string tmpText in new string[] { Media.Value, prmPaths })
+                    {
+                        tmpFileName.Text = tmpText;
+                        Controls(prmForm).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                    }
                 }
             }, prmAction);
         }
