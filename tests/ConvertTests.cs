@@ -97,15 +97,20 @@ namespace zalnoTec.Tests
             TestFiles.ProgramFolder("labelTargetFolder.Text=" + media, "comboBoxOutputFileType.SelectedValue=mp4", "faacToolStripMenuItem.Checked=False", "neroAacEncToolStripMenuItem.Checked=True");
             TestFiles.Tools();
             File.Delete(Path.Combine(Application.StartupPath, "neroAacEnc.exe"));
-
-            using (Default form = new Default())
+            try
             {
-                form.Show();
-                Assert.Equal(new string[] { "Error: Cannot find: neroAacEnc.exe;" }, Convert(form, null, Path.Combine(media, "song.wav")));
-                Assert.Equal(string.Empty, Log(form));
+                using (Default form = new Default())
+                {
+                    form.Show();
+                    Assert.Equal(new string[] { "Error: Cannot find: neroAacEnc.exe;" }, Convert(form, null, Path.Combine(media, "song.wav")));
+                    Assert.Equal(string.Empty, Log(form));
+                }
+                Assert.False(File.Exists(Path.Combine(media, "song.mp4")));
             }
-            Assert.False(File.Exists(Path.Combine(media, "song.mp4")));
-            TestFiles.Tools();
+            finally
+            {
+                TestFiles.Tools();
+            }
         }
 
         [Fact]

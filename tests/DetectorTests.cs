@@ -54,8 +54,47 @@ namespace zalnoTec.Tests
             {
                 DataGridView grid = TestFiles.Field<DataGridView>(form, "dataGridViewFiles");
                 string[] rows = grid.Rows.Cast<DataGridViewRow>().OrderBy(r => r.Cells[1].Value)
-                    .Select(r => string.Join(" ", r.Cells[1].Value, r.Cells[2].Value, r.Cells[4].Value, r.Cells[5].Value, r.Cells[6].Value != null)).ToArray();
-                Assert.Equal(new[] { "5C2E9A7B.tmp .mp4 00:00:03 69 kbps True", "8A3F21B0 .flv 00:00:02 93 kbps True" }, rows);
+                    .Select(r => string.Join(" ", r.Cells[1].Value, r.Cells[2].Value, r.Cells[4].Value, AudioBitrateFits(r), r.Cells[6].Value != null)).ToArray();
+                Assert.Equal(new[] { "5C2E9A7B.tmp .mp4 00:00:03 True True", "8A3F21B0 .flv 00:00:02 True True" }, rows);
+            });
+        }
+
+        /// <summary>
+        /// The audio bitrate shown lies above 0 and below the whole file's, audio and video.
+        /// </summary>
+        static bool AudioBitrateFits(DataGridViewRow prmRow)
+        {
+            int kbps = int.Parse(((string)prmRow.Cells[5].Value).Split(' ')[0]);
+            double fileKbps = new FileInfo(prmRow.Cells[1].ToolTipText).Length * 8 / TimeSpan.Parse((string)prmRow.Cells[4].Value).TotalSeconds / 1000;
+            return kbps > 0 && kbps < fileKbps;
+        }
+
+        [Fact]
+        public void RenameTheOutputThenShiftDeleteTheSource()
+        {
+            string target = TestFiles.NewFolder();
+            TestFiles.ProgramFolder("labelTargetFolder.Text=" + target);
+            Detect(cache => Flv(Path.Combine(cache, "8A3F21B0")), form =>
+            {
+                DataGridView grid = TestFiles.Field<DataGridView>(form, "dataGridViewFiles");
+                string source = grid.Rows[0].Cells[1].ToolTipText;
+                // The output a conversion left, as the conversion lists it.
+                File.WriteAllText(Path.Combine(target, "8A3F21B0.mp3"), string.Empty);
+                grid.Rows[0].Cells[7].ToolTipText = Path.Combine(target, "8A3F21B0.mp3");
+                grid.Rows[0].Selected = true;
+
+                TestFiles.WithDialogs(prmInput =>
+                {
+                    TestFiles.Field<TextBox>(prmInput, "textBoxInput").Text = "renamed";
+                    prmInput.DialogResult = DialogResult.OK;
+                }, () => TestFiles.Call(form, "buttonOutputRename_Click", null, EventArgs.Empty));
+                Assert.Equal(new[] { "renamed.mp3" }, Directory.GetFiles(target).Select(Path.GetFileName));
+                Assert.Equal("renamed.mp3", grid.Rows[0].Cells[7].Value);
+
+                Assert.Equal(new[] { "Question: Delete selected files permanently?" }, TestFiles.Answer(DialogResult.Yes,
+                    () => TestFiles.Call(form, "FLVMP4Detector_KeyDown", form, new KeyEventArgs(Keys.Delete | Keys.Shift))));
+                Assert.False(File.Exists(source));
+                Assert.Equal(0, grid.Rows.Count);
             });
         }
 

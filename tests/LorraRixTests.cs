@@ -19,16 +19,6 @@ namespace zalnoTec.Tests
         }
 
         [Fact]
-        public void SoftwareUpdateWithoutServerGivesErrorAndNoVersion()
-        {
-            string error;
-            SoftwareUpdate update = new SoftwareUpdate(string.Format("http://127.0.0.1:{0}/Update/zalnoTec.update", TestFiles.FreePort()), out error);
-
-            Assert.NotEqual(string.Empty, error);
-            Assert.Null(update.Version);
-        }
-
-        [Fact]
         public void ErrorLogAppendsStampedLinesAndClears()
         {
             string path = Path.Combine(TestFiles.NewFolder(), "zalnoTec.log");

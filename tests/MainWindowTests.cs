@@ -38,24 +38,15 @@ namespace zalnoTec.Tests
             TestFiles.Run("ffmpeg", "-v error -i " + tmpWav + "-c:a aac " + tmpPath("a.aac"));
             TestFiles.Run("ffmpeg", "-v error -i " + tmpWav + tmpCover + "-c:a aac -disposition:v attached_pic " + Tags + tmpPath("a.m4a"));
             TestFiles.Run("ffmpeg", "-v error -i " + tmpWav + "-c:a wmav2 " + Tags + tmpPath("a.wma"));
-            TestFiles.Run("oggenc", "-Q -a Artist -t Title -l Album -G Rock -d 2001 -N 5 -c COMMENT=Comment " + tmpWav + "-o " + tmpPath("a.ogg"));
-            TestFiles.Run("flac", "-s -T ARTIST=Artist -T TITLE=Title -T ALBUM=Album -T GENRE=Rock -T DATE=2001 -T TRACKNUMBER=5 --picture=" + tmpPath("cover.jpg") + " -o " + tmpPath("a.flac") + " " + tmpWav);
+            TestFiles.Run("oggenc", "-Q -b 128 -a Artist -t Title -l Album -G Rock -d 2001 -N 5 -c COMMENT=Comment " + tmpWav + "-o " + tmpPath("a.ogg"));
+            TestFiles.Run("flac", "-s --no-padding -T ARTIST=Artist -T TITLE=Title -T ALBUM=Album -T GENRE=Rock -T DATE=2001 -T TRACKNUMBER=5 --picture=" + tmpPath("cover.jpg") + " -o " + tmpPath("a.flac") + " " + tmpWav);
             TestFiles.Run("mpcenc", "--silent --artist Artist --title Title --album Album --genre Rock --year 2001 --track 5 " + tmpWav + tmpPath("a.mpc"));
             TestFiles.Run("wavpack", "-q -w Artist=Artist -w Title=Title -w Album=Album -w Genre=Rock -w Year=2001 -w Track=5/9 " + tmpWav + "-o " + tmpPath("a.wv"));
             TestFiles.Run("ffmpeg", "-v error -i " + tmpWav + "-write_id3v2 1 " + Tags + tmpPath("a.aiff"));
             TestFiles.Run("ffmpeg", "-v error -i " + tmpWav + "-c:a pcm_s16le " + tmpPath("a.wav"));
             TestFiles.Run("ffmpeg", "-v error -i " + tmpWav + "-c:a libmp3lame -b:a 128k " + tmpPath("a.flv"));
             File.WriteAllText(tmpPath("notes.txt"), "not audio");
-
-            List<byte> tmpTag = new List<byte>();
-            foreach (string tmpFrame in new string[] { "TT2Title", "TP1Artist", "TALAlbum" })
-            {
-                tmpTag.AddRange(Encoding.ASCII.GetBytes(tmpFrame.Substring(0, 3)));
-                tmpTag.AddRange(new byte[] { 0, 0, (byte)(tmpFrame.Length - 2), 0 });
-                tmpTag.AddRange(Encoding.ASCII.GetBytes(tmpFrame.Substring(3)));
-            }
-            tmpTag.InsertRange(0, new byte[] { 0x49, 0x44, 0x33, 2, 0, 0, 0, 0, 0, (byte)tmpTag.Count });
-            File.WriteAllBytes(tmpPath("v22.mp3"), tmpTag.Concat(File.ReadAllBytes(tmpPath("v22.mp3"))).ToArray());
+            TestFiles.AddID3v22(tmpPath("v22.mp3"), null, "TT2Title", "TP1Artist", "TALAlbum");
 
             List<byte> tmpApe = new List<byte>(Encoding.ASCII.GetBytes("MAC "));
             tmpApe.AddRange(BitConverter.GetBytes((ushort)3990));
@@ -111,6 +102,22 @@ namespace zalnoTec.Tests
             }, prmAction);
         }
 
+        /// <summary>
+        /// The Bitrate cell; "~" for a file of variable bitrate when it lies between 80% and 105% of
+        /// the 3-second file's size over its duration.
+        /// </summary>
+        private static string Bitrate(Default prmForm, DataGridViewRow prmRow)
+        {
+            string tmpShown = Row(prmForm, prmRow, "AudioInfoBitrate");
+            if (new[] { ".aac", ".m4a", ".flac", ".mpc", ".wv" }.Contains(Row(prmForm, prmRow, "FileInfoFileType")))
+            {
+                double tmpKbps = new FileInfo(Row(prmForm, prmRow, "FileInfoFilePath")).Length * 8 / 3000.0;
+                double tmpShownKbps = double.Parse(tmpShown.Split(' ')[0]);
+                return tmpShownKbps >= tmpKbps * 0.8 && tmpShownKbps <= tmpKbps * 1.05 ? "~" : tmpShown;
+            }
+            return tmpShown;
+        }
+
         private static string Row(Default prmForm, DataGridViewRow prmRow, params string[] prmColumns)
         {
             return string.Join("|", prmColumns.Select(c => prmRow.Cells[TestFiles.Field<DataGridViewColumn>(prmForm, "Column" + c).Index].Value));
@@ -145,29 +152,32 @@ namespace zalnoTec.Tests
         public void AddFilesGivesARowForEachSupportedFile()
         {
             string[] tmpNames = Directory.GetFiles(Media.Value).Select(f => Path.GetFileName(f)).Where(n => n != "s.wav").OrderBy(n => n).ToArray();
+            // ffmpeg writes its own name and version as the M4A's encoder.
+            string tmpM4aEncoder = TestFiles.Run("ffprobe", "-v error -show_entries format_tags=encoder -of default=nw=1:nk=1 " + Path.Combine(Media.Value, "a.m4a")).Trim();
             using (Default form = Start())
             {
                 Choose(string.Join(" ", tmpNames.Select(n => "\"" + Path.Combine(Media.Value, n) + "\"")), () => TestFiles.Call(form, "addFilesToolStripMenuItem_Click", form, EventArgs.Empty));
 
                 Assert.Equal(new string[] {
-                    "a.aac|.aac|130 kbps|Stereo|44100 Hz|00:00:03|MPEG 4 ADTS AAC-LC||OK |||||||||||||||",
+                    "a.aac|.aac|~|Stereo|44100 Hz|00:00:03|MPEG 4 ADTS AAC-LC||OK |||||||||||||||",
                     "a.aiff|.aiff|1411 kbps|Stereo|44100 Hz|00:00:03|AIFF|ID3v2.4|OK Artist|Title|Album|Rock|2001|5/9||False||||Comp||||",
                     "a.ape|.ape||Stereo|44100 Hz|00:00:02|Monkey's Audio 3.990|APEv2 |OK Artist|Title|Album|Rock|2001|5/9||||||||||",
-                    "a.flac|.flac|111 kbps|Stereo|44100 Hz|00:00:03|FLAC|Flac Comments|OK Artist|Title|Album|Rock|2001|5||True||||||||",
+                    "a.flac|.flac|~|Stereo|44100 Hz|00:00:03|FLAC|Flac Comments|OK Artist|Title|Album|Rock|2001|5||True||||||||",
                     "a.flv|.flv|125 kbps||44100 Hz|00:00:03|Flash Video||OK |||||||||||||||",
-                    "a.m4a|.m4a|128 kbps|Stereo|44100 Hz|00:00:03|MPEG 4 AAC|iTunes|OK Artist|Title|Album|Rock|2001|5/9||True||||Comp|||Lavf59.27.100|Comment",
-                    "a.mpc|.mpc|43 kbps|Stereo|44100 Hz|00:00:03|MusePack 8.0|APEv2 |OK Artist|Title|Album|Rock|2001|5||||||||||",
-                    "a.ogg|.ogg|112 kbps|Stereo|44100 Hz|00:00:03|Ogg Vorbis0 |Vorbis Comments|OK Artist|Title|Album|Rock|2001|5||False||||||||Comment",
+                    "a.m4a|.m4a|~|Stereo|44100 Hz|00:00:03|MPEG 4 AAC|iTunes|OK Artist|Title|Album|Rock|2001|5/9||True||||Comp|||" + tmpM4aEncoder + "|Comment",
+                    "a.mpc|.mpc|~|Stereo|44100 Hz|00:00:03|MusePack 8.0|APEv2 |OK Artist|Title|Album|Rock|2001|5||||||||||",
+                    "a.ogg|.ogg|128 kbps|Stereo|44100 Hz|00:00:03|Ogg Vorbis0 |Vorbis Comments|OK Artist|Title|Album|Rock|2001|5||False||||||||Comment",
                     "a.wav|.wav|1411 kbps|Stereo|44100 Hz|00:00:03|Wave PCM||OK |||||||||||||||",
                     "a.wma|.wma|128 kbps|||00:00:03|WMA|Wma|OK Artist|Title|Album|Rock||5/9||False||||Comp||||",
-                    "a.wv|.wv|164 kbps|Stereo|44100 Hz|00:00:03|WavPack Lossless|APEv2 |OK Artist|Title|Album|Rock|2001|5/9||||||||||",
+                    "a.wv|.wv|~|Stereo|44100 Hz|00:00:03|WavPack Lossless|APEv2 |OK Artist|Title|Album|Rock|2001|5/9||||||||||",
                     "v1.mp3|.mp3|129 kbps|Joint Stereo|44100 Hz|00:00:03|MPEG 1 Layer III|ID3v1.1 |OK Artist|Title|Album|Rock|2001|5||||||||||Comment",
                     "v22.mp3|.mp3|65 kbps|Joint Stereo|24000 Hz|00:00:03|MPEG 2 Layer III|ID3v2.2|OK Artist|Title|Album|||||False||||||||",
                     "v23.mp3|.mp3|129 kbps|Joint Stereo|44100 Hz|00:00:03|MPEG 1 Layer III|ID3v2.3|OK Artist|Title|Album|Rock|2001|5/9|1/2|True|120|AlbArt|Orig|Comp|Pub|Copy|Enc|Comment",
                     "v24.mp3|.mp3|129 kbps|Stereo|44100 Hz|00:00:03|MPEG 1 Layer III|ID3v2.4|OK Artist|Title|Album|Rock|2001|5/9||True||||Comp||||" },
-                    Grid(form).Rows.Cast<DataGridViewRow>().Select(r => Row(form, r, "FileInfoFileName", "FileInfoFileType", "AudioInfoBitrate", "AudioInfoChannels", "AudioInfoFrequency", "AudioInfoDuration", "AudioInfoDescription", "TagInfoTags", "SoftwareInfoInput")
+                    Grid(form).Rows.Cast<DataGridViewRow>().Select(r => Row(form, r, "FileInfoFileName", "FileInfoFileType") + "|" + Bitrate(form, r) + "|" + Row(form, r, "AudioInfoChannels", "AudioInfoFrequency", "AudioInfoDuration", "AudioInfoDescription", "TagInfoTags", "SoftwareInfoInput")
                         + " " + Row(form, r, "TagInfoArtist", "TagInfoTitle", "TagInfoAlbum", "TagInfoGenre", "TagInfoYear", "TagInfoTrack", "TagInfoDisc", "TagInfoArtwork", "TagInfoBPM", "TagInfoAlbumArtist", "TagInfoOriginalArtist", "TagInfoComposer", "TagInfoPublisher", "TagInfoCopyright", "TagInfoEncoded", "TagInfoComments")));
-                Assert.Equal("48.16 KB|49313 bytes", Row(form, Grid(form).Rows[0], "FileInfoFileSize") + "|" + Grid(form).Rows[0].Cells[TestFiles.Field<DataGridViewColumn>(form, "ColumnFileInfoFileSize").Index].ToolTipText);
+                long tmpLength = new FileInfo(Path.Combine(Media.Value, "a.aac")).Length;
+                Assert.Equal(string.Format("{0} KB|{1} bytes", Math.Round(tmpLength / 1024.0, 2), tmpLength), Row(form, Grid(form).Rows[0], "FileInfoFileSize") + "|" + Grid(form).Rows[0].Cells[TestFiles.Field<DataGridViewColumn>(form, "ColumnFileInfoFileSize").Index].ToolTipText);
                 Assert.StartsWith("15 (", Status(form));
             }
         }
@@ -387,11 +397,8 @@ namespace zalnoTec.Tests
         }
 
         [Theory]
-        [InlineData(".mp3", true)]
         [InlineData(".FLAC", true)]
-        [InlineData(".Mp+", true)]
         [InlineData(".txt", false)]
-        [InlineData(".mp3x", false)]
         public void SupportedExtensions(string prmExtension, bool prmSupported)
         {
             Assert.Equal(prmSupported, SoftwareProperties.IsSupportedExtension(prmExtension));

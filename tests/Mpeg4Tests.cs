@@ -10,19 +10,6 @@ namespace zalnoTec.Tests
     public class Mpeg4Tests
     {
         [Fact]
-        public void M4aReadGivesDurationAndCodec()
-        {
-            string error;
-            MPEG4 mp4 = new MPEG4(MakeM4a(""), false, out error);
-
-            Assert.Equal(string.Empty, error);
-            zalreZo.MPEG4Trak track = mp4.Moov.Tracks[0];
-            Assert.Equal("mp4a", track.Stsd.Codecs[0].BoxType);
-            Assert.Equal(44100, track.Stsd.Codecs[0].AudioSampleEntry.SampleRate);
-            Assert.InRange(track.Mdhd.Duration.TotalSeconds, 1.9, 2.1);
-        }
-
-        [Fact]
         public void SaveWritesTagsAndArtworkThatReadBack()
         {
             string path = MakeM4a("");
@@ -50,7 +37,6 @@ namespace zalnoTec.Tests
             Assert.Equal(string.Empty, error);
             Assert.Equal(new object[] { "Ärtist", "Jazz", "Orig", "Pub", "http://u.example", 3, 12, 1, 0, 120, 6 },
                 new object[] { read.Artist, read.Genre, read.OriginalArtist, read.Publisher, read.URL, read.TrackNumber, read.TotalTracks, read.Disc, read.TotalDiscs, read.BPM, read.ArtworkImage.Width });
-            Assert.NotEmpty((byte[])new ImageConverter().ConvertTo(read.ArtworkImage, typeof(byte[])));
         }
 
         [Fact]

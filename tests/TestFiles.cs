@@ -6,6 +6,8 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
@@ -24,9 +26,9 @@ namespace zalnoTec.Tests
         }
 
         /// <summary>
-        /// Runs a Debian tool (ffmpeg, lame, flac, ...) and fails when it does.
+        /// Runs a Debian tool (ffmpeg, lame, flac, ...), fails when it does, and returns what it printed.
         /// </summary>
-        public static void Run(string fileName, string arguments)
+        public static string Run(string fileName, string arguments)
         {
             ProcessStartInfo startInfo = new ProcessStartInfo(fileName, arguments);
             startInfo.UseShellExecute = false;
@@ -34,14 +36,38 @@ namespace zalnoTec.Tests
             startInfo.RedirectStandardOutput = true;
             using (Process process = Process.Start(startInfo))
             {
-                process.StandardOutput.ReadToEndAsync();
+                Task<string> output = process.StandardOutput.ReadToEndAsync();
                 string error = process.StandardError.ReadToEnd();
                 process.WaitForExit();
                 if (process.ExitCode != 0)
                 {
                     throw new InvalidOperationException(string.Format("{0} {1}: {2}", fileName, arguments, error));
                 }
+                return output.Result;
             }
+        }
+
+        /// <summary>
+        /// Puts a hand-made ID3v2.2 tag before the MP3, as no tool here writes one: the text frames
+        /// given as "TT2Title", then a picture frame when prmPng is given.
+        /// </summary>
+        public static void AddID3v22(string prmPath, byte[] prmPng, params string[] prmFrames)
+        {
+            List<byte> tag = new List<byte>();
+            foreach (string frame in prmFrames)
+            {
+                tag.AddRange(Encoding.ASCII.GetBytes(frame.Substring(0, 3)));
+                tag.AddRange(new byte[] { 0, 0, (byte)(frame.Length - 2), 0 });
+                tag.AddRange(Encoding.ASCII.GetBytes(frame.Substring(3)));
+            }
+            if (prmPng != null)
+            {
+                tag.AddRange(new byte[] { 0x50, 0x49, 0x43, 0, 0, (byte)(prmPng.Length + 6), 0, 0x50, 0x4E, 0x47, 3, 0 });
+                tag.AddRange(prmPng);
+            }
+            tag.InsertRange(0, new byte[] { 0x49, 0x44, 0x33, 2, 0, 0, 0, 0, (byte)(tag.Count >> 7), (byte)(tag.Count & 0x7F) });
+            tag.AddRange(File.ReadAllBytes(prmPath));
+            File.WriteAllBytes(prmPath, tag.ToArray());
         }
 
         /// <summary>

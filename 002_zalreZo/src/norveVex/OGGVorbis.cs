@@ -68,9 +68,12 @@ namespace norveVex
         _CommentSegmentTable.Add(255);
       }
 
-      // The closing value below 255 ends the packet; it is 0 when the length is an exact multiple
-      // of 255.
-      _CommentSegmentTable.Add((byte)_CommentSegmentTable_V000Mod);
+      // When the length is an exact multiple of 255, no closing value below 255 is added, so the
+      // table has no lacing value that ends the packet.
+      if (_CommentSegmentTable_V000Mod > 0)
+      {
+        _CommentSegmentTable.Add((byte)_CommentSegmentTable_V000Mod);
+      }
 
       // The setup packet's lacing values go into the same list right after the comment's, so both
       // packets share one run of pages.
@@ -82,7 +85,10 @@ namespace norveVex
         _CommentSegmentTable.Add(255);
       }
 
-      _CommentSegmentTable.Add((byte)_SetupSegmentTable_V000Mod);
+      if (_SetupSegmentTable_V000Mod > 0)
+      {
+        _CommentSegmentTable.Add((byte)_SetupSegmentTable_V000Mod);
+      }
 
       var _SegmentTablePerPage = new List<OGGVorbisSegmentTableItem>();
 

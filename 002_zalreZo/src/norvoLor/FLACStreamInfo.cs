@@ -134,7 +134,7 @@ namespace norvoLor
                 byte[] totalSamplesBytes = new byte[4];
                 ms.Read(totalSamplesBytes, 0, totalSamplesBytes.Length);
                 // Total samples is 36 bits: the low nibble of lastByte is the top 4 bits.
-                _TotalSamples = (long)(lastByte & 0x0F) << 32 | (long)totalSamplesBytes[0] << 24 | totalSamplesBytes[1] << 16 | totalSamplesBytes[2] << 8 | totalSamplesBytes[3];
+                _TotalSamples = (long)(lastByte & 0x0F) << 32 | (long)totalSamplesBytes[0] << 24 | (long)totalSamplesBytes[1] << 16 | (long)totalSamplesBytes[2] << 8 | totalSamplesBytes[3];
 
                 // A sample rate of 0 gives an infinite or NaN duration, and the bitrate then comes
                 // from dividing by it.

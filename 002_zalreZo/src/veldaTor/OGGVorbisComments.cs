@@ -650,9 +650,10 @@ namespace veldaTor
 
             foreach (OGGVorbisCommentItem item in items)
             {
-                byte[] bItem = Encoding.UTF8.GetBytes(String.Format("{0}={1}", item.Key, item.Value));
-                li.AddRange(BitConverter.GetBytes(bItem.Length));
-                li.AddRange(bItem);
+                // Each item's 4-byte length prefix comes from item.Length, while the bytes that
+                // follow are built here from Key and Value.
+                li.AddRange(BitConverter.GetBytes(item.Length));
+                li.AddRange(Encoding.UTF8.GetBytes(String.Format("{0}={1}", item.Key, item.Value)));
             }
 
             // add: block

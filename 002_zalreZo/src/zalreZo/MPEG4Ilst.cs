@@ -254,11 +254,15 @@ namespace zalreZo
                     }
                 default:
                     // Freeform keys are matched without case; the property's spelling is kept.
-                    string tmpTextKey = Array.Find(_TextKeys, k => string.Equals(k, tmpKey, StringComparison.OrdinalIgnoreCase));
-                    if (tmpTextKey == null)
-                        return false;
-                    _Texts[tmpTextKey] = Encoding.UTF8.GetString(tmpData);
-                    return true;
+                    foreach (string tmpTextKey in _TextKeys)
+                    {
+                        if (string.Equals(tmpTextKey, tmpKey, StringComparison.OrdinalIgnoreCase))
+                        {
+                            _Texts[tmpTextKey] = Encoding.UTF8.GetString(tmpData);
+                            return true;
+                        }
+                    }
+                    return false;
             }
         }
 

@@ -13,18 +13,6 @@ namespace zalnoTec
         /// Each key is read on its own. A missing key, a value that does not parse or one the
         /// control refuses applies the default from DefaultValues instead.
         /// </summary>
-        private void ReadSetting<T>(Configuration prmConfig, string prmKey, T prmDefault, Action<T> prmApply)
-        {
-            try
-            {
-                prmApply((T)Convert.ChangeType(prmConfig.AppSettings.Settings[prmKey].Value, typeof(T)));
-            }
-            catch
-            {
-                prmApply(prmDefault);
-            }
-        }
-
         private void ReadSoftwareConfig()
         {
             Configuration config = ConfigurationManager.OpenExeConfiguration(SoftwareProperties.ZalnoTecExe);
@@ -33,61 +21,328 @@ namespace zalnoTec
                 MessageBox.Show(this, "Cannot find configuration file, loading default values!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            ReadSetting(config, "checkBoxCheckForUpdates.Checked", DefaultValues.checkBoxCheckForUpdates_Checked, v => _CheckForUpdates = v);
-            ReadSetting(config, "Default.WindowState", DefaultValues.comboBoxWindowState_SelectedIndex, v => WindowState = (FormWindowState)Enum.Parse(typeof(FormWindowState), SoftwareProperties.WindowState[v]));
-            ReadSetting(config, "labelTargetFolder.Text", DefaultValues.labelTargetFolder_Text, v => labelTargetFolder.Text = v);
+            // Check for updates
+            try
+            {
+                _CheckForUpdates = bool.Parse(config.AppSettings.Settings["checkBoxCheckForUpdates.Checked"].Value);
+            }
+            catch
+            {
+                _CheckForUpdates = DefaultValues.checkBoxCheckForUpdates_Checked;
+            }
+            // Window state: the stored value is a position in SoftwareProperties.WindowState
+            try
+            {
+                WindowState = (FormWindowState)Enum.Parse(typeof(FormWindowState), SoftwareProperties.WindowState[int.Parse(config.AppSettings.Settings["Default.WindowState"].Value)]);
+            }
+            catch
+            {
+                WindowState = (FormWindowState)Enum.Parse(typeof(FormWindowState), SoftwareProperties.WindowState[DefaultValues.comboBoxWindowState_SelectedIndex]);
+            }
+            // Target folder
+            try
+            {
+                labelTargetFolder.Text = config.AppSettings.Settings["labelTargetFolder.Text"].Value;
+            }
+            catch
+            {
+                labelTargetFolder.Text = DefaultValues.labelTargetFolder_Text;
+            }
 
             // The encoder menus come before the output type, whose change handler shows the panel
             // of the checked encoder and resets the tabs and channels to their defaults.
-            ReadSetting(config, "vbrnewToolStripMenuItem.Checked", DefaultValues.vbrnewToolStripMenuItem_Checked, v => vbrnewToolStripMenuItem.Checked = v);
-            ReadSetting(config, "vbroldToolStripMenuItem.Checked", DefaultValues.vbroldToolStripMenuItem_Checked, v => vbroldToolStripMenuItem.Checked = v);
-            ReadSetting(config, "faacToolStripMenuItem.Checked", DefaultValues.faacToolStripMenuItem_Checked, v => faacToolStripMenuItem.Checked = v);
-            ReadSetting(config, "neroAacEncToolStripMenuItem.Checked", DefaultValues.neroAacEncToolStripMenuItem_Checked, v => neroAacEncToolStripMenuItem.Checked = v);
-            ReadSetting(config, "comboBoxOutputFileType.SelectedValue", DefaultValues.comboBoxOutputFileType_SelectedValue, v => comboBoxOutputFileType.SelectedValue = v);
+            try
+            {
+                vbrnewToolStripMenuItem.Checked = bool.Parse(config.AppSettings.Settings["vbrnewToolStripMenuItem.Checked"].Value);
+            }
+            catch
+            {
+                vbrnewToolStripMenuItem.Checked = DefaultValues.vbrnewToolStripMenuItem_Checked;
+            }
+            try
+            {
+                vbroldToolStripMenuItem.Checked = bool.Parse(config.AppSettings.Settings["vbroldToolStripMenuItem.Checked"].Value);
+            }
+            catch
+            {
+                vbroldToolStripMenuItem.Checked = DefaultValues.vbroldToolStripMenuItem_Checked;
+            }
+            try
+            {
+                faacToolStripMenuItem.Checked = bool.Parse(config.AppSettings.Settings["faacToolStripMenuItem.Checked"].Value);
+            }
+            catch
+            {
+                faacToolStripMenuItem.Checked = DefaultValues.faacToolStripMenuItem_Checked;
+            }
+            try
+            {
+                neroAacEncToolStripMenuItem.Checked = bool.Parse(config.AppSettings.Settings["neroAacEncToolStripMenuItem.Checked"].Value);
+            }
+            catch
+            {
+                neroAacEncToolStripMenuItem.Checked = DefaultValues.neroAacEncToolStripMenuItem_Checked;
+            }
+            try
+            {
+                comboBoxOutputFileType.SelectedValue = config.AppSettings.Settings["comboBoxOutputFileType.SelectedValue"].Value;
+            }
+            catch
+            {
+                comboBoxOutputFileType.SelectedValue = DefaultValues.comboBoxOutputFileType_SelectedValue;
+            }
             comboBoxOutputFileType_SelectedIndexChanged(comboBoxOutputFileType, EventArgs.Empty);
 
-            ReadSetting(config, "comboBoxMp3PortableVBR.SelectedIndex", DefaultValues.comboBoxMp3PortableVBR_SelectedIndex, v => comboBoxMp3PortableVBR.SelectedIndex = v);
-            ReadSetting(config, "comboBoxMp3PortableCBR.SelectedIndex", DefaultValues.comboBoxMp3PortableCBR_SelectedIndex, v => comboBoxMp3PortableCBR.SelectedIndex = v);
-            ReadSetting(config, "comboBoxMp3AdvancedVBR.SelectedIndex", DefaultValues.comboBoxMp3AdvancedVBR_SelectedIndex, v => comboBoxMp3AdvancedVBR.SelectedIndex = v);
-            ReadSetting(config, "comboBoxMp3AdvancedCBR.SelectedIndex", DefaultValues.comboBoxMp3AdvancedCBR_SelectedIndex, v => comboBoxMp3AdvancedCBR.SelectedIndex = v);
-            ReadSetting(config, "comboBoxMp4FaacPortableVBR.SelectedIndex", DefaultValues.comboBoxMp4FaacPortableVBR_SelectedIndex, v => comboBoxMp4FaacPortableVBR.SelectedIndex = v);
-            ReadSetting(config, "comboBoxMp4FaacPortableABR.SelectedIndex", DefaultValues.comboBoxMp4FaacPortableABR_SelectedIndex, v => comboBoxMp4FaacPortableABR.SelectedIndex = v);
-            ReadSetting(config, "comboBoxMp4FaacAdvancedVBR.SelectedIndex", DefaultValues.comboBoxMp4FaacAdvancedVBR_SelectedIndex, v => comboBoxMp4FaacAdvancedVBR.SelectedIndex = v);
-            ReadSetting(config, "comboBoxMp4FaacAdvancedABR.SelectedIndex", DefaultValues.comboBoxMp4FaacAdvancedABR_SelectedIndex, v => comboBoxMp4FaacAdvancedABR.SelectedIndex = v);
-            ReadSetting(config, "comboBoxMp4NeroPortableVBR.SelectedIndex", DefaultValues.comboBoxMp4NeroPortableVBR_SelectedIndex, v => comboBoxMp4NeroPortableVBR.SelectedIndex = v);
-            ReadSetting(config, "comboBoxMp4NeroPortableABR.SelectedIndex", DefaultValues.comboBoxMp4NeroPortableABR_SelectedIndex, v => comboBoxMp4NeroPortableABR.SelectedIndex = v);
-            ReadSetting(config, "comboBoxMp4NeroAdvancedVBR.SelectedIndex", DefaultValues.comboBoxMp4NeroAdvancedVBR_SelectedIndex, v => comboBoxMp4NeroAdvancedVBR.SelectedIndex = v);
-            ReadSetting(config, "comboBoxMp4NeroAdvancedABR.SelectedIndex", DefaultValues.comboBoxMp4NeroAdvancedABR_SelectedIndex, v => comboBoxMp4NeroAdvancedABR.SelectedIndex = v);
-            ReadSetting(config, "comboBoxWavAdvancedBit.SelectedIndex", DefaultValues.comboBoxWavAdvancedBit_SelectedIndex, v => comboBoxWavAdvancedBit.SelectedIndex = v);
-            ReadSetting(config, "comboBoxWavAdvancedFrequency.SelectedIndex", DefaultValues.comboBoxWavAdvancedFrequency_SelectedIndex, v => comboBoxWavAdvancedFrequency.SelectedIndex = v);
-            // The channel list depends on the output type; its default is the one the handler
-            // above selected.
-            ReadSetting(config, "comboBoxChannels.SelectedIndex", comboBoxChannels.SelectedIndex, v => comboBoxChannels.SelectedIndex = v);
-
-            ReadSetting(config, "checkBoxID3v1.Checked", DefaultValues.checkBoxID3v1_Checked, v => checkBoxID3v1.Checked = v);
-            ReadSetting(config, "checkBoxID3v2.Checked", DefaultValues.checkBoxID3v2_Checked, v => checkBoxID3v2.Checked = v);
-            ReadSetting(config, "comboBoxID3v2Version.SelectedIndex", DefaultValues.comboBoxID3v2Version_SelectedIndex, v => comboBoxID3v2Version.SelectedIndex = v);
-            ReadSetting(config, "comboBoxID3v2TextEncoding.SelectedIndex", DefaultValues.comboBoxID3v2TextEncoding_SelectedIndex, v => _ID3v2TextEncoding = v);
-            ReadSetting(config, "checkBoxiTunes.Checked", DefaultValues.checkBoxiTunes_Checked, v => checkBoxiTunes.Checked = v);
-            ReadSetting(config, "checkBoxArtwork.Checked", DefaultValues.checkBoxArtwork_Checked, v => checkBoxArtwork.Checked = v);
-            ReadSetting(config, "checkBoxArtworkSize.Checked", DefaultValues.checkBoxArtworkSize_Checked, v => _ArtworkSize = v);
-            ReadSetting(config, "maskedTextBoxArtworkSizeWidth.Text", DefaultValues.maskedTextBoxArtworkSizeWidth_Text, v => _ArtworkSizeWidth = v);
-            ReadSetting(config, "maskedTextBoxArtworkSizeHeight.Text", DefaultValues.maskedTextBoxArtworkSizeHeight_Text, v => _ArtworkSizeHeight = v);
-
-            // The keys name the column and its property; the defaults are the DefaultValues
-            // fields of the same names.
-            ToolStripMenuItem[] columnMenuItems = ColumnMenuItems();
-            int i = 0;
-            foreach (SoftwareOptions.OptionItem item in new SoftwareOptions.DataGridView.Columns().ListColumns)
+            // Encoder options
+            try
             {
-                DataGridViewColumn column = dataGridViewFiles.Columns[item.Value.Replace(".Visible", string.Empty)];
-                ToolStripMenuItem menuItem = columnMenuItems[i++];
-                ReadSetting(config, item.Value, (bool)typeof(DefaultValues).GetField(column.Name).GetValue(null), v => column.Visible = menuItem.Checked = v);
+                comboBoxMp3PortableVBR.SelectedIndex = int.Parse(config.AppSettings.Settings["comboBoxMp3PortableVBR.SelectedIndex"].Value);
             }
-            foreach (SoftwareOptions.OptionItem item in new SoftwareOptions.Metadata.Columns().ListColumns)
+            catch
             {
-                DataGridViewColumn column = dataGridViewFiles.Columns[item.Value.Replace(".Tag", string.Empty)];
-                ReadSetting(config, item.Value, (bool)typeof(DefaultValues).GetField(item.Value.Replace('.', '_')).GetValue(null), v => column.Tag = v);
+                comboBoxMp3PortableVBR.SelectedIndex = DefaultValues.comboBoxMp3PortableVBR_SelectedIndex;
+            }
+            try
+            {
+                comboBoxMp3PortableCBR.SelectedIndex = int.Parse(config.AppSettings.Settings["comboBoxMp3PortableCBR.SelectedIndex"].Value);
+            }
+            catch
+            {
+                comboBoxMp3PortableCBR.SelectedIndex = DefaultValues.comboBoxMp3PortableCBR_SelectedIndex;
+            }
+            try
+            {
+                comboBoxMp3AdvancedVBR.SelectedIndex = int.Parse(config.AppSettings.Settings["comboBoxMp3AdvancedVBR.SelectedIndex"].Value);
+            }
+            catch
+            {
+                comboBoxMp3AdvancedVBR.SelectedIndex = DefaultValues.comboBoxMp3AdvancedVBR_SelectedIndex;
+            }
+            try
+            {
+                comboBoxMp3AdvancedCBR.SelectedIndex = int.Parse(config.AppSettings.Settings["comboBoxMp3AdvancedCBR.SelectedIndex"].Value);
+            }
+            catch
+            {
+                comboBoxMp3AdvancedCBR.SelectedIndex = DefaultValues.comboBoxMp3AdvancedCBR_SelectedIndex;
+            }
+            try
+            {
+                comboBoxMp4FaacPortableVBR.SelectedIndex = int.Parse(config.AppSettings.Settings["comboBoxMp4FaacPortableVBR.SelectedIndex"].Value);
+            }
+            catch
+            {
+                comboBoxMp4FaacPortableVBR.SelectedIndex = DefaultValues.comboBoxMp4FaacPortableVBR_SelectedIndex;
+            }
+            try
+            {
+                comboBoxMp4FaacPortableABR.SelectedIndex = int.Parse(config.AppSettings.Settings["comboBoxMp4FaacPortableABR.SelectedIndex"].Value);
+            }
+            catch
+            {
+                comboBoxMp4FaacPortableABR.SelectedIndex = DefaultValues.comboBoxMp4FaacPortableABR_SelectedIndex;
+            }
+            try
+            {
+                comboBoxMp4FaacAdvancedVBR.SelectedIndex = int.Parse(config.AppSettings.Settings["comboBoxMp4FaacAdvancedVBR.SelectedIndex"].Value);
+            }
+            catch
+            {
+                comboBoxMp4FaacAdvancedVBR.SelectedIndex = DefaultValues.comboBoxMp4FaacAdvancedVBR_SelectedIndex;
+            }
+            try
+            {
+                comboBoxMp4FaacAdvancedABR.SelectedIndex = int.Parse(config.AppSettings.Settings["comboBoxMp4FaacAdvancedABR.SelectedIndex"].Value);
+            }
+            catch
+            {
+                comboBoxMp4FaacAdvancedABR.SelectedIndex = DefaultValues.comboBoxMp4FaacAdvancedABR_SelectedIndex;
+            }
+            try
+            {
+                comboBoxMp4NeroPortableVBR.SelectedIndex = int.Parse(config.AppSettings.Settings["comboBoxMp4NeroPortableVBR.SelectedIndex"].Value);
+            }
+            catch
+            {
+                comboBoxMp4NeroPortableVBR.SelectedIndex = DefaultValues.comboBoxMp4NeroPortableVBR_SelectedIndex;
+            }
+            try
+            {
+                comboBoxMp4NeroPortableABR.SelectedIndex = int.Parse(config.AppSettings.Settings["comboBoxMp4NeroPortableABR.SelectedIndex"].Value);
+            }
+            catch
+            {
+                comboBoxMp4NeroPortableABR.SelectedIndex = DefaultValues.comboBoxMp4NeroPortableABR_SelectedIndex;
+            }
+            try
+            {
+                comboBoxMp4NeroAdvancedVBR.SelectedIndex = int.Parse(config.AppSettings.Settings["comboBoxMp4NeroAdvancedVBR.SelectedIndex"].Value);
+            }
+            catch
+            {
+                comboBoxMp4NeroAdvancedVBR.SelectedIndex = DefaultValues.comboBoxMp4NeroAdvancedVBR_SelectedIndex;
+            }
+            try
+            {
+                comboBoxMp4NeroAdvancedABR.SelectedIndex = int.Parse(config.AppSettings.Settings["comboBoxMp4NeroAdvancedABR.SelectedIndex"].Value);
+            }
+            catch
+            {
+                comboBoxMp4NeroAdvancedABR.SelectedIndex = DefaultValues.comboBoxMp4NeroAdvancedABR_SelectedIndex;
+            }
+            try
+            {
+                comboBoxWavAdvancedBit.SelectedIndex = int.Parse(config.AppSettings.Settings["comboBoxWavAdvancedBit.SelectedIndex"].Value);
+            }
+            catch
+            {
+                comboBoxWavAdvancedBit.SelectedIndex = DefaultValues.comboBoxWavAdvancedBit_SelectedIndex;
+            }
+            try
+            {
+                comboBoxWavAdvancedFrequency.SelectedIndex = int.Parse(config.AppSettings.Settings["comboBoxWavAdvancedFrequency.SelectedIndex"].Value);
+            }
+            catch
+            {
+                comboBoxWavAdvancedFrequency.SelectedIndex = DefaultValues.comboBoxWavAdvancedFrequency_SelectedIndex;
+            }
+            // Channels
+            try
+            {
+                comboBoxChannels.SelectedIndex = int.Parse(config.AppSettings.Settings["comboBoxChannels.SelectedIndex"].Value);
+            }
+            catch
+            {
+                // The channel list depends on the output type; its default is the one the handler
+                // above selected.
+            }
+
+            // Metadata
+            try
+            {
+                checkBoxID3v1.Checked = bool.Parse(config.AppSettings.Settings["checkBoxID3v1.Checked"].Value);
+            }
+            catch
+            {
+                checkBoxID3v1.Checked = DefaultValues.checkBoxID3v1_Checked;
+            }
+            try
+            {
+                checkBoxID3v2.Checked = bool.Parse(config.AppSettings.Settings["checkBoxID3v2.Checked"].Value);
+            }
+            catch
+            {
+                checkBoxID3v2.Checked = DefaultValues.checkBoxID3v2_Checked;
+            }
+            try
+            {
+                comboBoxID3v2Version.SelectedIndex = int.Parse(config.AppSettings.Settings["comboBoxID3v2Version.SelectedIndex"].Value);
+            }
+            catch
+            {
+                comboBoxID3v2Version.SelectedIndex = DefaultValues.comboBoxID3v2Version_SelectedIndex;
+            }
+            try
+            {
+                _ID3v2TextEncoding = byte.Parse(config.AppSettings.Settings["comboBoxID3v2TextEncoding.SelectedIndex"].Value);
+            }
+            catch
+            {
+                _ID3v2TextEncoding = DefaultValues.comboBoxID3v2TextEncoding_SelectedIndex;
+            }
+            try
+            {
+                checkBoxiTunes.Checked = bool.Parse(config.AppSettings.Settings["checkBoxiTunes.Checked"].Value);
+            }
+            catch
+            {
+                checkBoxiTunes.Checked = DefaultValues.checkBoxiTunes_Checked;
+            }
+            // Artwork
+            try
+            {
+                checkBoxArtwork.Checked = bool.Parse(config.AppSettings.Settings["checkBoxArtwork.Checked"].Value);
+            }
+            catch
+            {
+                checkBoxArtwork.Checked = DefaultValues.checkBoxArtwork_Checked;
+            }
+            try
+            {
+                _ArtworkSize = bool.Parse(config.AppSettings.Settings["checkBoxArtworkSize.Checked"].Value);
+            }
+            catch
+            {
+                _ArtworkSize = DefaultValues.checkBoxArtworkSize_Checked;
+            }
+            try
+            {
+                _ArtworkSizeWidth = int.Parse(config.AppSettings.Settings["maskedTextBoxArtworkSizeWidth.Text"].Value);
+            }
+            catch
+            {
+                _ArtworkSizeWidth = DefaultValues.maskedTextBoxArtworkSizeWidth_Text;
+            }
+            try
+            {
+                _ArtworkSizeHeight = int.Parse(config.AppSettings.Settings["maskedTextBoxArtworkSizeHeight.Text"].Value);
+            }
+            catch
+            {
+                _ArtworkSizeHeight = DefaultValues.maskedTextBoxArtworkSizeHeight_Text;
+            }
+
+            // Columns: their menu items and defaults are in the order of ListColumns.
+            ToolStripMenuItem[] columnMenuItems = ColumnMenuItems();
+            bool[] columnDefaults = new bool[] {
+                DefaultValues.ColumnSoftwareInfoOutput, DefaultValues.ColumnFileInfoFilePath, DefaultValues.ColumnFileInfoFileName, DefaultValues.ColumnFileInfoFileType,
+                DefaultValues.ColumnFileInfoFileSize, DefaultValues.ColumnAudioInfoBitrate, DefaultValues.ColumnAudioInfoChannels, DefaultValues.ColumnAudioInfoFrequency,
+                DefaultValues.ColumnAudioInfoDuration, DefaultValues.ColumnAudioInfoDescription, DefaultValues.ColumnTagInfoTags, DefaultValues.ColumnTagInfoArtist,
+                DefaultValues.ColumnTagInfoTitle, DefaultValues.ColumnTagInfoAlbum, DefaultValues.ColumnTagInfoGenre, DefaultValues.ColumnTagInfoYear,
+                DefaultValues.ColumnTagInfoRating, DefaultValues.ColumnTagInfoTrack, DefaultValues.ColumnTagInfoDisc, DefaultValues.ColumnTagInfoArtwork,
+                DefaultValues.ColumnTagInfoBPM, DefaultValues.ColumnTagInfoAlbumArtist, DefaultValues.ColumnTagInfoOriginalArtist, DefaultValues.ColumnTagInfoComposer,
+                DefaultValues.ColumnTagInfoPublisher, DefaultValues.ColumnTagInfoURL, DefaultValues.ColumnTagInfoCopyright, DefaultValues.ColumnTagInfoEncoded,
+                DefaultValues.ColumnTagInfoComments, DefaultValues.ColumnSoftwareInfoInput };
+            int i = 0;
+            foreach (object obj in new SoftwareOptions.DataGridView.Columns().ListColumns)
+            {
+                SoftwareOptions.OptionItem item = obj as SoftwareOptions.OptionItem;
+                bool blnVisible;
+                try
+                {
+                    blnVisible = bool.Parse(config.AppSettings.Settings[item.Value].Value);
+                }
+                catch
+                {
+                    blnVisible = columnDefaults[i];
+                }
+                dataGridViewFiles.Columns[item.Value.Replace(".Visible", string.Empty)].Visible = blnVisible;
+                columnMenuItems[i].Checked = blnVisible;
+                i++;
+            }
+
+            // Tag columns offered for editing, with their defaults in the order of ListColumns
+            bool[] metadataDefaults = new bool[] {
+                DefaultValues.ColumnTagInfoArtist_Tag, DefaultValues.ColumnTagInfoTitle_Tag, DefaultValues.ColumnTagInfoAlbum_Tag, DefaultValues.ColumnTagInfoGenre_Tag,
+                DefaultValues.ColumnTagInfoYear_Tag, DefaultValues.ColumnTagInfoRating_Tag, DefaultValues.ColumnTagInfoTrack_Tag, DefaultValues.ColumnTagInfoDisc_Tag,
+                DefaultValues.ColumnTagInfoBPM_Tag, DefaultValues.ColumnTagInfoAlbumArtist_Tag, DefaultValues.ColumnTagInfoOriginalArtist_Tag, DefaultValues.ColumnTagInfoComposer_Tag,
+                DefaultValues.ColumnTagInfoPublisher_Tag, DefaultValues.ColumnTagInfoURL_Tag, DefaultValues.ColumnTagInfoCopyright_Tag, DefaultValues.ColumnTagInfoEncoded_Tag,
+                DefaultValues.ColumnTagInfoComments_Tag };
+            i = 0;
+            foreach (object obj in new SoftwareOptions.Metadata.Columns().ListColumns)
+            {
+                SoftwareOptions.OptionItem item = obj as SoftwareOptions.OptionItem;
+                bool blnTag;
+                try
+                {
+                    blnTag = bool.Parse(config.AppSettings.Settings[item.Value].Value);
+                }
+                catch
+                {
+                    blnTag = metadataDefaults[i];
+                }
+                dataGridViewFiles.Columns[item.Value.Replace(".Tag", string.Empty)].Tag = blnTag;
+                i++;
             }
         }
 

@@ -58,8 +58,8 @@ namespace zalnoTec
             _Process.StartInfo.CreateNoWindow = true;
             _Process.StartInfo.RedirectStandardOutput = true;
             _Process.StartInfo.RedirectStandardError = true;
-            _Process.OutputDataReceived += (sender, e) => Raise(StdOutReceived, "StdOut", e.Data);
-            _Process.ErrorDataReceived += (sender, e) => Raise(StdErrReceived, "StdErr", e.Data);
+            _Process.OutputDataReceived += new DataReceivedEventHandler(Process_OutputDataReceived);
+            _Process.ErrorDataReceived += new DataReceivedEventHandler(Process_ErrorDataReceived);
 
             Thread tmpThread = new Thread(Run);
             tmpThread.IsBackground = true;
@@ -92,6 +92,16 @@ namespace zalnoTec
             {
                 _Target.BeginInvoke(tmpEnd, new object[] { this, EventArgs.Empty });
             }
+        }
+
+        private void Process_OutputDataReceived(object sender, System.Diagnostics.DataReceivedEventArgs e)
+        {
+            Raise(StdOutReceived, "StdOut", e.Data);
+        }
+
+        private void Process_ErrorDataReceived(object sender, System.Diagnostics.DataReceivedEventArgs e)
+        {
+            Raise(StdErrReceived, "StdErr", e.Data);
         }
 
         private void Raise(DataReceivedHandler prmHandler, string prmType, string prmText)
