@@ -65,7 +65,7 @@ namespace zalnoTec.Tests
         static bool AudioBitrateFits(DataGridViewRow prmRow)
         {
             int kbps = int.Parse(((string)prmRow.Cells[5].Value).Split(' ')[0]);
-            double fileKbps = new FileInfo(prmRow.Cells[1].ToolTipText).Length * 8 / TimeSpan.Parse((string)prmRow.Cells[4].Value).TotalSeconds / 1000;
+            double fileKbps = TestFiles.Kbps(prmRow.Cells[1].ToolTipText, TimeSpan.Parse((string)prmRow.Cells[4].Value).TotalSeconds);
             return kbps > 0 && kbps < fileKbps;
         }
 

@@ -111,7 +111,7 @@ namespace zalnoTec.Tests
             string tmpShown = Row(prmForm, prmRow, "AudioInfoBitrate");
             if (new[] { ".aac", ".m4a", ".flac", ".mpc", ".wv" }.Contains(Row(prmForm, prmRow, "FileInfoFileType")))
             {
-                double tmpKbps = new FileInfo(Row(prmForm, prmRow, "FileInfoFilePath")).Length * 8 / 3000.0;
+                double tmpKbps = TestFiles.Kbps(Row(prmForm, prmRow, "FileInfoFilePath"), 3);
                 double tmpShownKbps = double.Parse(tmpShown.Split(' ')[0]);
                 return tmpShownKbps >= tmpKbps * 0.8 && tmpShownKbps <= tmpKbps * 1.05 ? "~" : tmpShown;
             }

@@ -95,7 +95,7 @@ namespace zalnoTec.Tests
             if (prmBitrate == 0)
             {
                 // VBR: the average of the 2-second file, within a tenth.
-                double tmpKbps = new FileInfo(tmpPath).Length * 8 / 2000.0;
+                double tmpKbps = TestFiles.Kbps(tmpPath, 2);
                 Assert.InRange((double)tmpMPEG.MPEGInfo.Bitrate, tmpKbps * 0.9, tmpKbps * 1.1);
                 prmBitrate = (int)tmpMPEG.MPEGInfo.Bitrate;
             }

@@ -48,6 +48,14 @@ namespace zalnoTec.Tests
         }
 
         /// <summary>
+        /// The whole file's bitrate in kbit/s: its size over its duration.
+        /// </summary>
+        public static double Kbps(string prmPath, double prmSeconds)
+        {
+            return new FileInfo(prmPath).Length * 8 / prmSeconds / 1000;
+        }
+
+        /// <summary>
         /// Puts a hand-made ID3v2.2 tag before the MP3, as no tool here writes one: the text frames
         /// given as "TT2Title", then a picture frame when prmPng is given.
         /// </summary>
