@@ -17,8 +17,9 @@ namespace lorraRix
         {
             try
             {
+                _FileInfo.Refresh();
                 if (!_FileInfo.Exists)
-                    _FileInfo.Create();
+                    _FileInfo.Create().Close();
 
                 using (StreamWriter sw = _FileInfo.AppendText())
                 {

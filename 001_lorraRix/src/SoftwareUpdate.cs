@@ -25,9 +25,8 @@ namespace lorraRix
                 {
                     BinaryReader br = new BinaryReader(objStream);
 
-                    byte[] bufVersion = new byte[6];
                     // The first six bytes hold three 16-bit numbers: major, minor, revision.
-                    br.Read(bufVersion, 0, 6);
+                    byte[] bufVersion = br.ReadBytes(6);
 
                     byte[] bufMajor = new byte[2]; Array.Copy(bufVersion, 0, bufMajor, 0, 2);
                     byte[] bufMinor = new byte[2]; Array.Copy(bufVersion, 2, bufMinor, 0, 2);
