@@ -60,7 +60,7 @@ namespace calneVia
 
         public VbriHeader(byte[] prmRawFrame)
         {
-            if (prmRawFrame.Length > 56)
+            if (prmRawFrame.Length > 57)
             {
                 _Identifier = System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(prmRawFrame, 32, 4);
                 if (_Identifier == "VBRI")

@@ -31,8 +31,9 @@ namespace evriRa
                 // seconds.
                 _Duration = TimeSpan.FromSeconds(prmTotalFrames / sngFrameLength);
                 // Example: a 1,250,000 byte file over 100 seconds is 10,000,000 bits, giving 100
-                // kbit/s. Zero frames give zero duration and a division by zero.
-                _Bitrate = (int)Math.Round((prmFileLength * 8) / _Duration.TotalSeconds / 1000);
+                // kbit/s. Zero frames give zero duration and leave the bitrate zero.
+                if (prmTotalFrames > 0)
+                    _Bitrate = (int)Math.Round((prmFileLength * 8) / _Duration.TotalSeconds / 1000);
             }
             catch
             { }

@@ -225,7 +225,7 @@ namespace norveVex
                         }
 
                         //Validar resultados
-                        ulong totalSamples = (_TotalFrames - 1) * _SamplesPerFrame + _FinalFrameSamples;
+                        ulong totalSamples = _TotalFrames > 0 ? ((ulong)_TotalFrames - 1) * _SamplesPerFrame + _FinalFrameSamples : 0;
 
                         if (totalSamples == 0 || _SampleRate == 0 || _Channels == 0 || _SamplesPerFrame == 0)
                             throw new Exception("Error: Invalid Monkey's Audio parameters;");

@@ -140,7 +140,9 @@ namespace norvoLor
                 // from dividing by it.
                 _Duration = TimeSpan.FromSeconds(_TotalSamples / (double)_SampleRate);
                 // In kbit/s: 10,000,000 audio bytes over 60 s gives 80,000,000 / 60 / 1000 ≈ 1333.
-                _Bitrate = (int)Math.Round(prmRawAudioDataLength * 8 / _Duration.TotalSeconds / 1000, 0);
+                // Total samples 0 means an unknown length, which leaves the bitrate 0.
+                if (_TotalSamples > 0)
+                    _Bitrate = (int)Math.Round(prmRawAudioDataLength * 8 / _Duration.TotalSeconds / 1000, 0);
 
                 // MD5 Checksum
                 byte[] md5Checksum = new byte[16];

@@ -52,6 +52,8 @@ namespace teldeTra
                 byte[] dataLengthArray = new byte[4];
                 System.Array.Copy(prmRawData, 1, dataLengthArray, 0, 4);
                 int dataLength = System.BitConverter.ToInt32(dataLengthArray, 0);
+                if (dataLength < 0 || dataLength > prmRawData.Length - 5)
+                    return;
                 string str = Encoding.Unicode.GetString(prmRawData, 5, prmRawData.Length - dataLength - 5);
                 string[] strArray = str.Split(new char[] { '\0' }, 2);
                 if (strArray.Length == 2)

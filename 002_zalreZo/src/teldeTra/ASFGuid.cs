@@ -127,16 +127,8 @@ namespace teldeTra
             public static Guid ASF_Index_Parameters_Object = new Guid("D6E229DF-35DA-11D1-9034-00A0C90349BE");
             public static Guid ASF_Media_Object_Index_Parameters_Object = new Guid("6B203BAD-3F11-48E4-ACA8-D7613DE2CFA7");
             public static Guid ASF_Timecode_Index_Parameters_Object = new Guid("F55E496D-9797-4B5D-8C8B-604DFE9BFB24");
-            /// <summary>
-            /// This value equals TopLevelObject.ASF_Header_Object, so a GUID lookup across groups
-            /// cannot tell the two apart without knowing the nesting level.
-            /// </summary>
-            public static Guid ASF_Compatibility_Object = new Guid("75B22630-668E-11CF-A6D9-00AA0062CE6C");
+            public static Guid ASF_Compatibility_Object = new Guid("26F18B5D-4584-47EC-9F5F-0E651F0452C9");
             public static Guid ASF_Advanced_Content_Encryption_Object = new Guid("43058533-6981-49E6-9B74-AD12CB86D58C");
-            /// <summary>
-            /// The list's last entries carry the same shared value, so code searching all lists for
-            /// a name by GUID gets whichever group it checks first.
-            /// </summary>
             public static List<ASFGuidObject> List = new List<ASFGuidObject>
             {
                 new ASFGuidObject ("ASF_Extended_Stream_Properties_Object","14E6A5CB-C672-4332-8399-A96952065B5A")
@@ -150,7 +142,7 @@ namespace teldeTra
                 ,new ASFGuidObject ("ASF_Index_Parameters_Object","D6E229DF-35DA-11D1-9034-00A0C90349BE")
                 ,new ASFGuidObject ("ASF_Media_Object_Index_Parameters_Object","6B203BAD-3F11-48E4-ACA8-D7613DE2CFA7")
                 ,new ASFGuidObject ("ASF_Timecode_Index_Parameters_Object","F55E496D-9797-4B5D-8C8B-604DFE9BFB24")
-                ,new ASFGuidObject ("ASF_Compatibility_Object","75B22630-668E-11CF-A6D9-00AA0062CE6C")
+                ,new ASFGuidObject ("ASF_Compatibility_Object","26F18B5D-4584-47EC-9F5F-0E651F0452C9")
                 ,new ASFGuidObject ("ASF_Advanced_Content_Encryption_Object","43058533-6981-49E6-9B74-AD12CB86D58C")
             };
         }

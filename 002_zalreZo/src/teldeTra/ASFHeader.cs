@@ -44,15 +44,13 @@ namespace teldeTra
 
             byte[] bSize = new byte[8];
             Array.Copy(prmRawData, 16, bSize, 0, 8);
-            // The two 32-bit halves are OR-ed together, not shifted apart, so the high half
-            // overlaps the low one and the result equals the true size only when the high half is
-            // zero.
-            _Size = (ulong)(bSize[7] << 24 | bSize[6] << 16 | bSize[5] << 8 | bSize[4] | bSize[3] << 24 | bSize[2] << 16 | bSize[1] << 8 | bSize[0]);
+            // Little-endian 64-bit size.
+            _Size = BitConverter.ToUInt64(bSize, 0);
 
             byte[] bNumberOfHeaderObjects = new byte[4];
             Array.Copy(prmRawData, 24, bNumberOfHeaderObjects, 0, 4);
             // Little-endian 32-bit count, e.g. bytes 06 00 00 00 give 6.
-            _NumberOfHeaderObjects = (ulong)(bNumberOfHeaderObjects[3] << 24 | bNumberOfHeaderObjects[2] << 16 | bNumberOfHeaderObjects[1] << 8 | bNumberOfHeaderObjects[0]);
+            _NumberOfHeaderObjects = BitConverter.ToUInt32(bNumberOfHeaderObjects, 0);
 
             _Reserved1 = prmRawData[28];
             _Reserved2 = prmRawData[29];

@@ -587,6 +587,7 @@ namespace veldaTor
                     Bitmap b = new Bitmap(item.Image);
                     MemoryStream ms = new MemoryStream();
                     b.Save(ms, ImageFormat.Jpeg);
+                    b.Dispose();
                     byte[] bImage = ms.ToArray();
 
                     // Image Length 

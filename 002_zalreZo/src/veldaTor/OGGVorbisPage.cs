@@ -216,11 +216,10 @@ namespace veldaTor
 
             // Update CRC
             _RawHeader[22] = ba[0];
-            // Only the raw header bytes receive the CRC; the CRC32Checksum property still returns
-            // zero.
             _RawHeader[23] = ba[1];
             _RawHeader[24] = ba[2];
             _RawHeader[25] = ba[3];
+            _CRC32Checksum = BitConverter.ToUInt32(ba, 0);
         }
 	}
 

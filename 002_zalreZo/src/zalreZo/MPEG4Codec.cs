@@ -111,7 +111,7 @@ namespace zalreZo
 
             byte[] byteArray1 = new byte[2];
             MS.Read(byteArray1, 0, byteArray1.Length);
-            _Channels = (byteArray1[0] << 16) | byteArray1[1];
+            _Channels = (byteArray1[0] << 8) | byteArray1[1];
 
             switch (_Channels)
             {
@@ -122,7 +122,7 @@ namespace zalreZo
 
             byte[] byteArray2 = new byte[2];
             MS.Read(byteArray2, 0, byteArray2.Length);
-            _SampleSize = (byteArray2[0] << 16) | byteArray2[1];
+            _SampleSize = (byteArray2[0] << 8) | byteArray2[1];
 
             // Skips the 2-byte pre-defined field and 2 reserved bytes before the rate.
             MS.Position += 2;

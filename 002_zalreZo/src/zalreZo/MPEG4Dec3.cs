@@ -20,9 +20,9 @@ namespace zalreZo
             byte[] header = new byte[2];
             MemoryStream ms = new MemoryStream(prmRawData);
             ms.Read(header, 0, header.Length);
-            // 8 bits from the first byte and 4 from the second form a 12-bit value, e.g. 0x01 0x40
+            // 8 bits from the first byte and 5 from the second form a 13-bit value, e.g. 0x01 0x40
             // gives 32 + 8 = 40.
-            _Bitrate = (header[0] << 5) + ((header[1] >> 3) & 0xF);
+            _Bitrate = (header[0] << 5) + ((header[1] >> 3) & 0x1F);
         }
     }
 }

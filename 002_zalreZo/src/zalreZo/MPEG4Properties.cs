@@ -22,7 +22,6 @@ namespace zalreZo
                 "moof", // Movie fragment
                 "traf", // Track fragment
                 "mfra", // Movie fragment random access
-                "skip", // Free space
                 "udta" // User data
             };
 
