@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -98,6 +99,21 @@ namespace zalnoTec.Tests
             });
         }
 
+        /// <summary>
+        /// Starts the conversion, waits for its end and returns the dialogs it showed.
+        /// </summary>
+        static List<string> Convert(FLVMP4Detector prmForm)
+        {
+            return TestFiles.Answer(DialogResult.OK, () =>
+            {
+                TestFiles.Call(prmForm, "buttonConvertStart_Click", null, EventArgs.Empty);
+                while (TestFiles.Field<bool>(prmForm, "_ConversionRunning"))
+                {
+                    Application.DoEvents();
+                }
+            });
+        }
+
         [Fact]
         public void ConvertFlvToMp3()
         {
@@ -106,18 +122,39 @@ namespace zalnoTec.Tests
             TestFiles.Tools();
             Detect(cache => Flv(Path.Combine(cache, "8A3F21B0")), form =>
             {
-                Assert.Equal(new[] { "Information: \nFinished \n\nSuccessfully: 1 \nFailed: 0" }, TestFiles.Answer(DialogResult.OK, () =>
-                {
-                    TestFiles.Call(form, "buttonConvertStart_Click", null, EventArgs.Empty);
-                    while (TestFiles.Field<bool>(form, "_ConversionRunning"))
-                    {
-                        Application.DoEvents();
-                    }
-                }));
+                Assert.Equal(new[] { "Information: \nFinished \n\nSuccessfully: 1 \nFailed: 0" }, Convert(form));
                 string output = Directory.GetFiles(target).Single();
                 Assert.Equal(Path.GetFileName(output), TestFiles.Field<DataGridView>(form, "dataGridViewFiles").Rows[0].Cells[7].Value);
                 string error;
                 Assert.Equal(2, Math.Round(new norveVex.MPEG(output, out error).MPEGInfo.Duration.TotalSeconds));
+            });
+        }
+
+        /// <summary>
+        /// Deleting the sources removes only those of files that converted: a video-only MP4 has no
+        /// audio for the MP3 and stays. "8A3F21B0." is listed as a file with no extension, though
+        /// its FileInfo.Extension is "."; its output is still named after it.
+        /// </summary>
+        [Fact]
+        public void ConvertDeletesOnlyTheSourcesThatConverted()
+        {
+            string target = TestFiles.NewFolder();
+            TestFiles.ProgramFolder("labelTargetFolder.Text=" + target);
+            TestFiles.Tools();
+            string flv = null, videoOnly = null;
+            Detect(cache =>
+            {
+                flv = Path.Combine(cache, "8A3F21B0.");
+                Flv(flv);
+                videoOnly = Path.Combine(cache, "5C2E9A7B.tmp");
+                TestFiles.Run("ffmpeg", string.Format("-v error -f lavfi -i testsrc=d=2:s=160x120 -c:v libx264 -f mp4 \"{0}\"", videoOnly));
+            }, form =>
+            {
+                TestFiles.Field<CheckBox>(form, "checkBoxDeleteSourceFiles").Checked = true;
+                Assert.Equal(new[] { "Information: \nFinished \n\nSuccessfully: 1 \nFailed: 1" }, Convert(form));
+                Assert.StartsWith("8A3F21B0_", Path.GetFileName(Directory.GetFiles(target).Single()));
+                Assert.False(File.Exists(flv));
+                Assert.True(File.Exists(videoOnly));
             });
         }
     }

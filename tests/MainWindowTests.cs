@@ -393,6 +393,12 @@ namespace zalnoTec.Tests
                 Assert.Equal("300", width.Text);
                 TestFiles.Call(form, "buttonColumnsAll_Click", form, EventArgs.Empty);
                 Assert.Equal(columns.Items.Count, columns.CheckedIndices.Count);
+
+                // Settings that cannot be saved do not close the dialog as saved.
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                File.Delete(SoftwareProperties.ZalnoTecExe + ".config");
+                Assert.StartsWith("Warning: Cannot save configuration file!", TestFiles.Answer(DialogResult.OK, () => TestFiles.Call(form, "buttonSave_Click", form, EventArgs.Empty)).Single());
+                Assert.Equal(DialogResult.None, form.DialogResult);
             }
         }
 

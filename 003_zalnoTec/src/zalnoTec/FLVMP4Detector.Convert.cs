@@ -117,6 +117,7 @@ namespace zalnoTec
                 {
                     this.textBoxTarget.Text = fbdTarget.SelectedPath;
                 }
+                fbdTarget.Dispose();
             }
         }
 
@@ -200,8 +201,8 @@ namespace zalnoTec
                         strOutputFile = string.Format("{0}_{1}{2}", fiInputFile.Name, DateTime.Now.Ticks, this._OutputFileType);
                         break;
                         // The file has an extension
-                    case 4:
-                        strOutputFile = string.Format("{0}_{1}{2}", fiInputFile.Name.Remove(fiInputFile.Name.Length - 4), DateTime.Now.Ticks, this._OutputFileType);
+                    default:
+                        strOutputFile = string.Format("{0}_{1}{2}", fiInputFile.Name.Remove(fiInputFile.Name.Length - fiInputFile.Extension.Length), DateTime.Now.Ticks, this._OutputFileType);
                         break;
                 }
                 strOutputFull = string.Format("{0}\\{1}", this.textBoxTarget.Text, strOutputFile);
@@ -438,13 +439,16 @@ namespace zalnoTec
                     }
                 }
 
-                // Delete the source file if the user wants that
+                // Delete the source file if the user wants that, only when its output was made
                 if (this.checkBoxDeleteSourceFiles.Checked)
                 {
                     for (int i = 0; i < this._CurrentFileIndex; i++)
                     {
                         string strInputFile = this.dataGridViewFiles.Rows[i].Cells[this.ColumnFilePath.Index].ToolTipText;
-                        this.DeleteFile(strInputFile);
+                        if (File.Exists(this.dataGridViewFiles.Rows[i].Cells[this.ColumnOutputFile.Index].ToolTipText))
+                        {
+                            this.DeleteFile(strInputFile);
+                        }
                     }
                     for (int i = 0; i < this._CurrentFileIndex; i++)
                     {

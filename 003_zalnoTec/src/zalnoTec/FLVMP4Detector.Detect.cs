@@ -294,6 +294,10 @@ namespace zalnoTec
 
             foreach (string strDirectory in lstDirectories)
             {
+                if (this._DetectionCanceled)
+                {
+                    break;
+                }
                 this.GetFiles(strDirectory);
                 this.GetDirectories(strDirectory);
                 Application.DoEvents();

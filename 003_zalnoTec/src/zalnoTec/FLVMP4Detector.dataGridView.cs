@@ -211,6 +211,7 @@ namespace zalnoTec
                     this.DataGridActiveForms(true);
                     this.timerElapsedAll.Stop();
                 }
+                ofdAdd.Dispose();
                 this._DataGridRunning = false;
                 this.dataGridViewFiles_SelectionChanged(null, EventArgs.Empty);
             }
@@ -434,6 +435,7 @@ namespace zalnoTec
                                     }
                                 }
                             }
+                            itbNow.Dispose();
                         }
                         else
                         {
@@ -466,8 +468,10 @@ namespace zalnoTec
                     this.richTextBoxProcessInfo.SaveFile(strSavedFile, RichTextBoxStreamType.PlainText);
                     Process.Start(strSavedFile);
                 }
-                catch
-                { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(this, string.Format("Cannot open file! \n{0}", ex.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
             else
             {

@@ -37,7 +37,7 @@ namespace zalnoTec
             comboBoxID3v2Version.DataSource = objID3v2.ListID3v2Versions;
 
             comboBoxID3v2TextEncoding.DisplayMember = "Name";
-            comboBoxID3v2Version.ValueMember = "Value";
+            comboBoxID3v2TextEncoding.ValueMember = "Value";
             comboBoxID3v2TextEncoding.DataSource = objID3v2.ListID3v2TextEncoding;
 
 
@@ -211,6 +211,7 @@ namespace zalnoTec
             // existing directory, and Directory.Exists rejects an empty path.
             dg.ShowDialog();
             string folder = dg.SelectedPath;
+            dg.Dispose();
 
             if (Directory.Exists(folder))
             {
@@ -301,8 +302,8 @@ namespace zalnoTec
         private void buttonSave_Click(object sender, EventArgs e)
         {
             string strErr = string.Empty;
-            // False keeps the dialog open after an invalid artwork size. The other settings are
-            // still saved in that case.
+            // False keeps the dialog open after an invalid artwork size, when the other settings
+            // are still saved, and after a failed save.
             bool blnClose = true;
                         
             try
@@ -391,6 +392,7 @@ namespace zalnoTec
             catch (Exception ex)
             {
                 MessageBox.Show(this, String.Format("Cannot save configuration file! \n{0}", ex.Message), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                blnClose = false;
             }
 
             if (blnClose)
