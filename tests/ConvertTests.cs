@@ -151,7 +151,8 @@ namespace zalnoTec.Tests
                 form.Show();
                 Assert.Equal(new string[] { "Information: Empty log" }, TestFiles.Answer(DialogResult.OK, () => TestFiles.Call(form, "buttonLog_Click", null, EventArgs.Empty)));
                 Convert(form, null, Path.Combine(media, "song.aac"));
-                TestFiles.Call(form, "buttonLog_Click", null, EventArgs.Empty);
+                // Opening the saved log fails under this Mono, which is warned of.
+                TestFiles.Answer(DialogResult.OK, () => TestFiles.Call(form, "buttonLog_Click", null, EventArgs.Empty));
             }
             Assert.Contains("Successfully: 1", File.ReadAllText(logFile));
             TestFiles.Run("sh", string.Format("-c \"ffprobe -v error -show_entries stream=codec_name,sample_rate -of csv=p=0 '{0}' | grep -x pcm_u8,22050\"", Path.Combine(media, "song.wav")));

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -264,6 +266,10 @@ namespace zalnoTec.Tests
                 grid.ClearSelection();
                 grid.Rows[1].Selected = true;
                 Assert.Null(preview.Image);
+
+                // The artwork a conversion writes: the cover as JPEG, and none for a file with no picture.
+                Assert.Equal(ImageFormat.Jpeg, Image.FromStream(new MemoryStream((byte[])TestFiles.Call(form, "GetArtwork", 0))).RawFormat);
+                Assert.Null(TestFiles.Call(form, "GetArtwork", 1));
             }
         }
 

@@ -136,8 +136,11 @@ namespace zalnoTec
                 // when the dialog returns OK.
                 SaveConfigFile();
 
-                Options f1 = new Options();
-                DialogResult d1 = f1.ShowDialog(this);
+                DialogResult d1;
+                using (Options f1 = new Options())
+                {
+                    d1 = f1.ShowDialog(this);
+                }
 
                 if (d1 == DialogResult.OK)
                 {
@@ -258,12 +261,15 @@ namespace zalnoTec
                 try
                 {
                     // The log is written as plain text next to the executable and then opened with
-                    // the shell's default handler. Any failure is ignored silently.
+                    // the shell's default handler. A failure of either is shown as a warning.
                     string logFile = string.Format("{0}\\zalnoTec.log", System.Windows.Forms.Application.StartupPath);
                     richTextBoxProcessInfo.SaveFile(logFile, RichTextBoxStreamType.PlainText);
                     System.Diagnostics.Process.Start(logFile);
                 }
-                catch { }
+                catch (System.Exception err)
+                {
+                    MessageBox.Show(this, string.Format("Unable to open log! \n{0}", err.Message), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
             }
             else
             {
@@ -567,8 +573,8 @@ namespace zalnoTec
             // would make the ratio a division by zero.
             if (inputFileSize > 0 && outputFileSize > 0)
             {
-                richTextBoxProcessInfo.AppendText(string.Format("\nInput:  {0} MB", System.Math.Round(inputFileSize / 1024.0 / 1024.0, 2)));
-                richTextBoxProcessInfo.AppendText(string.Format("\nOutput: {0} MB", System.Math.Round(outputFileSize / 1024.0 / 1024.0, 2)));
+                richTextBoxProcessInfo.AppendText(string.Format("\nInput:  {0}", Methods.FileLengthToString(inputFileSize)));
+                richTextBoxProcessInfo.AppendText(string.Format("\nOutput: {0}", Methods.FileLengthToString(outputFileSize)));
                 // Integer percentage of output size over input size, truncated rather than
                 // rounded. For example, 3,500,000 output bytes over 10,000,000 input bytes gives
                 // 35%. The guard above keeps inputFileSize from being zero here.
@@ -589,8 +595,10 @@ namespace zalnoTec
 
             System.Windows.Forms.Application.DoEvents();
 
-            Results f1 = new Results(ofmp1, ofmp2, ofmp3, ofwma, ofogg, ofaac, ofm4a, oft4v, oft4p, of3gp, of3g2, offlv, offsw, ofmpc, ofmpp1, ofmpp2, offlac, ofwv, ofape, ofaiff, ofaif, ofaifc, ofafc, ofwav, success, failed, inputFileSize, outputFileSize);
-            f1.ShowDialog(this);
+            using (Results f1 = new Results(ofmp1, ofmp2, ofmp3, ofwma, ofogg, ofaac, ofm4a, oft4v, oft4p, of3gp, of3g2, offlv, offsw, ofmpc, ofmpp1, ofmpp2, offlac, ofwv, ofape, ofaiff, ofaif, ofaifc, ofafc, ofwav, success, failed, inputFileSize, outputFileSize))
+            {
+                f1.ShowDialog(this);
+            }
         }
 
         private void ConvertProcessBarIncrement()

@@ -118,6 +118,9 @@ namespace zalnoTec
 				catch (Exception exc)
 				{
 					MessageBox.Show(this, string.Format("Cannot create temporary files! \n{0};",exc.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					_EncodingMessage = exc.Message;
+					ProcessCompletedOrCanceled(null, EventArgs.Empty);
+					return;
 				}
 				
 				processCaller = new ProcessCaller(this);

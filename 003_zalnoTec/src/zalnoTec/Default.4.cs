@@ -143,7 +143,7 @@ namespace zalnoTec
               }
             }
           }
-          else if (dataGridViewFiles.Rows[_CurrentFileIndex].Cells[ColumnFileInfoFileType.Index].Value.ToString() == ".ape")
+          else if (tmpFileType == ".ape")
           {
             // For .ape files without a readable APE tag, an ID3v2 tag is tried as a second source
             // of artwork.
@@ -188,7 +188,8 @@ namespace zalnoTec
       }
 
       bool tmpResized = false;
-      if (_ArtworkSize)
+      // A file with no usable picture returns null, which the callers take as no artwork.
+      if (_ArtworkSize && tmpReturn != null)
       {
         // Decoding goes through Bitmap so any format the tag held (PNG, BMP, GIF and so on) can be
         // measured and then re-encoded as JPEG.
@@ -203,17 +204,20 @@ namespace zalnoTec
           Bitmap tmpBitmapNew = new Bitmap(tmpBitmap, _ArtworkSizeWidth, _ArtworkSizeHeight);
           MemoryStream tmpStreamOut = new MemoryStream();
           tmpBitmapNew.Save(tmpStreamOut, ImageFormat.Jpeg);
+          tmpBitmapNew.Dispose();
           tmpReturn = tmpStreamOut.ToArray();
           tmpResized = true;
         }
+        tmpBitmap.Dispose();
       }
       // Every path that did not shrink still re-encodes to JPEG, so callers always get JPEG bytes
       // whether or not resizing is on.
-      if (!tmpResized)
+      if (!tmpResized && tmpReturn != null)
       {
         Bitmap tmpBitmap = new Bitmap(new MemoryStream(tmpReturn));
         MemoryStream tmpStreamOut = new MemoryStream();
         tmpBitmap.Save(tmpStreamOut, ImageFormat.Jpeg);
+        tmpBitmap.Dispose();
         tmpReturn = tmpStreamOut.ToArray();
       }
       return tmpReturn;
@@ -388,8 +392,10 @@ namespace zalnoTec
 
     private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
     {
-      About tmpAbout = new About();
-      tmpAbout.ShowDialog();
+      using (About tmpAbout = new About())
+      {
+        tmpAbout.ShowDialog();
+      }
     }
 
     /// <summary>
@@ -399,8 +405,10 @@ namespace zalnoTec
     private void backgroundWorkerCheckForUpdate_DoWork(object sender, DoWorkEventArgs e)
     {
       _NewVersion = null;
-      SoftwareUpdate tmpSoftwareUpdate = new SoftwareUpdate(SoftwareProperties.ZalnoTecUpdateURL, out _ErrorMessage);
-      if (_ErrorMessage == string.Empty)
+      // A local error text: the shared _ErrorMessage field is used by the UI thread meanwhile.
+      string tmpErrorMessage;
+      SoftwareUpdate tmpSoftwareUpdate = new SoftwareUpdate(SoftwareProperties.ZalnoTecUpdateURL, out tmpErrorMessage);
+      if (tmpErrorMessage == string.Empty)
       {
         if (tmpSoftwareUpdate.Version != null)
         {
@@ -415,8 +423,10 @@ namespace zalnoTec
       // connection.
       if (_NewVersion != null && _NewVersion > SoftwareProperties.SoftwareVersion)
       {
-        Update tmpUpdate = new Update(_NewVersion);
-        this.DialogResult = tmpUpdate.ShowDialog();
+        using (Update tmpUpdate = new Update(_NewVersion))
+        {
+          this.DialogResult = tmpUpdate.ShowDialog();
+        }
       }
       else if (_NewVersion == SoftwareProperties.SoftwareVersion && _ShowYouAreUsingLatestMessage)
       {
@@ -592,8 +602,13 @@ namespace zalnoTec
       {
         toolStripStatusLabelSelectedFiles.Text = dataGridViewFiles.SelectedRows.Count.ToString();
         // The preview is cleared first so a file without artwork never shows the previous file's
-        // cover.
+        // cover; the previous image is released once it is no longer shown.
+        Image tmpPreviousImage = pictureBoxArtwork.Image;
         pictureBoxArtwork.Image = null;
+        if (tmpPreviousImage != null)
+        {
+          tmpPreviousImage.Dispose();
+        }
         if (dataGridViewFiles.SelectedRows.Count > 0)
         {
           try

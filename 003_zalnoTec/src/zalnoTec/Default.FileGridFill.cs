@@ -1196,9 +1196,7 @@ namespace zalnoTec
                             objID3v1 = new ixviZo.ID3v1(prmFileInfo.FullName, out _ErrorMessage);
                             if (_ErrorMessage == String.Empty)
                             {
-                                // Here the Major part of the ID3v1 version is shown and no space
-                                // follows it, unlike the other ID3v1 texts, which use Minor.
-                                Row.Cells[this.ColumnTagInfoTags.Index].Value += String.Format("ID3v1.{0}", objID3v1.Version.Major);
+                                Row.Cells[this.ColumnTagInfoTags.Index].Value += String.Format("ID3v1.{0} ", objID3v1.Version.Minor);
                                 if (objAPEWV.TagInfo == null)
                                 {
                                     Row.Cells[this.ColumnTagInfoArtist.Index].Value = objID3v1.MainTag.Artist;

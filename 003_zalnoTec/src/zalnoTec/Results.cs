@@ -50,10 +50,11 @@ namespace zalnoTec
             labelInput.Text = string.Format("{0} bytes", prmAllInputSize);
             labelOutput.Text = string.Format("{0} bytes", prmAllOutputSize);
 
-            // Both sizes switch to MB together, so the two labels always share one unit; 5,242,880
-            // bytes shows as 5 MB.
-            if (prmAllInputSize > 1024 &&
-                prmAllOutputSize > 1024)
+            // Both sizes switch to MB together, from about 0.1 MB each (104,858 bytes, as
+            // FileLengthToString does), so the two labels always share one unit and a total of a few
+            // KB never shows as 0 MB; 5,242,880 bytes shows as 5 MB.
+            if (prmAllInputSize >= 104858 &&
+                prmAllOutputSize >= 104858)
             {
                 labelInput.Text = string.Format(
                     "{0} MB",
