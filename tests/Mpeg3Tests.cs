@@ -122,11 +122,17 @@ namespace zalnoTec.Tests
             tmpTag = new ID3v1(tmpPath, out _Error);
             Assert.Equal("1.1 A title longer than thirty cha|Note|7|Rock", string.Format("{0} {1}|{2}|{3}|{4}", tmpTag.Version,
                 tmpTag.MainTag.Title, tmpTag.MainTag.Comment, tmpTag.MainTag.TrackNumber, tmpTag.MainTag.GenreString));
+
+            // Genre code 0 is a genre too.
+            tmpTag.MainTag.Genre = 0;
+            Assert.True(tmpTag.Save(out _Error), _Error);
+            Assert.Equal("Blues", new ID3v1(tmpPath, out _Error).MainTag.GenreString);
         }
 
         [Theory]
         [InlineData("lame", "--tt Title --ta Artist --tl Album --ty 2001 --tc Comment --tn 5/9 --tg Rock --ti {0}", "3 Title|Artist|Album|2001|Rock|5|9|Comment|1")]
         [InlineData("ffmpeg", "-i {0} -map 0 -map 1 -c:v copy -id3v2_version 4 " + Tags, "4 Title|Artist|Album|2001|Rock|5|9||1")]
+        [InlineData("ffmpeg", "-i {0} -map 0 -map 1 -c:v copy -id3v2_version 3 -metadata:s:v title=Cov\u00E9r " + Tags, "3 Title|Artist|Album|2001|Rock|5|9||1")]
         [InlineData("", "", "2 Title|Artist||1999|Rock|||Comment|1")]
         public void ID3v2Read(string prmTool, string prmArguments, string prmExpected)
         {
@@ -152,6 +158,7 @@ namespace zalnoTec.Tests
         [InlineData(2, 1)]
         [InlineData(3, 1)]
         [InlineData(4, 0)]
+        [InlineData(4, 3)]
         public void ID3v2WrittenBack(byte prmVersion, byte prmEncoding)
         {
             string tmpPath = Make("lame", "-b 32", "plain.mp3");
@@ -186,6 +193,9 @@ namespace zalnoTec.Tests
                 tmpTag.AddRange(new byte[4]);
                 tmpTag.AddRange(Encoding.ASCII.GetBytes(tmpItem));
             }
+            // A last item with no value, whose key has no terminating zero before the items end.
+            tmpTag.AddRange(new byte[8]);
+            tmpTag.AddRange(Encoding.ASCII.GetBytes("Junk"));
             byte[] tmpSize = BitConverter.GetBytes(tmpTag.Count + 32);
             tmpTag.AddRange(Encoding.ASCII.GetBytes("APETAGEX"));
             tmpTag.AddRange(BitConverter.GetBytes(2000));
@@ -195,7 +205,11 @@ namespace zalnoTec.Tests
             tmpFile.InsertRange(tmpFile.Count - 128, tmpTag);
             File.WriteAllBytes(tmpPath, tmpFile.ToArray());
 
-            APE tmpAPE = new APE(tmpPath, out _Error);
+            APE tmpAPE = null;
+            System.Threading.Thread tmpRead = new System.Threading.Thread(() => tmpAPE = new APE(tmpPath, out _Error));
+            tmpRead.IsBackground = true;
+            tmpRead.Start();
+            Assert.True(tmpRead.Join(10000), "The APE tag read did not end");
 
             Assert.Equal(string.Empty, _Error);
             Assert.Equal("2 Song|A;B|3|12", string.Format("{0} {1}|{2}|{3}|{4}", tmpAPE.Version, tmpAPE.TagInfo.Title,

@@ -119,14 +119,14 @@ namespace ixviZo
                             ms.Read(bUnknown, 0, bUnknown.Length);
 
                             string key = string.Empty;
-                            char c;
-                            // The key is read up to a zero byte; each byte is taken as one
-                            // character.
+                            int c;
+                            // The key is read up to a zero byte or the end of the item area; each
+                            // byte is taken as one character.
                             do
                             {
-                                c = (char)ms.ReadByte();
-                                if (c != 0) key += c;
-                            } while (c != 0);
+                                c = ms.ReadByte();
+                                if (c > 0) key += (char)c;
+                            } while (c > 0);
                             // The value length is checked against the remaining item bytes before
                             // allocating.
                             if (valueSize < 0 || valueSize > ms.Length - ms.Position)

@@ -173,9 +173,9 @@ namespace landeNo
 
                 string AuxGenre = string.Empty;
 
-                // Code 0 and any code not below the table length give an empty string, so entry 0
-                // is never returned as a name.
-                if (Cont > 0 && Cont < ID3v1Properties.Genres.Length)
+                // Any code not below the table length, such as the unknown-genre marker 0xFF,
+                // gives an empty string; code 0 is "Blues".
+                if (Cont < ID3v1Properties.Genres.Length)
                 {
                     // Get text for the selected value
                     AuxGenre = ID3v1Properties.Genres[Cont];

@@ -93,6 +93,11 @@ namespace landeNo
                     encodingFrame = 0x02;
                 }
             }
+            // $02 (UTF-16BE) and $03 (UTF-8) are also their indexes in Encodings.
+            if (prmEncoding[0] == 0x02 || prmEncoding[0] == 0x03)
+            {
+                encodingFrame = prmEncoding[0];
+            }
             return encodingFrame;
         }
         public static byte[] UnicodeBOOM_LE = { 0xFF, 0xFE };// Little endian Unicode;

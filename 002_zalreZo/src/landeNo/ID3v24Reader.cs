@@ -92,6 +92,7 @@ namespace landeNo
                                         Encoding = ID3v2Properties.GetEncoding(byteArray1);
                                     }
                                 }
+                                else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
                                 ID3v2MainTag.Title = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
                                 ID3v2MainTag.Title = weldaniaGlobal.Global.RemoveNullChar(ID3v2MainTag.Title);
@@ -112,6 +113,7 @@ namespace landeNo
                                         Encoding = ID3v2Properties.GetEncoding(byteArray1);
                                     }
                                 }
+                                else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
                                 ID3v2MainTag.Artist = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
                                 ID3v2MainTag.Artist = weldaniaGlobal.Global.RemoveNullChar(ID3v2MainTag.Artist);
@@ -132,6 +134,7 @@ namespace landeNo
                                         Encoding = ID3v2Properties.GetEncoding(byteArray1);
                                     }
                                 }
+                                else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
                                 ID3v2MainTag.Album = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
                                 ID3v2MainTag.Album = weldaniaGlobal.Global.RemoveNullChar(ID3v2MainTag.Album);
@@ -153,6 +156,7 @@ namespace landeNo
                                         Encoding = ID3v2Properties.GetEncoding(byteArray1);
                                     }
                                 }
+                                else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
                                 ID3v2MainTag.Year = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
                                 ID3v2MainTag.Year = weldaniaGlobal.Global.RemoveNullChar(ID3v2MainTag.Year);
@@ -174,6 +178,7 @@ namespace landeNo
                                         Encoding = ID3v2Properties.GetEncoding(byteArray1);
                                     }
                                 }
+                                else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
                                 byte[] byteArray2 = new byte[FrameItem.RawData.Length - 1];
                                 Array.Copy(FrameItem.RawData, 1, byteArray2, 0, byteArray2.Length);
@@ -196,6 +201,7 @@ namespace landeNo
                                         Encoding = ID3v2Properties.GetEncoding(byteArray1);
                                     }
                                 }
+                                else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
                                 ID3v2MainTag.Genre = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
                                 ID3v2MainTag.Genre = weldaniaGlobal.Global.RemoveNullChar(ID3v2MainTag.Genre);
@@ -233,6 +239,7 @@ namespace landeNo
                                         Encoding = ID3v2Properties.GetEncoding(byteArray1);
                                     }
                                 }
+                                else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
                                 ID3v2MainTag.TrackNumber = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
                                 ID3v2MainTag.TrackNumber = weldaniaGlobal.Global.RemoveNullChar(ID3v2MainTag.TrackNumber);
@@ -337,6 +344,7 @@ namespace landeNo
                                         Encoding = ID3v2Properties.GetEncoding(byteArray1);
                                     }
                                 }
+                                else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
                                 ID3v2ExtendedTag.AlbumArtist = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
                                 ID3v2ExtendedTag.AlbumArtist = weldaniaGlobal.Global.RemoveNullChar(ID3v2ExtendedTag.AlbumArtist);
@@ -357,6 +365,7 @@ namespace landeNo
                                         Encoding = ID3v2Properties.GetEncoding(byteArray1);
                                     }
                                 }
+                                else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
                                 ID3v2ExtendedTag.Composer = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
                                 ID3v2ExtendedTag.Composer = weldaniaGlobal.Global.RemoveNullChar(ID3v2ExtendedTag.Composer);
@@ -377,6 +386,7 @@ namespace landeNo
                                         Encoding = ID3v2Properties.GetEncoding(byteArray1);
                                     }
                                 }
+                                else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
                                 ID3v2ExtendedTag.Publisher = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
                                 ID3v2ExtendedTag.Publisher = weldaniaGlobal.Global.RemoveNullChar(ID3v2ExtendedTag.Publisher);
@@ -397,6 +407,7 @@ namespace landeNo
                                         Encoding = ID3v2Properties.GetEncoding(byteArray1);
                                     }
                                 }
+                                else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
                                 ID3v2ExtendedTag.OriginalArtist = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
                                 ID3v2ExtendedTag.OriginalArtist = weldaniaGlobal.Global.RemoveNullChar(ID3v2ExtendedTag.OriginalArtist);
@@ -417,6 +428,7 @@ namespace landeNo
                                         Encoding = ID3v2Properties.GetEncoding(byteArray1);
                                     }
                                 }
+                                else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
                             
                                 ID3v2ExtendedTag.Copyright = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
                                 ID3v2ExtendedTag.Copyright = weldaniaGlobal.Global.RemoveNullChar(ID3v2ExtendedTag.Copyright);
@@ -437,6 +449,7 @@ namespace landeNo
                                         Encoding = ID3v2Properties.GetEncoding(byteArray1);
                                     }
                                 }
+                                else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
                                 byte[] byteArray2 = new byte[FrameItem.RawData.Length - 1];
                                 Array.Copy(FrameItem.RawData, 1, byteArray2, 0, byteArray2.Length);
@@ -459,6 +472,7 @@ namespace landeNo
                                         Encoding = ID3v2Properties.GetEncoding(byteArray1);
                                     }
                                 }
+                                else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
                                 ID3v2ExtendedTag.Disc = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
                                 ID3v2ExtendedTag.Disc = weldaniaGlobal.Global.RemoveNullChar(ID3v2ExtendedTag.Disc);
@@ -496,6 +510,7 @@ namespace landeNo
                                         Encoding = ID3v2Properties.GetEncoding(byteArray1);
                                     }
                                 }
+                                else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
                                 ID3v2ExtendedTag.Encoded = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
                                 ID3v2ExtendedTag.Encoded = weldaniaGlobal.Global.RemoveNullChar(ID3v2ExtendedTag.Encoded);
@@ -516,6 +531,7 @@ namespace landeNo
                                         Encoding = ID3v2Properties.GetEncoding(byteArray1);
                                     }
                                 }
+                                else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
                                 ID3v2ExtendedTag.BPM = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
                                 ID3v2ExtendedTag.BPM = weldaniaGlobal.Global.RemoveNullChar(ID3v2ExtendedTag.BPM);
@@ -593,7 +609,7 @@ namespace landeNo
                             {
                                 byte Encoding = 0;
 
-                                if (FrameItem.RawData[0] == 1) { Encoding = 1; }
+                                if (FrameItem.RawData[0] == 1) { Encoding = 1; } else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
                                 byte[] byteArray1 = new byte[FrameItem.RawData.Length - 1];
                                 Array.Copy(FrameItem.RawData, 1, byteArray1, 0, byteArray1.Length);

@@ -94,9 +94,10 @@ namespace landeNo
                                 break;
                             //Encodingが"UTF-16"だったら2バイトが'\0\0'のときに終了
                             case 0x01:
-                                // The check looks at the last two bytes read, without regard to
-                                // 2-byte alignment.
-                                if (wList.Count > 1 && wList[wList.Count - 1] == 0x00 && wList[wList.Count - 2] == 0x00) { wFlg = true; }
+                                // The check looks at the last two bytes read, at a 2-byte
+                                // boundary only, so a character's zero byte and the next one's
+                                // are not taken for the terminator.
+                                if (wList.Count % 2 == 0 && wList[wList.Count - 1] == 0x00 && wList[wList.Count - 2] == 0x00) { wFlg = true; }
                                 break;
                         }
                     }
@@ -133,23 +134,12 @@ namespace landeNo
                         int wByte2 = wMS3.ReadByte();
                         if (wByte2 < 0) { break; }
                         wList2.Add((byte)wByte2);
-                        switch (prmEncodingIndex)
-                        {
-                            //Encodingが"ISO-8859-1"か"UTF-8"だったら1バイトが'\0'のときに終了
-                            case 0x00:
-                            case 0x03:
-                                if (wList2[wList2.Count - 1] == 0x00) { wFlg2 = true; }
-                                break;
-                            //Encodingが"UTF-16"か"UTF-16LE"だったら2バイトが'\0\0'のときに終了
-                            case 0x01:
-                            case 0x02:
-                                if (wList2.Count > 1 && wList2[wList2.Count - 2] == 0x00 && wList2[wList2.Count - 1] == 0x00) { wFlg2 = true; }
-                                break;
-                        }
+                        // The MIME type is ISO-8859-1 ending in one '\0', whatever the frame's
+                        // text encoding, which applies to the description only.
+                        if (wList2[wList2.Count - 1] == 0x00) { wFlg2 = true; }
                     }
-                    // The MIME type is decoded with the frame's text encoding and keeps its
-                    // terminator, so it ends with a null.
-                    this._MIMEType = Encoding.GetEncoding(ID3v2Properties.Encodings[prmEncodingIndex]).GetString(wList2.ToArray());
+                    // The MIME type keeps its terminator, so it ends with a null.
+                    this._MIMEType = Encoding.GetEncoding(ID3v2Properties.Encodings[0]).GetString(wList2.ToArray());
                     this._ImageFormat = weldaniaGlobal.Global.MIMETypeToImageFormat(this._MIMEType);
                     // One byte follows the MIME string as the picture type. At end of stream
                     // ReadByte gives -1, which the cast turns into 0xFF.
@@ -174,7 +164,7 @@ namespace landeNo
                             //Encodingが"UTF-16"か"UTF-16LE"だったら2バイトが'\0\0'のときに終了
                             case 0x01:
                             case 0x02:
-                                if (wList3.Count > 1 && wList3[wList3.Count - 2] == 0x00 && wList3[wList3.Count - 1] == 0x00) { wFlg3 = true; }
+                                if (wList3.Count % 2 == 0 && wList3[wList3.Count - 2] == 0x00 && wList3[wList3.Count - 1] == 0x00) { wFlg3 = true; }
                                 break;
                         }
                     }

@@ -151,10 +151,11 @@ namespace norveVex
                         }
                         else
                         {
-                            int AdtsBufferFullness1 = ((ADIFData[3 + offset] & 0x07) << 17) | (ADIFData[4 + offset] << 9) | (ADIFData[5 + offset] << 1) | ((ADIFData[6 + offset] >> 7) & 0x01);
-                            CurrentCFEIndex = Convert.ToByte((ADIFData[6 + offset] >> 3) & 0x0F);
-                            _Profile = Convert.ToByte((ADIFData[6 + offset] >> 1) & 0x03);
-                            AdtsBufferFullness = ((ADIFData[6 + offset] & 0x01) << 3) | ((ADIFData[7 + offset] >> 5) & 0x07);
+                            // A variable bitrate stream has no buffer fullness field: the
+                            // program config element follows the element count at once.
+                            CurrentCFEIndex = Convert.ToByte(((ADIFData[3 + offset] & 0x01) << 3) | ((ADIFData[4 + offset] >> 5) & 0x07));
+                            _Profile = Convert.ToByte((ADIFData[4 + offset] >> 3) & 0x03);
+                            AdtsBufferFullness = ((ADIFData[4 + offset] & 0x07) << 1) | ((ADIFData[5 + offset] >> 7) & 0x01);
 
                             _AACInfo = new AACInfo(_FileInfo.Length, BitRate, AdtsBufferFullness);
                         }

@@ -104,6 +104,15 @@ namespace norveVex
             {
                 using (FileStream fs = new FileStream(_FileInfo.FullName, FileMode.Open, FileAccess.ReadWrite))
                 {
+                    if (_ASFData == null)
+                    {
+                        // Opened without its audio: what follows the old header is read now, so
+                        // that it is written back after the new one.
+                        byte[] rawData = new byte[fs.Length - (long)_ASFHeader.Size];
+                        fs.Position = (long)_ASFHeader.Size;
+                        fs.Read(rawData, 0, rawData.Length);
+                        _ASFData = new ASFData(rawData);
+                    }
                     ulong fileSize = (ulong)this.ASFToByteBuffer().Length;
                     if (_ASFData != null)
                     {
