@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Text;
 using norveVex;
+using weldaniaGlobal;
 using Xunit;
 
 namespace zalnoTec.Tests
@@ -53,6 +56,53 @@ namespace zalnoTec.Tests
             string text = File.ReadAllText(metadata);
             Assert.Contains("grouping=Kept", text);
             Assert.Contains("title=New", text);
+        }
+
+        [Fact]
+        public void SaveKeepsUserDataWithoutMeta()
+        {
+            // A QuickTime file keeps its title in udta as a ©nam box, with no meta.
+            string path = MakeM4a("-f mov -metadata title=Kept");
+            string error;
+            new MPEG4(path, true, out error).Save(out error);
+            Assert.Equal(string.Empty, error);
+
+            string metadata = Path.Combine(Path.GetDirectoryName(path), "meta.txt");
+            TestFiles.Run("ffmpeg", string.Format("-v error -i \"{0}\" -f ffmetadata \"{1}\"", path, metadata));
+            Assert.Contains("title=Kept", File.ReadAllText(metadata));
+        }
+
+        [Fact]
+        public void EsdsWithOneByteSizesGivesTheSameBitrate()
+        {
+            string path = MakeM4a("");
+            string error;
+            uint bitrate = new MPEG4(path, false, out error).Moov.Tracks[0].Stsd.Codecs[0].Esds.AvgBitrate;
+
+            // ffmpeg writes the ES and decoder config descriptor sizes as 0x80 0x80 0x80 n; other
+            // muxers write n alone. Written that way, the boxes holding esds shrink by 6 bytes
+            // (mdat comes before moov, so no chunk offset moves).
+            byte[] data = File.ReadAllBytes(path);
+            string text = Encoding.ASCII.GetString(data);
+            int esds = text.IndexOf("esds", StringComparison.Ordinal);
+            List<byte> file = new List<byte>(data);
+            // After "esds", version and flags: the ES tag and size at +8, ES_ID, flags and the
+            // decoder config tag, then its size at +17; the ES size loses the 3 bytes cut from it.
+            file.RemoveRange(esds + 17, 3);
+            file.RemoveRange(esds + 9, 3);
+            file[esds + 9] -= 3;
+            foreach (string box in new[] { "moov", "trak", "mdia", "minf", "stbl", "stsd", "mp4a", "esds" })
+            {
+                int at = text.LastIndexOf(box, esds + 3, StringComparison.Ordinal) - 4;
+                byte[] size = weldaniaBitConverter.BE.GetBytes(weldaniaBitConverter.BE.ToInt32(file.GetRange(at, 4).ToArray()) - 6);
+                file.RemoveRange(at, 4);
+                file.InsertRange(at, size);
+            }
+            File.WriteAllBytes(path, file.ToArray());
+            TestFiles.Run("ffmpeg", string.Format("-v error -xerror -i \"{0}\" -f null -", path));
+
+            Assert.True(bitrate > 0);
+            Assert.Equal(bitrate, new MPEG4(path, false, out error).Moov.Tracks[0].Stsd.Codecs[0].Esds.AvgBitrate);
         }
 
         [Theory]

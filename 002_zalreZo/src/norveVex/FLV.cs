@@ -293,9 +293,9 @@ namespace norveVex
                                         {
                                             List<FLVECMAItem> flvEcmaItems = new List<FLVECMAItem>();
                                             // Each entry is a 2-byte big-endian name length, an
-                                            // ASCII name, a type byte and a value. Only types 0, 1
-                                            // and 2 are sized; any other type leaves itemData null
-                                            // and reads the next entry from the following byte.
+                                            // ASCII name, a type byte and a value. Only types 0, 1,
+                                            // 2, 3 and 11 are sized; any other type leaves itemData
+                                            // null and reads the next entry from the following byte.
                                             while (memoryStreamECMA.Position < memoryStreamECMA.Length)
                                             {
                                                 byte[] stringLengthBuffer = new byte[2];
@@ -331,6 +331,34 @@ namespace norveVex
                                                         UInt16 itemStringLength = weldaniaBitConverter.BE.ToUInt16(itemStringLenghtBuffer);
 
                                                         itemData = new byte[itemStringLength];
+                                                        memoryStreamECMA.Read(itemData, 0, itemData.Length);
+                                                        break;
+                                                        #endregion
+                                                    case 3: // 3 = Object type
+                                                        #region 3 = Object type
+                                                        // Read up to and including the first 00 00 09
+                                                        // end marker, as for the objects above.
+                                                        List<byte> itemObjectRawData = new List<byte>();
+
+                                                        while (memoryStreamECMA.Position < memoryStreamECMA.Length)
+                                                        {
+                                                            itemObjectRawData.Add((byte)memoryStreamECMA.ReadByte());
+
+                                                            if (itemObjectRawData.Count > 2 &&
+                                                                itemObjectRawData[itemObjectRawData.Count - 3] == 0 &&
+                                                                itemObjectRawData[itemObjectRawData.Count - 2] == 0 &&
+                                                                itemObjectRawData[itemObjectRawData.Count - 1] == 9)
+                                                            {
+                                                                break;
+                                                            }
+                                                        }
+
+                                                        itemData = itemObjectRawData.ToArray();
+                                                        break;
+                                                        #endregion
+                                                    case 11: // 11 = Date
+                                                        #region 11 = Date (10 bytes)
+                                                        itemData = new byte[10];
                                                         memoryStreamECMA.Read(itemData, 0, itemData.Length);
                                                         break;
                                                         #endregion

@@ -68,12 +68,9 @@ namespace norveVex
         _CommentSegmentTable.Add(255);
       }
 
-      // When the length is an exact multiple of 255, no closing value below 255 is added, so the
-      // table has no lacing value that ends the packet.
-      if (_CommentSegmentTable_V000Mod > 0)
-      {
-        _CommentSegmentTable.Add((byte)_CommentSegmentTable_V000Mod);
-      }
+      // The closing value below 255 ends the packet; it is 0 when the length is an exact multiple
+      // of 255.
+      _CommentSegmentTable.Add((byte)_CommentSegmentTable_V000Mod);
 
       // The setup packet's lacing values go into the same list right after the comment's, so both
       // packets share one run of pages.
@@ -85,10 +82,7 @@ namespace norveVex
         _CommentSegmentTable.Add(255);
       }
 
-      if (_SetupSegmentTable_V000Mod > 0)
-      {
-        _CommentSegmentTable.Add((byte)_SetupSegmentTable_V000Mod);
-      }
+      _CommentSegmentTable.Add((byte)_SetupSegmentTable_V000Mod);
 
       var _SegmentTablePerPage = new List<OGGVorbisSegmentTableItem>();
 
@@ -200,6 +194,8 @@ namespace norveVex
               #region Comment & Setup
 
               var _PageData = new List<OGGVorbisPage>();
+              // Lacing values below 255 in the pages taken so far: each one ends a packet.
+              int _HeaderPacketsEnded = 0;
 
               // Scans for the next "OggS" capture pattern. The scan stops when fewer than a full
               // 27 byte header remains.
@@ -240,14 +236,20 @@ namespace norveVex
                   objFileStream.Read(_RawCommentPage, 0, _RawCommentPage.Length);
                   var _Page = new OGGVorbisPage(_RawCommentPage);
 
-                  // Pages with sequence 1, or pages that continue the packet from the previous
-                  // page, belong to the comment and setup packets. The first page that is neither
-                  // is treated as the start of audio.
+                  // Pages with sequence 1, pages that continue the packet from the previous page,
+                  // and pages before both the comment and setup packets have ended belong to those
+                  // packets. The first page that is none of these is treated as the start of audio.
                   if (_Page.PageSequenceNumber == 1 ||
-                      _Page.ContinuedPreviousPage)
+                      _Page.ContinuedPreviousPage ||
+                      _HeaderPacketsEnded < 2)
                   {
                     // Include only data containg pages
                     _PageData.Add(_Page);
+                    foreach (byte _Lacing in _Page.SegmentTable)
+                    {
+                      if (_Lacing < 255)
+                        _HeaderPacketsEnded++;
+                    }
                   }
                   else
                   {

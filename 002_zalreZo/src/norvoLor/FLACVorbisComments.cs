@@ -452,14 +452,14 @@ namespace norvoLor
 		List<OGGVorbisCommentItem> CommentItems= ToCommentItems();
 
 		// BitConverter writes the length and count integers, so their byte order follows the host.
-		dOGGVorbisCommentBlockData.AddRange( BitConverter.GetBytes(_VendorString.Length) );
+		dOGGVorbisCommentBlockData.AddRange( BitConverter.GetBytes(System.Text.Encoding.UTF8.GetByteCount(_VendorString)) );
 		dOGGVorbisCommentBlockData.AddRange( System.Text.Encoding.UTF8.GetBytes(_VendorString) );
 
 		dOGGVorbisCommentBlockData.AddRange( BitConverter.GetBytes(CommentItems.Count) );
 		foreach( OGGVorbisCommentItem item in CommentItems)
 		{
-			dOGGVorbisCommentBlockData.AddRange( BitConverter.GetBytes(item.Length) );
 			string s= string.Format("{0}={1}", item.Key, item.Value );
+			dOGGVorbisCommentBlockData.AddRange( BitConverter.GetBytes(System.Text.Encoding.UTF8.GetByteCount(s)) );
 			dOGGVorbisCommentBlockData.AddRange( System.Text.Encoding.UTF8.GetBytes(s) );
 		}
 

@@ -34,15 +34,23 @@ namespace zalreZo
             s.Read(flags, 0, flags.Length);
             _Flags = (flags[0] << 16) | (flags[1] << 8) | flags[2];
             byte esDescriptorTag = (byte)s.ReadByte();
-            byte esDescriptorSize = (byte)(s.ReadByte() / 0x08);
-            s.Position = esDescriptorSize;
-            byte esdID = (byte)s.ReadByte();
+            // A descriptor size takes one to four bytes, all but the last with the high bit set:
+            // 0x80 0x80 0x80 0x22 and 0x22 give the same size.
+            byte esDescriptorSize = (byte)s.ReadByte();
+            while ((esDescriptorSize & 0x80) != 0 && s.Position < s.Length)
+                esDescriptorSize = (byte)s.ReadByte();
+            byte[] esdID = new byte[2];
+            s.Read(esdID, 0, esdID.Length);
             byte esdFlagsPriority = (byte)s.ReadByte();
             byte esdDecoderConfigTag = (byte)s.ReadByte();
             byte esdDecoderConfigSize = (byte)s.ReadByte();
+            while ((esdDecoderConfigSize & 0x80) != 0 && s.Position < s.Length)
+                esdDecoderConfigSize = (byte)s.ReadByte();
             byte[] esdUnknown2 = new byte[2];
             s.Read(esdUnknown2, 0, esdUnknown2.Length);
             uint esdTypes = (uint)(esdUnknown2[0] << 8) + esdUnknown2[1];
+            // Buffer size, 3 bytes.
+            s.Position += 3;
 
             byte[] esdMaxBitrate = new byte[4];
             s.Read(esdMaxBitrate, 0, esdMaxBitrate.Length);

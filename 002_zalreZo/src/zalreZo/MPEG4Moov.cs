@@ -106,9 +106,9 @@ namespace zalreZo
             _Moov.AddRange(Encoding.ASCII.GetBytes("moov"));
             foreach (MPEG4Box mpegBox in this._Moov.ListBoxes)
             {
-                // Old udta and trak boxes are skipped because they are written below; free boxes
-                // are dropped.
-                if (mpegBox.Type != "udta" && mpegBox.Type != "trak" && mpegBox.Type != "free")
+                // Old trak boxes, and udta when metadata with an ilst replaces it, are skipped
+                // because they are written below; free boxes are dropped.
+                if ((mpegBox.Type != "udta" || _Meta == null || _Meta.Ilst == null) && mpegBox.Type != "trak" && mpegBox.Type != "free")
                 {
                     List<byte> _Box = new List<byte>();
                     _Box.AddRange(weldaniaBitConverter.BE.GetBytes(mpegBox.RawData.Length + 8));
