@@ -651,9 +651,9 @@ namespace veldaTor
 
             foreach (OGGVorbisCommentItem item in items)
             {
-                // Each item's 4-byte length prefix comes from item.Length, while the bytes that
-                // follow are built here from Key and Value.
-                li.AddRange(BitConverter.GetBytes(item.Length));
+                // Each item's 4-byte length prefix is the UTF-8 byte count of the bytes that
+                // follow, built here from Key and Value.
+                li.AddRange(BitConverter.GetBytes(Encoding.UTF8.GetByteCount(String.Format("{0}={1}", item.Key, item.Value))));
                 li.AddRange(Encoding.UTF8.GetBytes(String.Format("{0}={1}", item.Key, item.Value)));
             }
 
