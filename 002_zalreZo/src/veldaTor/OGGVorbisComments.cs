@@ -651,10 +651,11 @@ namespace veldaTor
 
             foreach (OGGVorbisCommentItem item in items)
             {
-                // Each item's 4-byte length prefix is the UTF-8 byte count of the bytes that
-                // follow, built here from Key and Value.
-                li.AddRange(BitConverter.GetBytes(Encoding.UTF8.GetByteCount(String.Format("{0}={1}", item.Key, item.Value))));
-                li.AddRange(Encoding.UTF8.GetBytes(String.Format("{0}={1}", item.Key, item.Value)));
+                // Each item, built here from Key and Value, is prefixed with its UTF-8 byte count,
+                // as the vendor string above.
+                byte[] bItem = Encoding.UTF8.GetBytes(String.Format("{0}={1}", item.Key, item.Value));
+                li.AddRange(BitConverter.GetBytes(bItem.Length));
+                li.AddRange(bItem);
             }
 
             // add: block

@@ -187,9 +187,13 @@ namespace zalnoTec
           break;
       }
 
-      bool tmpResized = false;
       // A file with no usable picture returns null, which the callers take as no artwork.
-      if (_ArtworkSize && tmpReturn != null)
+      if (tmpReturn == null)
+      {
+        return null;
+      }
+      bool tmpResized = false;
+      if (_ArtworkSize)
       {
         // Decoding goes through Bitmap so any format the tag held (PNG, BMP, GIF and so on) can be
         // measured and then re-encoded as JPEG.
@@ -212,7 +216,7 @@ namespace zalnoTec
       }
       // Every path that did not shrink still re-encodes to JPEG, so callers always get JPEG bytes
       // whether or not resizing is on.
-      if (!tmpResized && tmpReturn != null)
+      if (!tmpResized)
       {
         Bitmap tmpBitmap = new Bitmap(new MemoryStream(tmpReturn));
         MemoryStream tmpStreamOut = new MemoryStream();
