@@ -56,9 +56,9 @@ namespace zalnoTec.Tests
                 Assert.Contains("Successfully: 1\nFailed: 0", Log(form));
             }
             string error;
-            ixviZo.ID3v1 id3v1 = new ixviZo.ID3v1(Path.Combine(target, "song.mp3"), out error);
+            weldaniaTags.ID3v1 id3v1 = new weldaniaTags.ID3v1(Path.Combine(target, "song.mp3"), out error);
             Assert.Equal(new object[] { "Artist1", "Title1", "Album1", "2001", (byte)3, "Rock" }, new object[] { id3v1.MainTag.Artist, id3v1.MainTag.Title, id3v1.MainTag.Album, id3v1.MainTag.Year, id3v1.MainTag.TrackNumber, id3v1.MainTag.GenreString });
-            ixviZo.ID3v2 id3v2 = new ixviZo.ID3v2(Path.Combine(target, "song.mp3"), out error);
+            weldaniaTags.ID3v2 id3v2 = new weldaniaTags.ID3v2(Path.Combine(target, "song.mp3"), out error);
             Assert.Equal(4, id3v2.Version.Major);
             Assert.Equal(new object[] { "Artist1", "Title1", "Album1", "2001", "3", "Rock" }, new object[] { id3v2.MainTag.Artist, id3v2.MainTag.Title, id3v2.MainTag.Album, id3v2.MainTag.Year, id3v2.MainTag.TrackNumber, id3v2.MainTag.Genre });
             Assert.Equal(new Size(300, 300), id3v2.ArtworkTag.Pictures[0].Image.Size);
@@ -84,7 +84,7 @@ namespace zalnoTec.Tests
             string output = Path.Combine(target, "song.m4a");
             TestFiles.Run("ffmpeg", string.Format("-v error -i \"{0}\" -f null -", output));
             string error;
-            zalreZo.MPEG4Ilst ilst = new norveVex.MPEG4(output, false, out error).Moov.Meta.Ilst;
+            zalreZo.MPEG4Ilst ilst = new weldaniaFormats.MPEG4(output, false, out error).Moov.Meta.Ilst;
             Assert.Equal(new object[] { "Artist2", "Title2", "Album2", "2002", 4, "Jazz" }, new object[] { ilst.Artist, ilst.Title, ilst.Album, ilst.Year, ilst.TrackNumber, ilst.Genre });
             Assert.Equal(new Size(200, 100), ilst.ArtworkImage.Size);
         }

@@ -126,7 +126,7 @@ namespace zalnoTec.Tests
                 string output = Directory.GetFiles(target).Single();
                 Assert.Equal(Path.GetFileName(output), TestFiles.Field<DataGridView>(form, "dataGridViewFiles").Rows[0].Cells[7].Value);
                 string error;
-                Assert.Equal(2, Math.Round(new norveVex.MPEG(output, out error).MPEGInfo.Duration.TotalSeconds));
+                Assert.Equal(2, Math.Round(new weldaniaFormats.MPEG(output, out error).MPEGInfo.Duration.TotalSeconds));
             });
         }
 

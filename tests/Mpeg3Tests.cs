@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using ixviZo;
-using landeNo;
-using norveVex;
+using weldaniaTags;
+using weldaniaID3;
+using weldaniaFormats;
 using Xunit;
 
 namespace zalnoTec.Tests

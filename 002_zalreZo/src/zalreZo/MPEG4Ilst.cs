@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Text;
-using landeNo;
+using weldaniaID3;
 using weldaniaGlobal;
 
 namespace zalreZo

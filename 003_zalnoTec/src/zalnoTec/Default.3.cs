@@ -6,9 +6,9 @@ using System.IO;
 using System.Management;
 using System.Windows.Forms;
 
-using norveVex;
-using landeNo;
-using ixviZo;
+using weldaniaFormats;
+using weldaniaID3;
+using weldaniaTags;
 
 namespace zalnoTec
 {

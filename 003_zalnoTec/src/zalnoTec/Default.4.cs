@@ -8,11 +8,11 @@ using System.Diagnostics;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using norveVex;
-using ixviZo;
-using landeNo;
-using teldeTra;
-using veldaTor;
+using weldaniaFormats;
+using weldaniaTags;
+using weldaniaID3;
+using weldaniaASF;
+using weldaniaOGGVorbis;
 using lorraRix;
 
 #endregion

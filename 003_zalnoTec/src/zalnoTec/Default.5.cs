@@ -4,7 +4,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 
-using landeNo;
+using weldaniaID3;
 using System.Collections.Generic;
 
 namespace zalnoTec

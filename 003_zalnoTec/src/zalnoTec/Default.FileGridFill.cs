@@ -36,12 +36,12 @@ namespace zalnoTec
             Row.Cells[this.ColumnSoftwareInfoInput.Index].Value = "OK";
             try
             {
-                norveVex.MPEG objMPEG;
+                weldaniaFormats.MPEG objMPEG;
                 string strTags;
                 int iID3v1;
                 int iID3v2;
-                ixviZo.ID3v1 objID3v1;
-                ixviZo.ID3v2 objID3v2;
+                weldaniaTags.ID3v1 objID3v1;
+                weldaniaTags.ID3v2 objID3v2;
                 // The extension is lowercased so that matching does not depend on case. ".MP3" and
                 // ".mp3" take the same branch.
                 switch (prmFileInfo.Extension.ToLower())
@@ -54,7 +54,7 @@ namespace zalnoTec
                         // Each parser reports failure through the shared _ErrorMessage field, with
                         // an empty string meaning success. Every later constructor overwrites it,
                         // so it must be checked straight after each call.
-                        objMPEG = new norveVex.MPEG(prmFileInfo.FullName, out _ErrorMessage);
+                        objMPEG = new weldaniaFormats.MPEG(prmFileInfo.FullName, out _ErrorMessage);
                         if (_ErrorMessage == String.Empty)
                         {
                             if (objMPEG.MPEGInfo != null)
@@ -77,14 +77,14 @@ namespace zalnoTec
 
                         #region Set ID3v1 and ID3v2 Tags
                         strTags = String.Empty;
-                        iID3v1 = ixviZo.ID3v1.HasTag(prmFileInfo.FullName);
-                        iID3v2 = ixviZo.ID3v2.HasTag(prmFileInfo.FullName);
+                        iID3v1 = weldaniaTags.ID3v1.HasTag(prmFileInfo.FullName);
+                        iID3v2 = weldaniaTags.ID3v2.HasTag(prmFileInfo.FullName);
                         // The ID3v1 version is written first and the ID3v2 version is appended,
                         // giving for example "ID3v1.1 ID3v2.3". The trailing space in the ID3v1
                         // format keeps the two apart.
                         if (iID3v1 > 0)
                         {
-                            objID3v1 = new ixviZo.ID3v1(prmFileInfo.FullName, out _ErrorMessage);
+                            objID3v1 = new weldaniaTags.ID3v1(prmFileInfo.FullName, out _ErrorMessage);
                             if (_ErrorMessage == String.Empty)
                             {
                                 strTags = String.Format("ID3v1.{0} ", objID3v1.Version.Minor);
@@ -94,7 +94,7 @@ namespace zalnoTec
                         // when no ID3v2 tag is present.
                         if (iID3v2 > 0)
                         {
-                            objID3v2 = new ixviZo.ID3v2(prmFileInfo.FullName, out _ErrorMessage);
+                            objID3v2 = new weldaniaTags.ID3v2(prmFileInfo.FullName, out _ErrorMessage);
                             if (_ErrorMessage == String.Empty)
                             {
                                 strTags += String.Format("ID3v2.{0}", objID3v2.Version.Major);
@@ -179,7 +179,7 @@ namespace zalnoTec
                         {
                             // The ID3v1 tag is constructed again here even when it was already
                             // read above for the Tags text. The two reads fill different columns.
-                            objID3v1 = new ixviZo.ID3v1(prmFileInfo.FullName, out _ErrorMessage);
+                            objID3v1 = new weldaniaTags.ID3v1(prmFileInfo.FullName, out _ErrorMessage);
                             if (_ErrorMessage == String.Empty)
                             {
                                 Row.Cells[this.ColumnTagInfoArtist.Index].Value = objID3v1.MainTag.Artist;
@@ -207,7 +207,7 @@ namespace zalnoTec
                     #endregion
                     #region ASF
                     case ".wma":
-                        var objASF = new norveVex.ASF(prmFileInfo.FullName, false, out _ErrorMessage);
+                        var objASF = new weldaniaFormats.ASF(prmFileInfo.FullName, false, out _ErrorMessage);
                         if (_ErrorMessage == String.Empty)
                         {
                             if (objASF.ASFFileProperties != null)
@@ -269,7 +269,7 @@ namespace zalnoTec
                     #endregion
                     #region OGGVorbis
                     case ".ogg":
-                        var objOGGVorbis = new norveVex.OGGVorbis(prmFileInfo.FullName, false, out _ErrorMessage);
+                        var objOGGVorbis = new weldaniaFormats.OGGVorbis(prmFileInfo.FullName, false, out _ErrorMessage);
                         if (_ErrorMessage == String.Empty)
                         {
                             if (objOGGVorbis.Identification != null)
@@ -349,7 +349,7 @@ namespace zalnoTec
                     #endregion
                     #region AAC
                     case ".aac":
-                        var objAAC = new norveVex.AAC(prmFileInfo.FullName, out _ErrorMessage);
+                        var objAAC = new weldaniaFormats.AAC(prmFileInfo.FullName, out _ErrorMessage);
                         if (_ErrorMessage == String.Empty)
                         {
                             if (objAAC.AACInfo != null)
@@ -386,11 +386,11 @@ namespace zalnoTec
                         // AAC files share the MPEG tag logic: ID3v2 wins and ID3v1 is the
                         // fallback. strTags is reset so that no value carries over.
                         strTags = String.Empty;
-                        iID3v1 = ixviZo.ID3v1.HasTag(prmFileInfo.FullName);
-                        iID3v2 = ixviZo.ID3v2.HasTag(prmFileInfo.FullName);
+                        iID3v1 = weldaniaTags.ID3v1.HasTag(prmFileInfo.FullName);
+                        iID3v2 = weldaniaTags.ID3v2.HasTag(prmFileInfo.FullName);
                         if (iID3v1 > 0)
                         {
-                            objID3v1 = new ixviZo.ID3v1(prmFileInfo.FullName, out _ErrorMessage);
+                            objID3v1 = new weldaniaTags.ID3v1(prmFileInfo.FullName, out _ErrorMessage);
                             if (_ErrorMessage == String.Empty)
                             {
                                 strTags = String.Format("ID3v1.{0} ", objID3v1.Version.Minor);
@@ -398,7 +398,7 @@ namespace zalnoTec
                         }
                         if (iID3v2 > 0)
                         {
-                            objID3v2 = new ixviZo.ID3v2(prmFileInfo.FullName, out _ErrorMessage);
+                            objID3v2 = new weldaniaTags.ID3v2(prmFileInfo.FullName, out _ErrorMessage);
                             if (_ErrorMessage == String.Empty)
                             {
                                 strTags += String.Format("ID3v2.{0}", objID3v2.Version.Major);
@@ -472,7 +472,7 @@ namespace zalnoTec
                         }
                         else if (iID3v1 > 0)
                         {
-                            objID3v1 = new ixviZo.ID3v1(prmFileInfo.FullName, out _ErrorMessage);
+                            objID3v1 = new weldaniaTags.ID3v1(prmFileInfo.FullName, out _ErrorMessage);
                             if (_ErrorMessage == String.Empty)
                             {
                                 Row.Cells[this.ColumnTagInfoArtist.Index].Value = objID3v1.MainTag.Artist;
@@ -499,7 +499,7 @@ namespace zalnoTec
                     case ".m4a":
                     case ".m4v":
                     case ".mp4":
-                        var objMPEG4 = new norveVex.MPEG4(prmFileInfo.FullName, false, out _ErrorMessage);
+                        var objMPEG4 = new weldaniaFormats.MPEG4(prmFileInfo.FullName, false, out _ErrorMessage);
                         if (_ErrorMessage == String.Empty)
                         {
                             bool boNull;
@@ -665,7 +665,7 @@ namespace zalnoTec
                     // switch below maps the speech codecs these files carry.
                     case ".3gp":
                     case ".3g2":
-                        objMPEG4 = new norveVex.MPEG4(prmFileInfo.FullName, false, out _ErrorMessage);
+                        objMPEG4 = new weldaniaFormats.MPEG4(prmFileInfo.FullName, false, out _ErrorMessage);
                         if (_ErrorMessage == String.Empty)
                         {
                             bool boNull;
@@ -742,7 +742,7 @@ namespace zalnoTec
                     #endregion
                     #region FLV
                     case ".flv":
-                        var objFLV = new norveVex.FLV(prmFileInfo.FullName, out _ErrorMessage);
+                        var objFLV = new weldaniaFormats.FLV(prmFileInfo.FullName, out _ErrorMessage);
                         if (_ErrorMessage == String.Empty)
                         {
                             Row.Cells[this.ColumnAudioInfoDescription.Index].Value = String.Format("Flash Video");
@@ -777,7 +777,7 @@ namespace zalnoTec
                     case ".mpc":
                     case ".mp+":
                     case ".mpp":
-                        var objMPC = new norveVex.MPC(prmFileInfo.FullName, out _ErrorMessage);
+                        var objMPC = new weldaniaFormats.MPC(prmFileInfo.FullName, out _ErrorMessage);
                         if (_ErrorMessage == String.Empty)
                         {
                             // A constructor never returns null, so this branch is always taken and
@@ -805,7 +805,7 @@ namespace zalnoTec
                         // The APE tag is read after the stream info. On failure its message is
                         // appended to Input rather than replacing it, so a stream error and a tag
                         // error can both show.
-                        var objAPEMPC = new ixviZo.APE(prmFileInfo.FullName, out _ErrorMessage);
+                        var objAPEMPC = new weldaniaTags.APE(prmFileInfo.FullName, out _ErrorMessage);
                         if (_ErrorMessage == String.Empty)
                         {
                             if (objAPEMPC.TagInfo != null)
@@ -938,9 +938,9 @@ namespace zalnoTec
                         }
                         // The ID3v1 tag is read only when HasTag returns exactly 128, unlike the >
                         // 0 test in the MPEG branch.
-                        if (ixviZo.ID3v1.HasTag(prmFileInfo.FullName) == 128)
+                        if (weldaniaTags.ID3v1.HasTag(prmFileInfo.FullName) == 128)
                         {
-                            objID3v1 = new ixviZo.ID3v1(prmFileInfo.FullName, out _ErrorMessage);
+                            objID3v1 = new weldaniaTags.ID3v1(prmFileInfo.FullName, out _ErrorMessage);
                             if (_ErrorMessage == String.Empty)
                             {
                                 if (objID3v1.Version != null)
@@ -974,7 +974,7 @@ namespace zalnoTec
                     #endregion
                     #region FLAC
                     case ".flac":
-                        var objFLAC = new norveVex.FLAC(prmFileInfo.FullName, false, out _ErrorMessage);
+                        var objFLAC = new weldaniaFormats.FLAC(prmFileInfo.FullName, false, out _ErrorMessage);
                         if (_ErrorMessage == String.Empty)
                         {
                             if (objFLAC.StreamInfo != null)
@@ -1045,7 +1045,7 @@ namespace zalnoTec
                     #endregion
                     #region Wavpack
                     case ".wv":
-                        var objWV = new norveVex.WV(prmFileInfo.FullName, out _ErrorMessage);
+                        var objWV = new weldaniaFormats.WV(prmFileInfo.FullName, out _ErrorMessage);
                         if (_ErrorMessage == String.Empty)
                         {
                             // A zero duration or bitrate leaves its cell blank rather than showing
@@ -1069,7 +1069,7 @@ namespace zalnoTec
                         {
                             Row.Cells[this.ColumnSoftwareInfoInput.Index].Value = _ErrorMessage;
                         }
-                        var objAPEWV = new ixviZo.APE(prmFileInfo.FullName, out _ErrorMessage);
+                        var objAPEWV = new weldaniaTags.APE(prmFileInfo.FullName, out _ErrorMessage);
                         if (_ErrorMessage == String.Empty)
                         {
                             if (objAPEWV.TagInfo != null)
@@ -1191,9 +1191,9 @@ namespace zalnoTec
                         }
                         // Same ID3v1 fallback as for MPC: appended to the Tags text, with fields
                         // used only when no APE tag exists.
-                        if (ixviZo.ID3v1.HasTag(prmFileInfo.FullName) == 128)
+                        if (weldaniaTags.ID3v1.HasTag(prmFileInfo.FullName) == 128)
                         {
-                            objID3v1 = new ixviZo.ID3v1(prmFileInfo.FullName, out _ErrorMessage);
+                            objID3v1 = new weldaniaTags.ID3v1(prmFileInfo.FullName, out _ErrorMessage);
                             if (_ErrorMessage == String.Empty)
                             {
                                 Row.Cells[this.ColumnTagInfoTags.Index].Value += String.Format("ID3v1.{0} ", objID3v1.Version.Minor);
@@ -1220,7 +1220,7 @@ namespace zalnoTec
                     #endregion
                     #region MAC
                     case ".ape":
-                        var objMAC = new norveVex.MAC(prmFileInfo.FullName, out _ErrorMessage);
+                        var objMAC = new weldaniaFormats.MAC(prmFileInfo.FullName, out _ErrorMessage);
                         if (_ErrorMessage == String.Empty)
                         {
                             if (objMAC != null)
@@ -1243,7 +1243,7 @@ namespace zalnoTec
                         {
                             Row.Cells[this.ColumnSoftwareInfoInput.Index].Value = _ErrorMessage;
                         }
-                        var objAPEMAC = new ixviZo.APE(prmFileInfo.FullName, out _ErrorMessage);
+                        var objAPEMAC = new weldaniaTags.APE(prmFileInfo.FullName, out _ErrorMessage);
                         if (_ErrorMessage == String.Empty)
                         {
                             if (objAPEMAC.TagInfo != null)
@@ -1367,9 +1367,9 @@ namespace zalnoTec
                         // This flag stops ID3v1 from overwriting fields once an ID3v2 tag has been
                         // read.
                         bool boHasTheseTags = false;
-                        if (ixviZo.ID3v2.HasTag(prmFileInfo.FullName) > 0)
+                        if (weldaniaTags.ID3v2.HasTag(prmFileInfo.FullName) > 0)
                         {
-                            objID3v2 = new ixviZo.ID3v2(prmFileInfo.FullName, out _ErrorMessage);
+                            objID3v2 = new weldaniaTags.ID3v2(prmFileInfo.FullName, out _ErrorMessage);
                             if (_ErrorMessage == String.Empty)
                             {
                                 if (objID3v2.Version != null)
@@ -1450,9 +1450,9 @@ namespace zalnoTec
                                 Row.Cells[this.ColumnSoftwareInfoInput.Index].Value += _ErrorMessage;
                             }
                         }
-                        if (ixviZo.ID3v1.HasTag(prmFileInfo.FullName) == 128)
+                        if (weldaniaTags.ID3v1.HasTag(prmFileInfo.FullName) == 128)
                         {
-                            objID3v1 = new ixviZo.ID3v1(prmFileInfo.FullName, out _ErrorMessage);
+                            objID3v1 = new weldaniaTags.ID3v1(prmFileInfo.FullName, out _ErrorMessage);
                             if (_ErrorMessage == String.Empty)
                             {
                                 if (objID3v1.Version != null)
@@ -1487,7 +1487,7 @@ namespace zalnoTec
                     case ".aif":
                     case ".aifc":
                     case ".afc":
-                        var objAIFF = new norveVex.AIFF(prmFileInfo.FullName, out _ErrorMessage);
+                        var objAIFF = new weldaniaFormats.AIFF(prmFileInfo.FullName, out _ErrorMessage);
                         if (_ErrorMessage == String.Empty)
                         {
                             // A missing COMM chunk is not reported. The technical columns simply
@@ -1586,7 +1586,7 @@ namespace zalnoTec
                     #endregion
                     #region WAVE
                     case ".wav":
-                        var objWAVE = new norveVex.WAVE(prmFileInfo.FullName, out _ErrorMessage);
+                        var objWAVE = new weldaniaFormats.WAVE(prmFileInfo.FullName, out _ErrorMessage);
                         if (_ErrorMessage == String.Empty)
                         {
                             bool boNull;

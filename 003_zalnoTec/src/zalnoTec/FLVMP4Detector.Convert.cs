@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using norveVex;
+using weldaniaFormats;
 using System.Diagnostics;
 using System.Management;
 

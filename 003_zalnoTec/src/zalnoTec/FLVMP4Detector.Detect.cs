@@ -6,7 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Management;
 using zalreZo;
-using norveVex;
+using weldaniaFormats;
 
 
 namespace zalnoTec
@@ -61,21 +61,21 @@ namespace zalnoTec
 
                         if (File.Exists(strDetectedFile))
                         {
-                            if (norveVex.FLV.IsFlv(strDetectedFile))
+                            if (weldaniaFormats.FLV.IsFlv(strDetectedFile))
                             {
                                 this.FileToDataGrid(strDetectedFile, ".flv");
                                 richTextBoxProcessInfo.AppendText(string.Format("\n{0} (FLV)", strDetectedFile));
                                 richTextBoxProcessInfo.ScrollToCaret();
                                 Application.DoEvents();
                             }
-                            else if (norveVex.MPEG4.IsMPEG4(strDetectedFile))
+                            else if (weldaniaFormats.MPEG4.IsMPEG4(strDetectedFile))
                             {
                                 this.FileToDataGrid(strDetectedFile, ".mp4");
                                 richTextBoxProcessInfo.AppendText(string.Format("\n{0} (MP4)", strDetectedFile));
                                 richTextBoxProcessInfo.ScrollToCaret();
                                 Application.DoEvents();
                             }
-                            else if (norveVex.MPEG.IsMPEG(strDetectedFile))
+                            else if (weldaniaFormats.MPEG.IsMPEG(strDetectedFile))
                             {
                                 this.FileToDataGrid(strDetectedFile, ".mp3");
                                 richTextBoxProcessInfo.AppendText(string.Format("\n{0} (MP3)", strDetectedFile));
@@ -159,7 +159,7 @@ namespace zalnoTec
                         case ".flv":
                             DataGridViewRowNow.Cells[this.ColumnFileType.Index].Value = ".flv";
                             
-                            norveVex.FLV flvDetected = new norveVex.FLV(fiDetected.FullName, out _ErrorMessage);
+                            weldaniaFormats.FLV flvDetected = new weldaniaFormats.FLV(fiDetected.FullName, out _ErrorMessage);
                             
                             if (_ErrorMessage == string.Empty)
                             {
@@ -176,7 +176,7 @@ namespace zalnoTec
                         // MP4 ///////////////////////////////////////////////////////////////////////////////////////////////
                         case ".mp4":
                             DataGridViewRowNow.Cells[this.ColumnFileType.Index].Value = ".mp4";
-                            norveVex.MPEG4 mp4Detected = new norveVex.MPEG4(fiDetected.FullName, false, out _ErrorMessage);
+                            weldaniaFormats.MPEG4 mp4Detected = new weldaniaFormats.MPEG4(fiDetected.FullName, false, out _ErrorMessage);
                             if (_ErrorMessage == string.Empty)
                             {
                                 if (mp4Detected.Moov != null)
@@ -239,7 +239,7 @@ namespace zalnoTec
                         // MP3 ///////////////////////////////////////////////////////////////////////////////////////////////
                         case ".mp3":
                             DataGridViewRowNow.Cells[this.ColumnFileType.Index].Value = ".mp3";
-                            norveVex.MPEG mp3Detected = new norveVex.MPEG(fiDetected.FullName, out _ErrorMessage);
+                            weldaniaFormats.MPEG mp3Detected = new weldaniaFormats.MPEG(fiDetected.FullName, out _ErrorMessage);
                             if (_ErrorMessage == string.Empty)
                             {
                                 if (mp3Detected.MPEGInfo != null)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
-using norveVex;
+using weldaniaFormats;
 using System.Configuration;
 using System.Management;
 
