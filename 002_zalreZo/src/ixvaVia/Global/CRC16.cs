@@ -36,9 +36,7 @@ namespace ixvaVia.Global
         public byte[] GetChecksumBytes(byte[] bytes)
         {
             ushort returnChecksum = GetChecksum(bytes);
-            byte[] returnChecksumBytes = new byte[2];
-
-            returnChecksumBytes = BitConverter.GetBytes(returnChecksum);
+            byte[] returnChecksumBytes = BitConverter.GetBytes(returnChecksum);
             Array.Reverse(returnChecksumBytes);
 
             return returnChecksumBytes;
