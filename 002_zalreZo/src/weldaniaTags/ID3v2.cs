@@ -357,7 +357,6 @@ namespace weldaniaTags
 							byte l_Flags = (byte)l_FileStream.ReadByte();
 
 							byte[] l_TagSizeAsBytes = new byte[4];
-							long[] l_TagSizeAsLongs = new long[4];
 							l_FileStream.Read(l_TagSizeAsBytes, 0, 4);
 							l_TagSize = ID3v2Properties.ID3v2TagSize4BytesToInt(l_TagSizeAsBytes);
 
@@ -415,7 +414,7 @@ namespace weldaniaTags
 			// version byte is set in the chosen branch, and the size at the end.
 			l_TagInByteBuffer.Add((byte)0x00);
 			l_TagInByteBuffer.Add((byte)0x00);
-			l_TagInByteBuffer.Add((byte)_Flags);
+			l_TagInByteBuffer.Add(_Flags);
 			l_TagInByteBuffer.Add((byte)0x00);
 			l_TagInByteBuffer.Add((byte)0x00);
 			l_TagInByteBuffer.Add((byte)0x00);
