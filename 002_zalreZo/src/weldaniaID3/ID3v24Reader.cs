@@ -48,7 +48,7 @@ namespace weldaniaID3
 
                             byteArray1 = new byte[2];
                             _ListFrameBuffer.CopyTo(i + 8, byteArray1, 0, 2);
-                            int Flags = (int)((byteArray1[0] << 8) | byteArray1[1]);
+                            int Flags = (byteArray1[0] << 8) | byteArray1[1];
 
                             Debug.WriteLine(FrameIdentifier);
 
@@ -300,7 +300,7 @@ namespace weldaniaID3
 
                             byteArray1 = new byte[2];
                             _ListFrameBuffer.CopyTo(i + 8, byteArray1, 0, 2);
-                            int Flags = (int)((byteArray1[0] << 8) | byteArray1[1]);
+                            int Flags = (byteArray1[0] << 8) | byteArray1[1];
 
                             Debug.WriteLine(FrameIdentifier);
 
@@ -580,7 +580,7 @@ namespace weldaniaID3
                             int Flags = 0;
                             byte[] byteArray2 = new byte[2];
                             _ListFrameBuffer.CopyTo(i + 8, byteArray2, 0, 2);
-                            Flags = (int)((byteArray2[0] << 8) | byteArray2[1]);
+                            Flags = (byteArray2[0] << 8) | byteArray2[1];
 
                             int TagSize = FrameSize(byteArray1);
 
