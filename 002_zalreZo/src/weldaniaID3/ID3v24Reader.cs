@@ -25,7 +25,7 @@ namespace weldaniaID3
 
         public ID3v2MainTag GetMainTag()
         {
-            ID3v2MainTag ID3v2MainTag = new ID3v2MainTag();
+            ID3v2MainTag Tag = new ID3v2MainTag();
 
             List<ID3v2FrameItem> FrameItems = new List<ID3v2FrameItem>();
 
@@ -94,8 +94,8 @@ namespace weldaniaID3
                                 }
                                 else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
-                                ID3v2MainTag.Title = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
-                                ID3v2MainTag.Title = weldaniaGlobal.Global.RemoveNullChar(ID3v2MainTag.Title);
+                                Tag.Title = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
+                                Tag.Title = weldaniaGlobal.Global.RemoveNullChar(Tag.Title);
                                 break;
                             }
                         case "TPE1":
@@ -115,8 +115,8 @@ namespace weldaniaID3
                                 }
                                 else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
-                                ID3v2MainTag.Artist = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
-                                ID3v2MainTag.Artist = weldaniaGlobal.Global.RemoveNullChar(ID3v2MainTag.Artist);
+                                Tag.Artist = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
+                                Tag.Artist = weldaniaGlobal.Global.RemoveNullChar(Tag.Artist);
                                 break;
                             }
                         case "TALB":
@@ -136,8 +136,8 @@ namespace weldaniaID3
                                 }
                                 else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
-                                ID3v2MainTag.Album = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
-                                ID3v2MainTag.Album = weldaniaGlobal.Global.RemoveNullChar(ID3v2MainTag.Album);
+                                Tag.Album = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
+                                Tag.Album = weldaniaGlobal.Global.RemoveNullChar(Tag.Album);
                                 break;
                             }
                         case "TDRC":
@@ -158,8 +158,8 @@ namespace weldaniaID3
                                 }
                                 else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
-                                ID3v2MainTag.Year = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
-                                ID3v2MainTag.Year = weldaniaGlobal.Global.RemoveNullChar(ID3v2MainTag.Year);
+                                Tag.Year = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
+                                Tag.Year = weldaniaGlobal.Global.RemoveNullChar(Tag.Year);
                                 break;
                             }
                         case "COMM":
@@ -182,7 +182,7 @@ namespace weldaniaID3
 
                                 byte[] byteArray2 = new byte[FrameItem.RawData.Length - 1];
                                 Array.Copy(FrameItem.RawData, 1, byteArray2, 0, byteArray2.Length);
-                                ID3v2MainTag.Comment.Add(new ID3v2CommentItem(byteArray2, Encoding));
+                                Tag.Comment.Add(new ID3v2CommentItem(byteArray2, Encoding));
 
                                 break;
                             }
@@ -203,12 +203,12 @@ namespace weldaniaID3
                                 }
                                 else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
-                                ID3v2MainTag.Genre = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
-                                ID3v2MainTag.Genre = weldaniaGlobal.Global.RemoveNullChar(ID3v2MainTag.Genre);
+                                Tag.Genre = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
+                                Tag.Genre = weldaniaGlobal.Global.RemoveNullChar(Tag.Genre);
 
-                                if (ID3v2MainTag.Genre.Length > 0 && ID3v2MainTag.Genre[0] == '(' && ID3v2MainTag.Genre.IndexOf(')') > 0)
+                                if (Tag.Genre.Length > 0 && Tag.Genre[0] == '(' && Tag.Genre.IndexOf(')') > 0)
                                 {
-                                    string T = ID3v2MainTag.Genre;
+                                    string T = Tag.Genre;
                                     T = T.Remove(0, 1);
                                     T = T.Remove(T.IndexOf(')'));
                                     try
@@ -216,7 +216,7 @@ namespace weldaniaID3
                                         byte B = byte.Parse(T);
                                         if (B < ID3v1Properties.Genres.Length)
                                         {
-                                            ID3v2MainTag.Genre = ID3v1Properties.Genres[B];
+                                            Tag.Genre = ID3v1Properties.Genres[B];
                                         }
                                     }
                                     catch { }
@@ -241,20 +241,20 @@ namespace weldaniaID3
                                 }
                                 else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
-                                ID3v2MainTag.TrackNumber = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
-                                ID3v2MainTag.TrackNumber = weldaniaGlobal.Global.RemoveNullChar(ID3v2MainTag.TrackNumber);
+                                Tag.TrackNumber = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
+                                Tag.TrackNumber = weldaniaGlobal.Global.RemoveNullChar(Tag.TrackNumber);
 
-                                if (ID3v2MainTag.TrackNumber.IndexOf('/') > 0)
+                                if (Tag.TrackNumber.IndexOf('/') > 0)
                                 {
-                                    string[] Arr = ID3v2MainTag.TrackNumber.Split(new char[] { '/' }, 2);
+                                    string[] Arr = Tag.TrackNumber.Split(new char[] { '/' }, 2);
                                     if (Arr.Length == 2)
                                     {
                                         try
                                         {
                                             int Nr = int.Parse(Arr[0]);
                                             int Tt = int.Parse(Arr[1]);
-                                            ID3v2MainTag.TrackNumber = Nr.ToString();
-                                            ID3v2MainTag.TotalTracks = Tt.ToString();
+                                            Tag.TrackNumber = Nr.ToString();
+                                            Tag.TotalTracks = Tt.ToString();
                                         }
                                         catch { }
                                     }
@@ -272,12 +272,12 @@ namespace weldaniaID3
                 }
             }
 
-            return ID3v2MainTag;
+            return Tag;
         }
 
         public ID3v2ExtendedTag GetExtendedTag()
         {
-            ID3v2ExtendedTag ID3v2ExtendedTag = new ID3v2ExtendedTag();
+            ID3v2ExtendedTag Tag = new ID3v2ExtendedTag();
 
             List<ID3v2FrameItem> FrameItems = new List<ID3v2FrameItem>();
 
@@ -346,8 +346,8 @@ namespace weldaniaID3
                                 }
                                 else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
-                                ID3v2ExtendedTag.AlbumArtist = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
-                                ID3v2ExtendedTag.AlbumArtist = weldaniaGlobal.Global.RemoveNullChar(ID3v2ExtendedTag.AlbumArtist);
+                                Tag.AlbumArtist = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
+                                Tag.AlbumArtist = weldaniaGlobal.Global.RemoveNullChar(Tag.AlbumArtist);
                                 break;
                             }
                         case "TCOM":
@@ -367,8 +367,8 @@ namespace weldaniaID3
                                 }
                                 else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
-                                ID3v2ExtendedTag.Composer = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
-                                ID3v2ExtendedTag.Composer = weldaniaGlobal.Global.RemoveNullChar(ID3v2ExtendedTag.Composer);
+                                Tag.Composer = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
+                                Tag.Composer = weldaniaGlobal.Global.RemoveNullChar(Tag.Composer);
                                 break;
                             }
                         case "TPUB":
@@ -388,8 +388,8 @@ namespace weldaniaID3
                                 }
                                 else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
-                                ID3v2ExtendedTag.Publisher = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
-                                ID3v2ExtendedTag.Publisher = weldaniaGlobal.Global.RemoveNullChar(ID3v2ExtendedTag.Publisher);
+                                Tag.Publisher = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
+                                Tag.Publisher = weldaniaGlobal.Global.RemoveNullChar(Tag.Publisher);
                                 break;
                             }
                         case "TOPE":
@@ -409,8 +409,8 @@ namespace weldaniaID3
                                 }
                                 else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
-                                ID3v2ExtendedTag.OriginalArtist = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
-                                ID3v2ExtendedTag.OriginalArtist = weldaniaGlobal.Global.RemoveNullChar(ID3v2ExtendedTag.OriginalArtist);
+                                Tag.OriginalArtist = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
+                                Tag.OriginalArtist = weldaniaGlobal.Global.RemoveNullChar(Tag.OriginalArtist);
                                 break;
                             }
                         case "TCOP":
@@ -430,8 +430,8 @@ namespace weldaniaID3
                                 }
                                 else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
                             
-                                ID3v2ExtendedTag.Copyright = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
-                                ID3v2ExtendedTag.Copyright = weldaniaGlobal.Global.RemoveNullChar(ID3v2ExtendedTag.Copyright);
+                                Tag.Copyright = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
+                                Tag.Copyright = weldaniaGlobal.Global.RemoveNullChar(Tag.Copyright);
                                 break;
                             }
                         case "WXXX":
@@ -453,7 +453,7 @@ namespace weldaniaID3
 
                                 byte[] byteArray2 = new byte[FrameItem.RawData.Length - 1];
                                 Array.Copy(FrameItem.RawData, 1, byteArray2, 0, byteArray2.Length);
-                                ID3v2ExtendedTag.URL.Add(new ID3v2URLItem(byteArray2, Encoding));
+                                Tag.URL.Add(new ID3v2URLItem(byteArray2, Encoding));
 
                                 break;
                             }
@@ -474,20 +474,20 @@ namespace weldaniaID3
                                 }
                                 else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
-                                ID3v2ExtendedTag.Disc = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
-                                ID3v2ExtendedTag.Disc = weldaniaGlobal.Global.RemoveNullChar(ID3v2ExtendedTag.Disc);
+                                Tag.Disc = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
+                                Tag.Disc = weldaniaGlobal.Global.RemoveNullChar(Tag.Disc);
 
-                                if (ID3v2ExtendedTag.Disc.IndexOf('/') > 0)
+                                if (Tag.Disc.IndexOf('/') > 0)
                                 {
-                                    string[] Arr = ID3v2ExtendedTag.Disc.Split(new char[] { '/' }, 2);
+                                    string[] Arr = Tag.Disc.Split(new char[] { '/' }, 2);
                                     if (Arr.Length == 2)
                                     {
                                         try
                                         {
                                             int Nr = int.Parse(Arr[0]);
                                             int Tt = int.Parse(Arr[1]);
-                                            ID3v2ExtendedTag.Disc = Nr.ToString();
-                                            ID3v2ExtendedTag.TotalDiscs = Tt.ToString();
+                                            Tag.Disc = Nr.ToString();
+                                            Tag.TotalDiscs = Tt.ToString();
                                         }
                                         catch { }
                                     }
@@ -512,8 +512,8 @@ namespace weldaniaID3
                                 }
                                 else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
-                                ID3v2ExtendedTag.Encoded = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
-                                ID3v2ExtendedTag.Encoded = weldaniaGlobal.Global.RemoveNullChar(ID3v2ExtendedTag.Encoded);
+                                Tag.Encoded = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
+                                Tag.Encoded = weldaniaGlobal.Global.RemoveNullChar(Tag.Encoded);
                                 break;
                             }
                         case "TBPM":
@@ -533,13 +533,13 @@ namespace weldaniaID3
                                 }
                                 else { Encoding = ID3v2Properties.GetEncoding(FrameItem.RawData); }
 
-                                ID3v2ExtendedTag.BPM = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
-                                ID3v2ExtendedTag.BPM = weldaniaGlobal.Global.RemoveNullChar(ID3v2ExtendedTag.BPM);
+                                Tag.BPM = System.Text.Encoding.GetEncoding(ID3v2Properties.Encodings[Encoding]).GetString(FrameItem.RawData, 1, FrameItem.RawData.Length - 1);
+                                Tag.BPM = weldaniaGlobal.Global.RemoveNullChar(Tag.BPM);
                                 break;
                             }
                         case "POPM":
                             {
-                                ID3v2ExtendedTag.Popularimeter.Add(new ID3v2PopularimeterItem(FrameItem.RawData));
+                                Tag.Popularimeter.Add(new ID3v2PopularimeterItem(FrameItem.RawData));
                                 break;
                             }
                     }
@@ -552,12 +552,12 @@ namespace weldaniaID3
                 }
             }
 
-            return ID3v2ExtendedTag;
+            return Tag;
         }
 
         public ID3v2ArtworkTag GetArtworkTag()
         {
-            ID3v2ArtworkTag ID3v2ArtworkTag = new ID3v2ArtworkTag();
+            ID3v2ArtworkTag Tag = new ID3v2ArtworkTag();
 
             List<ID3v2FrameItem> FrameItems = new List<ID3v2FrameItem>();
 
@@ -613,7 +613,7 @@ namespace weldaniaID3
 
                                 byte[] byteArray1 = new byte[FrameItem.RawData.Length - 1];
                                 Array.Copy(FrameItem.RawData, 1, byteArray1, 0, byteArray1.Length);
-                                ID3v2ArtworkTag.Pictures.Add(new ID3v2PictureItem(4, FrameItem.Flags, byteArray1, Encoding));
+                                Tag.Pictures.Add(new ID3v2PictureItem(4, FrameItem.Flags, byteArray1, Encoding));
 
                                 break;
                             }
@@ -627,7 +627,7 @@ namespace weldaniaID3
                 }
             }
 
-            return ID3v2ArtworkTag;
+            return Tag;
         }
     }
 }
