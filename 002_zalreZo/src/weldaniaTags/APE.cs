@@ -43,17 +43,17 @@ namespace weldaniaTags
                     fs.Read(bArray, 0, bArray.Length);
                     if (Encoding.ASCII.GetString(bArray, 0, bArray.Length) == "APETAGEX")
                     {
+                        byte[] bVersion = new byte[4];
+                        fs.Read(bVersion, 0, bVersion.Length);
+                        int version = BitConverter.ToInt32(bVersion, 0);
+
                         byte[] bSize = new byte[4];
                         fs.Read(bSize, 0, bSize.Length);
-                        int preambleSize = BitConverter.ToInt32(bSize, 0);
-
-                        byte[] bTag = new byte[4];
-                        fs.Read(bTag, 0, bTag.Length);
-                        tagSize = BitConverter.ToInt32(bTag, 0);
+                        tagSize = BitConverter.ToInt32(bSize, 0);
 
                         // A value of 2000 in this field counts the 32-byte header as well, so it
                         // is added to the size.
-                        if (preambleSize == 2000)
+                        if (version == 2000)
                             tagSize += 32;
                     }
                 }
@@ -86,25 +86,24 @@ namespace weldaniaTags
 
                         byte[] bSize = new byte[4];
                         fs.Read(bSize, 0, bSize.Length);
-                        int preambleSize = BitConverter.ToInt32(bSize, 0);
-
-                        byte[] bTag = new byte[4];
-                        fs.Read(bTag, 0, bTag.Length);
-                        int tagSize = BitConverter.ToInt32(bTag, 0);
+                        int tagSize = BitConverter.ToInt32(bSize, 0);
 
                         byte[] bItems = new byte[4];
                         fs.Read(bItems, 0, bItems.Length);
 
+                        byte[] bFlags = new byte[4];
+                        fs.Read(bFlags, 0, bFlags.Length);
+
                         // The size must cover at least the footer and cannot reach back before the
                         // start of the file.
-                        if (preambleSize < 32 || preambleSize > fs.Position + 8)
-                            throw new InvalidDataException(string.Format("APE: Invalid tag size = {0}", preambleSize));
+                        if (tagSize < 32 || tagSize > fs.Position + 8)
+                            throw new InvalidDataException(string.Format("APE: Invalid tag size = {0}", tagSize));
                         // Skips the reserved bytes to the end of the footer, then steps back by
                         // the tag size to reach the first item.
                         fs.Position += 8;
-                        fs.Position -= preambleSize;
+                        fs.Position -= tagSize;
                         // The item area is the tag size minus the 32-byte footer.
-                        byte[] bTheRest = new byte[preambleSize - 32];
+                        byte[] bTheRest = new byte[tagSize - 32];
                         fs.Read(bTheRest, 0, bTheRest.Length);
 
                         List<weldaniaAPE.APETagItem> lstAPETagItems = new List<weldaniaAPE.APETagItem>();
