@@ -152,21 +152,21 @@ namespace weldaniaTags
                         // "3/12" gives track 3 of 12, and "3" gives only the track. A value with
                         // more than one slash is ignored. If the first part parses and the second
                         // does not, the track number is kept and the total stays unchanged.
-                        string[] TrackNoabc = Encoding.ASCII.GetString(TagItem.RawData).Split('/');
-                        if (TrackNoabc.Length == 2)
+                        string[] TrackNo = Encoding.ASCII.GetString(TagItem.RawData).Split('/');
+                        if (TrackNo.Length == 2)
                         {
                             try
                             {
-                                this._TrackNumber = int.Parse(TrackNoabc[0]);
-                                this._TotalTracks = int.Parse(TrackNoabc[1]);
+                                this._TrackNumber = int.Parse(TrackNo[0]);
+                                this._TotalTracks = int.Parse(TrackNo[1]);
                             }
                             catch { }
                         }
-                        else if (TrackNoabc.Length == 1)
+                        else if (TrackNo.Length == 1)
                         {
                             try
                             {
-                                this._TrackNumber = int.Parse(TrackNoabc[0]);
+                                this._TrackNumber = int.Parse(TrackNo[0]);
                             }
                             catch { }
                         }
@@ -174,21 +174,21 @@ namespace weldaniaTags
                     case "disc":
                         // Same rules as track: "1/2" is disc 1 of 2, and anything unparsable
                         // leaves the earlier values (0 by default).
-                        string[] DiscNoabc = Encoding.ASCII.GetString(TagItem.RawData).Split('/');
-                        if (DiscNoabc.Length == 2)
+                        string[] DiscNo = Encoding.ASCII.GetString(TagItem.RawData).Split('/');
+                        if (DiscNo.Length == 2)
                         {
                             try
                             {
-                                this._Disc = int.Parse(DiscNoabc[0]);
-                                this._TotalDiscs = int.Parse(DiscNoabc[1]);
+                                this._Disc = int.Parse(DiscNo[0]);
+                                this._TotalDiscs = int.Parse(DiscNo[1]);
                             }
                             catch { }
                         }
-                        else if (DiscNoabc.Length == 1)
+                        else if (DiscNo.Length == 1)
                         {
                             try
                             {
-                                this._Disc = int.Parse(DiscNoabc[0]);
+                                this._Disc = int.Parse(DiscNo[0]);
                             }
                             catch { }
                         }
@@ -219,9 +219,9 @@ namespace weldaniaTags
                         break;
                     case "genre":
                         string[] genres = Encoding.UTF8.GetString(TagItem.RawData).Split('\0');
-                        foreach (string reg in genres)
+                        foreach (string genre in genres)
                         {
-                            Genres.Add(reg);
+                            Genres.Add(genre);
                         }
                         break;
                     case "bpm":
@@ -232,13 +232,13 @@ namespace weldaniaTags
                         // Bytes before the first zero byte are read as text, one char per byte
                         // with no UTF-8 decoding, and then thrown away; only the bytes after that
                         // zero are treated as the picture.
-                        string genre = string.Empty;
+                        string fileName = string.Empty;
                         int i = 0;
                         for (; i < TagItem.RawData.Length; i++)
                         {
                             if (TagItem.RawData[i] != 0x00)
                             {
-                                genre += Convert.ToChar(TagItem.RawData[i]);
+                                fileName += Convert.ToChar(TagItem.RawData[i]);
                             }
                             else
                             {
