@@ -37,30 +37,30 @@ namespace weldaniaID3
         223,// 4 Star
         255,// 5 Star
         };
-        public static byte ByteToRatingStar(byte prmRatingStar)
+        public static byte ByteToRatingStar(byte prmRating)
         {
             byte ratingStar = 0;
-            if (prmRatingStar == 0)
+            if (prmRating == 0)
             {
                 ratingStar = 0;
             }
-            else if (prmRatingStar >= 1 && prmRatingStar <= 31)
+            else if (prmRating >= 1 && prmRating <= 31)
             {
                 ratingStar = 1;
             }
-            else if (prmRatingStar >= 32 && prmRatingStar <= 95)
+            else if (prmRating >= 32 && prmRating <= 95)
             {
                 ratingStar = 2;
             }
-            else if (prmRatingStar >= 96 && prmRatingStar <= 159)
+            else if (prmRating >= 96 && prmRating <= 159)
             {
                 ratingStar = 3;
             }
-            else if (prmRatingStar >= 160 && prmRatingStar <= 223)
+            else if (prmRating >= 160 && prmRating <= 223)
             {
                 ratingStar = 4;
             }
-            else if (prmRatingStar >= 224 && prmRatingStar <= 255)
+            else if (prmRating >= 224 && prmRating <= 255)
             {
                 ratingStar = 5;
             }
