@@ -17,10 +17,10 @@ namespace weldaniaWV
 
         public WVSubBlocks(byte[] prmRawData)
         {
-            MemoryStream MemoryStream = new MemoryStream(prmRawData);
-            while (MemoryStream.Position < MemoryStream.Length)
+            MemoryStream memoryStream = new MemoryStream(prmRawData);
+            while (memoryStream.Position < memoryStream.Length)
             {
-                byte ID = (byte)MemoryStream.ReadByte();
+                byte ID = (byte)memoryStream.ReadByte();
 
                 int Size;
                 Boolean BlnIsLargeSubBlock = false;
@@ -39,7 +39,7 @@ namespace weldaniaWV
                 if (BlnIsLargeSubBlock)
                 {
                     byte[] ByteArraySize = new byte[3];
-                    MemoryStream.Read(ByteArraySize, 0, ByteArraySize.Length);
+                    memoryStream.Read(ByteArraySize, 0, ByteArraySize.Length);
                     // The large size is little-endian, unlike the ID3 sizes: bytes 10 00 01 give
                     // 0x010010.
                     Size = (ByteArraySize[2] << 16) |
@@ -48,7 +48,7 @@ namespace weldaniaWV
                 }
                 else
                 {
-                    Size = MemoryStream.ReadByte();
+                    Size = memoryStream.ReadByte();
                 }
 
                 // The size counts 16-bit words, so bytes = words * 2, less one for an odd block: 3
@@ -64,13 +64,13 @@ namespace weldaniaWV
 
                 // A negative or too-large size ends parsing, keeping the sub-blocks already read.
                 // A truncated size field reads as -1 and ends it here.
-                if (Size < 0 || Size > MemoryStream.Length - MemoryStream.Position)
+                if (Size < 0 || Size > memoryStream.Length - memoryStream.Position)
                 {
                     break;
                 }
 
                 byte[] RawData = new byte[Size];
-                MemoryStream.Read(RawData, 0, RawData.Length);
+                memoryStream.Read(RawData, 0, RawData.Length);
 
                 _ListSubBlocks.Add(new WVSubBlockItem(ID, RawData));
 
@@ -78,7 +78,7 @@ namespace weldaniaWV
                 // ID.
                 if (BlnIsOddSubBlock)
                 {
-                    byte Padding = (byte)MemoryStream.ReadByte();
+                    memoryStream.ReadByte();
                 }
             }
         }
