@@ -67,41 +67,41 @@ namespace weldaniaWAVE
 			_ChunkSize = prmChunkSize;
             if (prmRawData.Length >= 24)
             {
-                byte[] aj = new byte[4];
-                Array.Copy(prmRawData, 0, aj, 0, 4);
-                _SubChunk1ID = System.Text.Encoding.ASCII.GetString(aj);
+                byte[] subChunk1IDBytes = new byte[4];
+                Array.Copy(prmRawData, 0, subChunk1IDBytes, 0, 4);
+                _SubChunk1ID = System.Text.Encoding.ASCII.GetString(subChunk1IDBytes);
 
-                byte[] ak = new byte[4];
-                Array.Copy(prmRawData, 4, ak, 0, 4);
+                byte[] subChunk1SizeBytes = new byte[4];
+                Array.Copy(prmRawData, 4, subChunk1SizeBytes, 0, 4);
                 // BitConverter uses machine byte order while the format is little-endian, so these
                 // values read correctly only on little-endian platforms.
-                _SubChunk1Size = BitConverter.ToUInt32(ak, 0);
+                _SubChunk1Size = BitConverter.ToUInt32(subChunk1SizeBytes, 0);
 
-                byte[] al = new byte[2];
-                Array.Copy(prmRawData, 8, al, 0, 2);
-                _AudioFormat = BitConverter.ToUInt16(al, 0);
+                byte[] audioFormatBytes = new byte[2];
+                Array.Copy(prmRawData, 8, audioFormatBytes, 0, 2);
+                _AudioFormat = BitConverter.ToUInt16(audioFormatBytes, 0);
 
-                byte[] am = new byte[2];
-                Array.Copy(prmRawData, 10, am, 0, 2);
-                _NumChannels = BitConverter.ToUInt16(am, 0);
+                byte[] numChannelsBytes = new byte[2];
+                Array.Copy(prmRawData, 10, numChannelsBytes, 0, 2);
+                _NumChannels = BitConverter.ToUInt16(numChannelsBytes, 0);
 
-                byte[] an = new byte[4];
-                Array.Copy(prmRawData, 12, an, 0, 4);
+                byte[] sampleRateBytes = new byte[4];
+                Array.Copy(prmRawData, 12, sampleRateBytes, 0, 4);
                 // Example: 44100 Hz stereo 16-bit gives ByteRate 176400 and BlockAlign 4; the
                 // stored values are read as given, not checked against this.
-                _SampleRate = BitConverter.ToUInt32(an, 0);
+                _SampleRate = BitConverter.ToUInt32(sampleRateBytes, 0);
 
-                byte[] ao = new byte[4];
-                Array.Copy(prmRawData, 16, ao, 0, 4);
-                _ByteRate = BitConverter.ToUInt32(ao, 0);
+                byte[] byteRateBytes = new byte[4];
+                Array.Copy(prmRawData, 16, byteRateBytes, 0, 4);
+                _ByteRate = BitConverter.ToUInt32(byteRateBytes, 0);
 
-                byte[] ap = new byte[2];
-                Array.Copy(prmRawData, 20, ap, 0, 2);
-                _BlockAlign = BitConverter.ToUInt16(ap, 0);
+                byte[] blockAlignBytes = new byte[2];
+                Array.Copy(prmRawData, 20, blockAlignBytes, 0, 2);
+                _BlockAlign = BitConverter.ToUInt16(blockAlignBytes, 0);
 
-                byte[] aq = new byte[2];
-                Array.Copy(prmRawData, 22, aq, 0, 2);
-                _BitsPerSample = BitConverter.ToUInt16(aq, 0);
+                byte[] bitsPerSampleBytes = new byte[2];
+                Array.Copy(prmRawData, 22, bitsPerSampleBytes, 0, 2);
+                _BitsPerSample = BitConverter.ToUInt16(bitsPerSampleBytes, 0);
             }
         }
 	}
