@@ -44,11 +44,11 @@ namespace weldaniaMPEG
 
 		public XingHeader(byte[] prmRawFrame, byte prmSideInformationSize)
 		{
-            byte[] aj = new byte[4];
+            byte[] buffer = new byte[4];
 			// The Xing or Info tag starts right after the side information; prmRawFrame must hold
 			// at least prmSideInformationSize + 4 bytes or Array.Copy throws.
-			Array.Copy(prmRawFrame, prmSideInformationSize, aj, 0, 4);
-            _Identifier = Encoding.GetEncoding("ISO-8859-1").GetString(aj);
+			Array.Copy(prmRawFrame, prmSideInformationSize, buffer, 0, 4);
+            _Identifier = Encoding.GetEncoding("ISO-8859-1").GetString(buffer);
 
 			if((_Identifier == "Xing" || _Identifier == "Info") && 
                 (prmRawFrame.Length > prmSideInformationSize + 8))
@@ -64,18 +64,18 @@ namespace weldaniaMPEG
 
 				if (_FlagFrames && prmRawFrame.Length > prmSideInformationSize + 8 + 4)
 				{
-                    aj = new byte[4];
-					Array.Copy(prmRawFrame, prmSideInformationSize + 8, aj, 0, 4);
+                    buffer = new byte[4];
+					Array.Copy(prmRawFrame, prmSideInformationSize + 8, buffer, 0, 4);
 					// Optional fields follow the flags in order frames, bytes, TOC, quality, and
 					// each is present only if its flag is set, so every offset depends on earlier
 					// flags.
-					_NumberOfFrames = aj[0] << 24 | aj[1] << 16 | aj[2] << 8 | aj[3];
+					_NumberOfFrames = buffer[0] << 24 | buffer[1] << 16 | buffer[2] << 8 | buffer[3];
 				}
 						
 				if (_FlagBytes && prmRawFrame.Length > prmSideInformationSize + 12 + 4)
 				{
 					int intNByte = 0;
-                    byte[] ak = new byte[4];		
+                    byte[] numberOfBytes = new byte[4];		
 
 					// Example: with FlagFrames set the byte count starts at offset 12, otherwise
 					// at 8.
@@ -83,14 +83,14 @@ namespace weldaniaMPEG
 					switch(intNByte)
 					{ 
 						case 0:
-							Array.Copy(prmRawFrame, prmSideInformationSize + 8, ak, 0, 4);
+							Array.Copy(prmRawFrame, prmSideInformationSize + 8, numberOfBytes, 0, 4);
 							break;
 						case 1:
-							Array.Copy(prmRawFrame, prmSideInformationSize + 12, ak, 0, 4);
+							Array.Copy(prmRawFrame, prmSideInformationSize + 12, numberOfBytes, 0, 4);
 							break;
 					}
 
-					_NumberOfBytes = ak[0] << 24 | ak[1] << 16 | ak[2] << 8 | ak[3];	
+					_NumberOfBytes = numberOfBytes[0] << 24 | numberOfBytes[1] << 16 | numberOfBytes[2] << 8 | numberOfBytes[3];	
 				}
 
 				// Example: with frames and bytes both set the TOC starts at offset 16; with
@@ -126,40 +126,40 @@ namespace weldaniaMPEG
 				if(_FlagQualityIndicator && prmRawFrame.Length > prmSideInformationSize + intNQIByte + 16 + 4)
 				{
 					int intNByte = 0;
-                    byte[] ak = new byte[4];
+                    byte[] qualityIndicator = new byte[4];
 					
 					intNByte = Convert.ToByte(_FlagFrames) + Convert.ToByte(_FlagBytes) + Convert.ToByte(_FlagTOC);
 					switch(intNByte)
 					{ 
 						case 0:
-							Array.Copy(prmRawFrame, prmSideInformationSize + 8, ak, 0, 4);
+							Array.Copy(prmRawFrame, prmSideInformationSize + 8, qualityIndicator, 0, 4);
 							break;
 						case 1:
 							if(_FlagTOC)
 							{
-								Array.Copy(prmRawFrame, prmSideInformationSize + 100 + 8, ak, 0, 4);
+								Array.Copy(prmRawFrame, prmSideInformationSize + 100 + 8, qualityIndicator, 0, 4);
 							}
 							else
 							{
-								Array.Copy(prmRawFrame, prmSideInformationSize + 12, ak, 0, 4);
+								Array.Copy(prmRawFrame, prmSideInformationSize + 12, qualityIndicator, 0, 4);
 							}
 							break;
 						case 2:
 							if(_FlagTOC)
 							{
-								Array.Copy(prmRawFrame, prmSideInformationSize + 100 + 12, ak, 0, 4);
+								Array.Copy(prmRawFrame, prmSideInformationSize + 100 + 12, qualityIndicator, 0, 4);
 							}
 							else
 							{
-								Array.Copy(prmRawFrame, prmSideInformationSize + 16, ak, 0, 4);
+								Array.Copy(prmRawFrame, prmSideInformationSize + 16, qualityIndicator, 0, 4);
 							}
 							break;
 						case 3:
-							Array.Copy(prmRawFrame, prmSideInformationSize + 100 + 16, ak, 0, 4);
+							Array.Copy(prmRawFrame, prmSideInformationSize + 100 + 16, qualityIndicator, 0, 4);
 							break;
 					}
 					
-					_QualityIndicator = ak[0] << 24 | ak[1] << 16 | ak[2] << 8 | ak[3];	
+					_QualityIndicator = qualityIndicator[0] << 24 | qualityIndicator[1] << 16 | qualityIndicator[2] << 8 | qualityIndicator[3];	
 				}
 
 				// Lame?
