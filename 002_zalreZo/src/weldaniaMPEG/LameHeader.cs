@@ -117,11 +117,11 @@ namespace weldaniaMPEG
                     _LowPass = prmRawLameHeader[10] * 100;
 
                     // 11-14 - Peak signal amplitude (0 if encoded without the --replaygain-accurate option); encoded as little-endian 32-bit float.
-                    byte[] pationalAmplifierM = new byte[4];
-                    System.Array.Copy(prmRawLameHeader, 11, pationalAmplifierM, 0, 4);
+                    byte[] peakSignalAmplitude = new byte[4];
+                    System.Array.Copy(prmRawLameHeader, 11, peakSignalAmplitude, 0, 4);
                     // BitConverter uses machine byte order, so this matches the little-endian
                     // field only on little-endian hosts.
-                    _PeakSignalAmplitude = BitConverter.ToSingle(pationalAmplifierM, 0);
+                    _PeakSignalAmplitude = BitConverter.ToSingle(peakSignalAmplitude, 0);
 
                     // 15-16 Radio Replay Gain: Unknown if 0, otherwise divide by 10 to get the dB value and look at the 7th LSB bit (0x40) to get the sign.
                     byte[] radioReplayGain = new byte[2];
