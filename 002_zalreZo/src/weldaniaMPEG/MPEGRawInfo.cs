@@ -159,7 +159,7 @@ namespace weldaniaMPEG
                                         this._Copyright = (byte)((byteHeaderBuffer[3] & 8) >> 3);
                                         this._Original = (byte)((byteHeaderBuffer[3] & 4) >> 2);
                                         this._Emphasis = (byte)((byteHeaderBuffer[3] & 3));
-                                        this._SamplePerFrame = (short)MPEGProperties.MPEGSamplePerFrame[this._Version, this._Layer];
+                                        this._SamplePerFrame = MPEGProperties.MPEGSamplePerFrame[this._Version, this._Layer];
                                         // Frame size comes from bitrate, sample rate, padding and
                                         // samples per frame for this layer.
                                         this._FrameSize = MPEGProperties.MPEGFrameLength(
