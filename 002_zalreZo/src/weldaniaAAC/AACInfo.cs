@@ -25,11 +25,11 @@ namespace weldaniaAAC
                 _SampleFrequency = intSampleFrequency.ToString();
 
                 // Framelength always 1024
-                float sngFrameLength = intSampleFrequency / 1024f;			
+                float sngFramesPerSecond = intSampleFrequency / 1024f;			
 
                 // Example: 44100 Hz gives 43.07 frames per second, so 4307 frames last about 100
                 // seconds.
-                _Duration = TimeSpan.FromSeconds(prmTotalFrames / sngFrameLength);
+                _Duration = TimeSpan.FromSeconds(prmTotalFrames / sngFramesPerSecond);
                 // Example: a 1,250,000 byte file over 100 seconds is 10,000,000 bits, giving 100
                 // kbit/s. Zero frames give zero duration and leave the bitrate zero.
                 if (prmTotalFrames > 0)
