@@ -138,16 +138,16 @@ namespace weldaniaFormats
                         byte NumProgramConfigElements = Convert.ToByte(((ADIFData[3 + offset] >> 1) & 0x0F) + 1);
 
                         byte CurrentCFEIndex;
-                        int AdtsBufferFullness;
+                        int SamplingFrequencyIndex;
 
                         if (BitStreamType == 0)
                         {
                             CurrentCFEIndex = Convert.ToByte(((ADIFData[6 + offset] >> 1) & 0x0F));
                             _Profile = Convert.ToByte(((ADIFData[6 + offset] & 0x01) << 1) | ((ADIFData[7 + offset] >> 7) & 0x01));
 
-                            AdtsBufferFullness = (ADIFData[7 + offset] >> 3) & 0x0F;
+                            SamplingFrequencyIndex = (ADIFData[7 + offset] >> 3) & 0x0F;
 
-                            _AACInfo = new AACInfo(_FileInfo.Length, BitRate, AdtsBufferFullness);
+                            _AACInfo = new AACInfo(_FileInfo.Length, BitRate, SamplingFrequencyIndex);
                         }
                         else
                         {
@@ -155,9 +155,9 @@ namespace weldaniaFormats
                             // program config element follows the element count at once.
                             CurrentCFEIndex = Convert.ToByte(((ADIFData[3 + offset] & 0x01) << 3) | ((ADIFData[4 + offset] >> 5) & 0x07));
                             _Profile = Convert.ToByte((ADIFData[4 + offset] >> 3) & 0x03);
-                            AdtsBufferFullness = ((ADIFData[4 + offset] & 0x07) << 1) | ((ADIFData[5 + offset] >> 7) & 0x01);
+                            SamplingFrequencyIndex = ((ADIFData[4 + offset] & 0x07) << 1) | ((ADIFData[5 + offset] >> 7) & 0x01);
 
-                            _AACInfo = new AACInfo(_FileInfo.Length, BitRate, AdtsBufferFullness);
+                            _AACInfo = new AACInfo(_FileInfo.Length, BitRate, SamplingFrequencyIndex);
                         }
                     }
                     else
