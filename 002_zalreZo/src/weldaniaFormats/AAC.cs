@@ -230,7 +230,7 @@ namespace weldaniaFormats
                                 }
                             }
 
-                            _AACInfo = new AACInfo(_FileInfo.Length, (int)frames, (int)_SampligFrequencyIndex, (int)_Channels);
+                            _AACInfo = new AACInfo(_FileInfo.Length, frames, (int)_SampligFrequencyIndex, (int)_Channels);
                         }
                         else
                         {
