@@ -76,7 +76,7 @@ namespace weldaniaFormats
             foreach (ASFObject item in asfObjects)
             {
                 byteBuffer.AddRange(item.Guid.ToByteArray());
-                byteBuffer.AddRange(BitConverter.GetBytes((ulong)item.Size));
+                byteBuffer.AddRange(BitConverter.GetBytes(item.Size));
                 byteBuffer.AddRange(item.RawData);
             }
 
