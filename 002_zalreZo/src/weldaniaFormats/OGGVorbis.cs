@@ -467,10 +467,10 @@ namespace weldaniaFormats
                   objFileStream.Position = _RawAbsolutePageStart;
 
                   // Get whole last page
-                  var _RawCommentPage = new byte[_SegmentLength];
-                  objFileStream.Read(_RawCommentPage, 0, _RawCommentPage.Length);
+                  var _RawLastPage = new byte[_SegmentLength];
+                  objFileStream.Read(_RawLastPage, 0, _RawLastPage.Length);
 
-                  _PageLast = new OGGVorbisPage(_RawCommentPage);
+                  _PageLast = new OGGVorbisPage(_RawLastPage);
 
 
                   // Integer division: the duration is whole seconds only. For example, granule
