@@ -317,7 +317,7 @@ namespace weldaniaFormats
 
                 #region _PacketType
 
-                byte _PacketType = (byte)_MemoLStream.ReadByte();
+                _MemoLStream.ReadByte();
 
                 #endregion
 
@@ -396,7 +396,7 @@ namespace weldaniaFormats
 
                 #region _FramingFlag
 
-                byte _FramingFlag = (byte)_MemoLStream.ReadByte(); // Should be 1
+                _MemoLStream.ReadByte(); // Should be 1
 
                 #endregion
 
