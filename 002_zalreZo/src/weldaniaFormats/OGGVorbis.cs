@@ -221,8 +221,7 @@ namespace weldaniaFormats
 
                   // Page size is the 27 byte header, plus one byte per lacing value, plus the sum
                   // of the lacing values.
-                  int _Length = 27 + _PageSegments.Length;
-                  int _SegmentLength = _Length;
+                  int _SegmentLength = 27 + _PageSegments.Length;
 
                   for (int i = 0; i < _PageSegments.Length; i++)
                   {
@@ -456,8 +455,7 @@ namespace weldaniaFormats
                   byte[] _PageSegments = new byte[_PageSegmentValue];
                   objFileStream.Read(_PageSegments, 0, _PageSegments.Length);
 
-                  int _Length = 27 + _PageSegments.Length;
-                  int _SegmentLength = _Length;
+                  int _SegmentLength = 27 + _PageSegments.Length;
 
                   for (int i = 0; i < _PageSegments.Length; i++)
                   {
