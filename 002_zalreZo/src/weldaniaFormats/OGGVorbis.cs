@@ -221,8 +221,7 @@ namespace weldaniaFormats
 
                   // Page size is the 27 byte header, plus one byte per lacing value, plus the sum
                   // of the lacing values.
-                  int _Length = 27 + _PageSegments.Length;
-                  int _SegmentLength = _Length;
+                  int _SegmentLength = 27 + _PageSegments.Length;
 
                   for (int i = 0; i < _PageSegments.Length; i++)
                   {
@@ -317,7 +316,7 @@ namespace weldaniaFormats
 
                 #region _PacketType
 
-                byte _PacketType = (byte)_MemoLStream.ReadByte();
+                _MemoLStream.ReadByte();
 
                 #endregion
 
@@ -396,7 +395,7 @@ namespace weldaniaFormats
 
                 #region _FramingFlag
 
-                byte _FramingFlag = (byte)_MemoLStream.ReadByte(); // Should be 1
+                _MemoLStream.ReadByte(); // Should be 1
 
                 #endregion
 
@@ -456,8 +455,7 @@ namespace weldaniaFormats
                   byte[] _PageSegments = new byte[_PageSegmentValue];
                   objFileStream.Read(_PageSegments, 0, _PageSegments.Length);
 
-                  int _Length = 27 + _PageSegments.Length;
-                  int _SegmentLength = _Length;
+                  int _SegmentLength = 27 + _PageSegments.Length;
 
                   for (int i = 0; i < _PageSegments.Length; i++)
                   {
@@ -467,10 +465,10 @@ namespace weldaniaFormats
                   objFileStream.Position = _RawAbsolutePageStart;
 
                   // Get whole last page
-                  var _RawCommentPage = new byte[_SegmentLength];
-                  objFileStream.Read(_RawCommentPage, 0, _RawCommentPage.Length);
+                  var _RawLastPage = new byte[_SegmentLength];
+                  objFileStream.Read(_RawLastPage, 0, _RawLastPage.Length);
 
-                  _PageLast = new OGGVorbisPage(_RawCommentPage);
+                  _PageLast = new OGGVorbisPage(_RawLastPage);
 
 
                   // Integer division: the duration is whole seconds only. For example, granule
