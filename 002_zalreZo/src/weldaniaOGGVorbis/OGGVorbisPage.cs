@@ -105,30 +105,30 @@ namespace weldaniaOGGVorbis
 			// The header fixed part is 27 bytes; the segment table follows it.
 			if (prmRawData.Length >= 27)
 			{
-				byte[] aj = new byte[4];
-				Array.Copy(prmRawData, 0, aj, 0, aj.Length);
-				_CapturePatern = Encoding.ASCII.GetString(aj);
+				byte[] bCapturePatern = new byte[4];
+				Array.Copy(prmRawData, 0, bCapturePatern, 0, bCapturePatern.Length);
+				_CapturePatern = Encoding.ASCII.GetString(bCapturePatern);
 				
 				if (_CapturePatern == "OggS")
 				{
 					_StreamStructureVersion = prmRawData[4];
 					_HeaderType = prmRawData[5];
 
-                    byte[] ak = new byte[8];
-                    Array.Copy(prmRawData, 6, ak, 0, ak.Length);
-                    _GranulePosition = BitConverter.ToUInt64(ak, 0);
+                    byte[] bGranulePosition = new byte[8];
+                    Array.Copy(prmRawData, 6, bGranulePosition, 0, bGranulePosition.Length);
+                    _GranulePosition = BitConverter.ToUInt64(bGranulePosition, 0);
 
-					byte[] al = new byte[4];
-                    Array.Copy(prmRawData, 14, al, 0, al.Length);
-                    _BitStreamSerialNumber = BitConverter.ToUInt32(al, 0);
+					byte[] bBitStreamSerialNumber = new byte[4];
+                    Array.Copy(prmRawData, 14, bBitStreamSerialNumber, 0, bBitStreamSerialNumber.Length);
+                    _BitStreamSerialNumber = BitConverter.ToUInt32(bBitStreamSerialNumber, 0);
 
-                    byte[] am = new byte[4];
-                    Array.Copy(prmRawData, 18, am, 0, am.Length);
-                    _PageSequenceNumber = BitConverter.ToUInt32(am, 0);
+                    byte[] bPageSequenceNumber = new byte[4];
+                    Array.Copy(prmRawData, 18, bPageSequenceNumber, 0, bPageSequenceNumber.Length);
+                    _PageSequenceNumber = BitConverter.ToUInt32(bPageSequenceNumber, 0);
 
-                    byte[] an = new byte[4];
-                    Array.Copy(prmRawData, 22, an, 0, an.Length);
-					_CRC32Checksum = BitConverter.ToUInt32(an, 0);
+                    byte[] bCRC32Checksum = new byte[4];
+                    Array.Copy(prmRawData, 22, bCRC32Checksum, 0, bCRC32Checksum.Length);
+					_CRC32Checksum = BitConverter.ToUInt32(bCRC32Checksum, 0);
 
 					_NumberPageSegments = prmRawData[26];
 					// The segment count is a byte, so a page has at most 255 segments.
