@@ -242,86 +242,86 @@ namespace weldaniaOGGVorbis
         {
             this._VendorString = prmVendorString;
 
-            foreach (OGGVorbisCommentItem z in prmListOGGVorbisCommentItems)
+            foreach (OGGVorbisCommentItem item in prmListOGGVorbisCommentItems)
             {
                 // A failing item, for example a picture that cannot be built, is skipped and the
                 // remaining items are still read. A null list is not covered and throws at the
                 // foreach.
                 try
                 {
-                    switch (z.Key)
+                    switch (item.Key)
                     {
                         case "TITLE":
-                            this._Title = z.Value;
+                            this._Title = item.Value;
                             break;
                         case "ARTIST":
-                            this._Artist = z.Value;
+                            this._Artist = item.Value;
                             break;
                         case "ALBUM":
-                            this._Album = z.Value;
+                            this._Album = item.Value;
                             break;
                         case "TRACKNUMBER":
-                            this._TrackNumber = z.Value;
+                            this._TrackNumber = item.Value;
                             break;
                         case "PERFORMER":
-                            this._Performer = z.Value;
+                            this._Performer = item.Value;
                             break;
                         case "DESCRIPTION":
-                            this._Description = z.Value;
+                            this._Description = item.Value;
                             break;
                         case "GENRE":
-                            this._Genre = z.Value;
+                            this._Genre = item.Value;
                             break;
                         case "DATE":
-                            this._Date = z.Value;
+                            this._Date = item.Value;
                             break;
                         case "VERSION":
-                            this._Version = z.Value;
+                            this._Version = item.Value;
                             break;
                         case "COPYRIGHT":
-                            this._Copyright = z.Value;
+                            this._Copyright = item.Value;
                             break;
                         case "LICENSE":
-                            this._License = z.Value;
+                            this._License = item.Value;
                             break;
                         case "ORGANIZATION":
-                            this._Organization = z.Value;
+                            this._Organization = item.Value;
                             break;
                         case "LOCATION":
-                            this._Location = z.Value;
+                            this._Location = item.Value;
                             break;
                         case "CONTACT":
-                            this._Contact = z.Value;
+                            this._Contact = item.Value;
                             break;
                         case "ISRC":
-                            this._ISRC = z.Value;
+                            this._ISRC = item.Value;
                             break;
                         case "ALBUMARTIST":
-                            this._AlbumArtist = z.Value;
+                            this._AlbumArtist = item.Value;
                             break;
                         case "ORIGINALARTIST":
-                            this._OriginalArtist = z.Value;
+                            this._OriginalArtist = item.Value;
                             break;
                         case "TOTALTRACKS":
-                            this._TotalTracks = z.Value;
+                            this._TotalTracks = item.Value;
                             break;
                         case "BPM":
-                            this._BPM = z.Value;
+                            this._BPM = item.Value;
                             break;
                         case "COMPOSER":
-                            this._Composer = z.Value;
+                            this._Composer = item.Value;
                             break;
                         case "PUBLISHER":
-                            this._Publisher = z.Value;
+                            this._Publisher = item.Value;
                             break;
                         case "DISC":
-                            this._Disc = z.Value;
+                            this._Disc = item.Value;
                             break;
                         case "TOTALDISCS":
-                            this._TotalDiscs = z.Value;
+                            this._TotalDiscs = item.Value;
                             break;
                         case "ENCODED":
-                            this._Encoded = z.Value;
+                            this._Encoded = item.Value;
                             break;
                         case "RATING":
                             try
@@ -330,7 +330,7 @@ namespace weldaniaOGGVorbis
                                 // catch then keeps the previous rating. Values outside 0 to 5 are
                                 // ignored the same way, so "7" leaves the rating unchanged while
                                 // "3" is stored.
-                                int i = int.Parse(z.Value);
+                                int i = int.Parse(item.Value);
                                 if (i >= 0 && i <= 5)
                                 {
                                     // Storing the parsed number normalises the text, so " 3" or
@@ -343,10 +343,10 @@ namespace weldaniaOGGVorbis
                             }
                             break;
                         case "URL":
-                            this._URL = z.Value;
+                            this._URL = item.Value;
                             break;
                         case "COMMENT":
-                            this._Comment = z.Value;
+                            this._Comment = item.Value;
                             break;
 
                         // Swallowed here and not added to the unparsed list, so this item is not
@@ -355,16 +355,16 @@ namespace weldaniaOGGVorbis
                             // do not handle directly
                             break;
                         case "METADATA_BLOCK_PICTURE":
-                            _ListPictureItems.Add(new OGGVorbisPictureItem(Encoding.UTF8.GetBytes(z.Value), z.Key));
+                            _ListPictureItems.Add(new OGGVorbisPictureItem(Encoding.UTF8.GetBytes(item.Value), item.Key));
                             break;
                         // Read into the same picture list as METADATA_BLOCK_PICTURE. On write
                         // every valid picture goes out under METADATA_BLOCK_PICTURE, so the
                         // COVERART key does not survive a round trip.
                         case "COVERART":
-                            _ListPictureItems.Add(new OGGVorbisPictureItem(Encoding.UTF8.GetBytes(z.Value), z.Key));
+                            _ListPictureItems.Add(new OGGVorbisPictureItem(Encoding.UTF8.GetBytes(item.Value), item.Key));
                             break;
                         default:
-                            this._ListCommentItemsNOTParsed.Add(z);
+                            this._ListCommentItemsNOTParsed.Add(item);
                             break;
                     }
                 }
@@ -609,9 +609,9 @@ namespace weldaniaOGGVorbis
 
             // append comments that was not parsed
             //
-            foreach (OGGVorbisCommentItem z in this._ListCommentItemsNOTParsed)
+            foreach (OGGVorbisCommentItem item in this._ListCommentItemsNOTParsed)
             {
-                li.Add(z);
+                li.Add(item);
             }
 
             return li;
