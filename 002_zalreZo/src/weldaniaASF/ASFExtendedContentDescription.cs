@@ -216,57 +216,57 @@ namespace weldaniaASF
                     catch { }
                 }
 
-                foreach (ASFContentDescriptor ASFContentDescriptor in _ListASFContentDescriptors)
+                foreach (ASFContentDescriptor contentDescriptor in _ListASFContentDescriptors)
                 {
                     try
                     {
                         string strValue;
                         string[] strValues;
-                        uint valuee;
-                        bool convert1;
+                        uint ratingValue;
+                        bool isDWord;
 
                         // Names are stored with a trailing null character, so it is stripped
                         // before matching.
-                        switch (weldaniaGlobal.Global.RemoveNullChar(ASFContentDescriptor.Name))
+                        switch (weldaniaGlobal.Global.RemoveNullChar(contentDescriptor.Name))
                         {
                             case "WM/AlbumTitle":
-                                _Album = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(ASFContentDescriptor.Value));
+                                _Album = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(contentDescriptor.Value));
                                 break;
                             case "WM/Year":
-                                _Year = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(ASFContentDescriptor.Value));
+                                _Year = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(contentDescriptor.Value));
                                 break;
                             case "WM/Genre":
-                                _Genre = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(ASFContentDescriptor.Value));
+                                _Genre = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(contentDescriptor.Value));
                                 break;
                             case "WM/TrackNumber":
                                 // Track number may be a UTF-16 string (type 0) or a 4-byte DWORD
                                 // (type 3); other types or sizes leave the value empty.
-                                if (ASFContentDescriptor.DataType == 0)
+                                if (contentDescriptor.DataType == 0)
                                 {
-                                    _TrackNumber = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(ASFContentDescriptor.Value));
+                                    _TrackNumber = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(contentDescriptor.Value));
                                 }
                                 else
                                 {
-                                    if (ASFContentDescriptor.DataType == 3)
+                                    if (contentDescriptor.DataType == 3)
                                     {
-                                        if (ASFContentDescriptor.Value.Length == 4)
+                                        if (contentDescriptor.Value.Length == 4)
                                         {
-                                            _TrackNumber = BitConverter.ToUInt32(ASFContentDescriptor.Value, 0).ToString();
+                                            _TrackNumber = BitConverter.ToUInt32(contentDescriptor.Value, 0).ToString();
                                         }
                                     }
                                 }
                                 break;
                             case "WM/AlbumArtist":
-                                _AlbumArtist = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(ASFContentDescriptor.Value));
+                                _AlbumArtist = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(contentDescriptor.Value));
                                 break;
                             case "WM/Composer":
-                                _Composer = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(ASFContentDescriptor.Value));
+                                _Composer = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(contentDescriptor.Value));
                                 break;
                             case "WM/Publisher":
-                                _Publisher = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(ASFContentDescriptor.Value));
+                                _Publisher = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(contentDescriptor.Value));
                                 break;
                             case "WM/PartOfSet":
-                                strValue = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(ASFContentDescriptor.Value));
+                                strValue = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(contentDescriptor.Value));
 
                                 // "2/3" gives Disc 2 and TotalDiscs 3. A leading slash (index 0)
                                 // is not split, so "/3" becomes the Disc as written.
@@ -283,33 +283,33 @@ namespace weldaniaASF
                                 }
                                 break;
                             case "WM/BeatsPerMinute":
-                                _BPM = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(ASFContentDescriptor.Value));
+                                _BPM = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(contentDescriptor.Value));
                                 break;
                             case "WM/PromotionURL":
-                                _URL = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(ASFContentDescriptor.Value));
+                                _URL = weldaniaGlobal.Global.RemoveNullChar(Encoding.Unicode.GetString(contentDescriptor.Value));
                                 break;
                             case "WM/SharedUserRating":
                                 // Only a 4-byte DWORD is accepted; anything else leaves both
                                 // rating fields unchanged.
-                                convert1 = ASFContentDescriptor.DataType == 3 && ASFContentDescriptor.Value.Length == 4;
+                                isDWord = contentDescriptor.DataType == 3 && contentDescriptor.Value.Length == 4;
 
-                                if (convert1)
+                                if (isDWord)
                                 {
-                                    valuee = BitConverter.ToUInt32(ASFContentDescriptor.Value, 0);
-                                    _SharedUserRating = valuee.ToString();
+                                    ratingValue = BitConverter.ToUInt32(contentDescriptor.Value, 0);
+                                    _SharedUserRating = ratingValue.ToString();
 
-                                    _SharedUserRatingStars = ASFProperties.RatingValueToStars(BitConverter.ToInt32(ASFContentDescriptor.Value, 0));
+                                    _SharedUserRatingStars = ASFProperties.RatingValueToStars(BitConverter.ToInt32(contentDescriptor.Value, 0));
                                 }
                                 break;
                             case "WM/Picture":
                                 // Each WM/Picture descriptor adds one artwork, so several pictures
                                 // are kept in file order.
-                                _ASFArtwork.Add(new ASFArtwork(ASFContentDescriptor.Value));
+                                _ASFArtwork.Add(new ASFArtwork(contentDescriptor.Value));
                                 break;
                             default:
                                 // Only names not matched above reach this list; matched fields are
                                 // rebuilt from properties on write.
-                                _ListASFContentDescriptorsNOTParsed.Add(ASFContentDescriptor);
+                                _ListASFContentDescriptorsNOTParsed.Add(contentDescriptor);
                                 break;
                         }
                     }
@@ -429,17 +429,17 @@ namespace weldaniaASF
                     BitConverter.GetBytes(ASFProperties.RatingStarsToValue[_SharedUserRatingStars])));
             }
 
-            foreach (ASFArtwork ASFArtwork in _ASFArtwork)
+            foreach (ASFArtwork artwork in _ASFArtwork)
             {
                 functionReturnValue.Add(new ASFContentDescriptor(
                     "WM/Picture" + '\0',
                     1, // bytes
-                    ASFArtwork.RawData));
+                    artwork.RawData));
             }
 
-            foreach (ASFContentDescriptor ASFContentDescriptor in _ListASFContentDescriptorsNOTParsed)
+            foreach (ASFContentDescriptor contentDescriptor in _ListASFContentDescriptorsNOTParsed)
             {
-                functionReturnValue.Add(ASFContentDescriptor);
+                functionReturnValue.Add(contentDescriptor);
             }
 
             return functionReturnValue;
@@ -480,15 +480,15 @@ namespace weldaniaASF
 
             functionReturnValue.AddRange(BitConverter.GetBytes(_DescriptorsCount));
 
-            foreach (ASFContentDescriptor ASFContentDescriptor in ListASFContentDescription)
+            foreach (ASFContentDescriptor contentDescriptor in ListASFContentDescription)
             {
                 // The length is in bytes of UTF-16 text, including the trailing null: "WM/Year\0"
                 // is 8 characters, giving 16.
-                functionReturnValue.AddRange(BitConverter.GetBytes((ushort)Encoding.Unicode.GetBytes(ASFContentDescriptor.Name).Length));
-                functionReturnValue.AddRange(Encoding.Unicode.GetBytes(ASFContentDescriptor.Name));
-                functionReturnValue.AddRange(BitConverter.GetBytes(ASFContentDescriptor.DataType));
-                functionReturnValue.AddRange(BitConverter.GetBytes((ushort)ASFContentDescriptor.Value.Length));
-                functionReturnValue.AddRange(ASFContentDescriptor.Value);
+                functionReturnValue.AddRange(BitConverter.GetBytes((ushort)Encoding.Unicode.GetBytes(contentDescriptor.Name).Length));
+                functionReturnValue.AddRange(Encoding.Unicode.GetBytes(contentDescriptor.Name));
+                functionReturnValue.AddRange(BitConverter.GetBytes(contentDescriptor.DataType));
+                functionReturnValue.AddRange(BitConverter.GetBytes((ushort)contentDescriptor.Value.Length));
+                functionReturnValue.AddRange(contentDescriptor.Value);
             }
 
             return functionReturnValue.ToArray();
