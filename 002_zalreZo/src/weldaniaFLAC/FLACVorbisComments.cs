@@ -501,7 +501,7 @@ namespace weldaniaFLAC
 			int i;
 			// The loop stops early when fewer than 4 bytes remain, so a count larger than the data
 			// can hold ends here instead of reading past the end.
-			for(i= 0; i< (uint) _UserCommentListLength && ms.Length - ms.Position >= 4; i++)
+			for(i= 0; i< _UserCommentListLength && ms.Length - ms.Position >= 4; i++)
 			{
 				bR= new byte[4];
 				ms.Read(bR, 0, bR.Length);
