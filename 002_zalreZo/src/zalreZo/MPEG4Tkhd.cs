@@ -170,15 +170,15 @@ namespace zalreZo
             ms.Read(widthB, 0, widthB.Length);
             // Width and height are 16.16 fixed point: the high word is the integer part, the low
             // word the fraction.
-            int a1 = (widthB[0] << 8) | widthB[1];
-            int a2 = (widthB[2] << 8) | widthB[3];
-            _Width = weldaniaBitConverter.FromTwoInt32(a1, a2);
+            int widthIntegerPart = (widthB[0] << 8) | widthB[1];
+            int widthFractionalPart = (widthB[2] << 8) | widthB[3];
+            _Width = weldaniaBitConverter.FromTwoInt32(widthIntegerPart, widthFractionalPart);
 
             byte[] heightB = new byte[4];
             ms.Read(heightB, 0, heightB.Length);
-            int b1 = (heightB[0] << 8) | heightB[1];
-            int b2 = (heightB[2] << 8) | heightB[3];
-            _Height = weldaniaBitConverter.FromTwoInt32(b1, b2);
+            int heightIntegerPart = (heightB[0] << 8) | heightB[1];
+            int heightFractionalPart = (heightB[2] << 8) | heightB[3];
+            _Height = weldaniaBitConverter.FromTwoInt32(heightIntegerPart, heightFractionalPart);
         }
     }
 }
