@@ -33,7 +33,7 @@ namespace zalreZo
             byte[] flags = new byte[3];
             s.Read(flags, 0, flags.Length);
             _Flags = (flags[0] << 16) | (flags[1] << 8) | flags[2];
-            byte esDescriptorTag = (byte)s.ReadByte();
+            s.ReadByte();
             // A descriptor size takes one to four bytes, all but the last with the high bit set:
             // 0x80 0x80 0x80 0x22 and 0x22 give the same size.
             byte esDescriptorSize = (byte)s.ReadByte();
@@ -41,14 +41,13 @@ namespace zalreZo
                 esDescriptorSize = (byte)s.ReadByte();
             byte[] esdID = new byte[2];
             s.Read(esdID, 0, esdID.Length);
-            byte esdFlagsPriority = (byte)s.ReadByte();
-            byte esdDecoderConfigTag = (byte)s.ReadByte();
+            s.ReadByte();
+            s.ReadByte();
             byte esdDecoderConfigSize = (byte)s.ReadByte();
             while ((esdDecoderConfigSize & 0x80) != 0 && s.Position < s.Length)
                 esdDecoderConfigSize = (byte)s.ReadByte();
             byte[] esdUnknown2 = new byte[2];
             s.Read(esdUnknown2, 0, esdUnknown2.Length);
-            uint esdTypes = (uint)(esdUnknown2[0] << 8) + esdUnknown2[1];
             // Buffer size, 3 bytes.
             s.Position += 3;
 
