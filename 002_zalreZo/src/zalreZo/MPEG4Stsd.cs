@@ -32,7 +32,6 @@ namespace zalreZo
             _Flags = (flags[0] << 16) | (flags[1] << 8) | flags[2];
             byte[] entryCount = new byte[4];
             s.Read(entryCount, 0, entryCount.Length);
-            uint entryCountInt = weldaniaBitConverter.BE.ToUInt32(entryCount);
             while (s.Position < s.Length)
             {
                 byte[] size = new byte[4];
