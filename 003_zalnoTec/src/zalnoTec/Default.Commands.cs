@@ -410,12 +410,12 @@ namespace zalnoTec
             int ofogg = 0;
             int ofaac = 0;
             int ofm4a = 0;
-            int oft4v = 0;
-            int oft4p = 0;
+            int ofm4v = 0;
+            int ofmp4 = 0;
             int of3gp = 0;
             int of3g2 = 0;
             int offlv = 0;
-            int offsw = 0;
+            int ofswf = 0;
             int ofmpc = 0;
             int ofmpp1 = 0;
             int ofmpp2 = 0;
@@ -464,10 +464,10 @@ namespace zalnoTec
                         ofm4a++;
                         break;
                     case ".m4v":
-                        oft4v++;
+                        ofm4v++;
                         break;
                     case ".mp4":
-                        oft4p++;
+                        ofmp4++;
                         break;
                     case ".3gp":
                         of3gp++;
@@ -479,7 +479,7 @@ namespace zalnoTec
                         offlv++;
                         break;
                     case ".swf":
-                        offsw++;
+                        ofswf++;
                         break;
                     case ".mpc":
                         ofmpc++;
@@ -546,12 +546,12 @@ namespace zalnoTec
             if (ofogg > 0) { richTextBoxProcessInfo.AppendText(string.Format("\n *.ogg = {0}", ofogg)); }
             if (ofaac > 0) { richTextBoxProcessInfo.AppendText(string.Format("\n *.aac = {0}", ofaac)); }
             if (ofm4a > 0) { richTextBoxProcessInfo.AppendText(string.Format("\n *.m4a = {0}", ofm4a)); }
-            if (oft4v > 0) { richTextBoxProcessInfo.AppendText(string.Format("\n *.m4v = {0}", oft4v)); }
-            if (oft4p > 0) { richTextBoxProcessInfo.AppendText(string.Format("\n *.mp4 = {0}", oft4p)); }
+            if (ofm4v > 0) { richTextBoxProcessInfo.AppendText(string.Format("\n *.m4v = {0}", ofm4v)); }
+            if (ofmp4 > 0) { richTextBoxProcessInfo.AppendText(string.Format("\n *.mp4 = {0}", ofmp4)); }
             if (of3gp > 0) { richTextBoxProcessInfo.AppendText(string.Format("\n *.3gp = {0}", of3gp)); }
             if (of3g2 > 0) { richTextBoxProcessInfo.AppendText(string.Format("\n *.3g2 = {0}", of3g2)); }
             if (offlv > 0) { richTextBoxProcessInfo.AppendText(string.Format("\n *.flv = {0}", offlv)); }
-            if (offsw > 0) { richTextBoxProcessInfo.AppendText(string.Format("\n *.swf = {0}", offsw)); }
+            if (ofswf > 0) { richTextBoxProcessInfo.AppendText(string.Format("\n *.swf = {0}", ofswf)); }
             if (ofmpc > 0) { richTextBoxProcessInfo.AppendText(string.Format("\n *.mpc = {0}", ofmpc)); }
             if (ofmpp1 > 0) { richTextBoxProcessInfo.AppendText(string.Format("\n *.mp+ = {0}", ofmpp1)); }
             if (ofmpp2 > 0) { richTextBoxProcessInfo.AppendText(string.Format("\n *.mpp = {0}", ofmpp2)); }
@@ -595,7 +595,7 @@ namespace zalnoTec
 
             System.Windows.Forms.Application.DoEvents();
 
-            using (Results f1 = new Results(ofmp1, ofmp2, ofmp3, ofwma, ofogg, ofaac, ofm4a, oft4v, oft4p, of3gp, of3g2, offlv, offsw, ofmpc, ofmpp1, ofmpp2, offlac, ofwv, ofape, ofaiff, ofaif, ofaifc, ofafc, ofwav, success, failed, inputFileSize, outputFileSize))
+            using (Results f1 = new Results(ofmp1, ofmp2, ofmp3, ofwma, ofogg, ofaac, ofm4a, ofm4v, ofmp4, of3gp, of3g2, offlv, ofswf, ofmpc, ofmpp1, ofmpp2, offlac, ofwv, ofape, ofaiff, ofaif, ofaifc, ofafc, ofwav, success, failed, inputFileSize, outputFileSize))
             {
                 f1.ShowDialog(this);
             }
