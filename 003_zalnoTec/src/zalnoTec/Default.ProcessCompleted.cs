@@ -44,7 +44,7 @@ namespace zalnoTec
                     // The new file size is kept on the output cell's Tag. The display text is set
                     // after tagging.
                     dataGridViewFiles.Rows[_CurrentFileIndex].Cells[ColumnSoftwareInfoOutput.Index].Tag = tFileInputInfo.Length;
-                    long tSize = 0;
+                    long tRatio = 0;
                     try
                     {
                         // The Tag of the size cell holds the original input size in bytes.
@@ -54,7 +54,7 @@ namespace zalnoTec
                         // division: 3,500,000 bytes out of 10,000,000 in gives 35. An input size
                         // of zero throws here, and the catch below skips all tagging for that
                         // file.
-                        tSize = (tSizeOutput * 100) / tSizeInput;
+                        tRatio = (tSizeOutput * 100) / tSizeInput;
                         // Only the mp3, m4a and mp4 outputs get metadata. Other types fall through
                         // with just the size and ratio logged.
                         switch (comboBoxOutputFileType.SelectedValue.ToString())
@@ -461,8 +461,8 @@ namespace zalnoTec
                     catch { }
                     // Shows the size and ratio, for example "3.3 MB (35%)". The exact size text
                     // depends on FileLengthToString.
-                    dataGridViewFiles.Rows[_CurrentFileIndex].Cells[ColumnSoftwareInfoOutput.Index].Value = string.Format("{0} ({1}%)", Methods.FileLengthToString(tFileInputInfo.Length), tSize);
-                    richTextBoxProcessInfo.AppendText(string.Format("\nOutput = {0} ({1}%)", Methods.FileLengthToString(tFileInputInfo.Length), tSize));
+                    dataGridViewFiles.Rows[_CurrentFileIndex].Cells[ColumnSoftwareInfoOutput.Index].Value = string.Format("{0} ({1}%)", Methods.FileLengthToString(tFileInputInfo.Length), tRatio);
+                    richTextBoxProcessInfo.AppendText(string.Format("\nOutput = {0} ({1}%)", Methods.FileLengthToString(tFileInputInfo.Length), tRatio));
                     richTextBoxProcessInfo.ScrollToCaret();
                 }
                 else
