@@ -23,7 +23,7 @@ namespace zalnoTec
         /// </summary>
         private void ProcessCompletedOrCanceled(object sender, EventArgs e)
         {
-            string tFileInput = dataGridViewFiles.Rows[_CurrentFileIndex].Cells[ColumnFileInfoFilePath.Index].Tag.ToString();
+            string tFileTarget = dataGridViewFiles.Rows[_CurrentFileIndex].Cells[ColumnFileInfoFilePath.Index].Tag.ToString();
             // The converter writes to one fixed temp name under the startup folder, with the
             // extension of the chosen output type. Only one file can be converted at a time.
             string tFileOutput = string.Format("{0}\\weldaniaTempOutput.{1}", Application.StartupPath, comboBoxOutputFileType.SelectedValue);
@@ -33,23 +33,23 @@ namespace zalnoTec
             if (File.Exists(tFileOutput) && tFileOutputInfo.Length > 0)
             {
                 bool sCopiedSuccessfully = false;
-                // The converted temp file is copied over the input path, so tags are written to
-                // the file at tFileInput from here on.
-                CopyInputToOutput(tFileOutput, tFileInput, out sCopiedSuccessfully);
+                // The converted temp file is copied to the target path, so tags are written to
+                // the file at tFileTarget from here on.
+                CopyInputToOutput(tFileOutput, tFileTarget, out sCopiedSuccessfully);
                 // The copy must succeed and the target must exist before tagging. Otherwise the
                 // row shows a generic output error.
-                if (sCopiedSuccessfully && File.Exists(tFileInput))
+                if (sCopiedSuccessfully && File.Exists(tFileTarget))
                 {
-                    FileInfo tFileInputInfo = new FileInfo(tFileInput);
+                    FileInfo tFileTargetInfo = new FileInfo(tFileTarget);
                     // The new file size is kept on the output cell's Tag. The display text is set
                     // after tagging.
-                    dataGridViewFiles.Rows[_CurrentFileIndex].Cells[ColumnSoftwareInfoOutput.Index].Tag = tFileInputInfo.Length;
+                    dataGridViewFiles.Rows[_CurrentFileIndex].Cells[ColumnSoftwareInfoOutput.Index].Tag = tFileTargetInfo.Length;
                     long tRatio = 0;
                     try
                     {
                         // The Tag of the size cell holds the original input size in bytes.
                         long tSizeInput = long.Parse(dataGridViewFiles.Rows[_CurrentFileIndex].Cells[ColumnFileInfoFileSize.Index].Tag.ToString());
-                        long tSizeOutput = tFileInputInfo.Length;
+                        long tSizeOutput = tFileTargetInfo.Length;
                         // Output size as a whole percentage of the input size, using integer
                         // division: 3,500,000 bytes out of 10,000,000 in gives 35. An input size
                         // of zero throws here, and the catch below skips all tagging for that
@@ -63,7 +63,7 @@ namespace zalnoTec
                             case "mp3":
                                 if (checkBoxID3v1.Checked)
                                 {
-                                    ID3v1 tID3v1 = new ID3v1(tFileInputInfo.FullName, out _ErrorMessage);
+                                    ID3v1 tID3v1 = new ID3v1(tFileTargetInfo.FullName, out _ErrorMessage);
                                     // An empty error message means the file opened. On any other
                                     // value the ID3v1 tag is skipped and nothing is logged for it.
                                     if (_ErrorMessage == string.Empty)
@@ -155,7 +155,7 @@ namespace zalnoTec
                                 // can carry both tags.
                                 if (checkBoxID3v2.Checked)
                                 {
-                                    ID3v2 tID3v2 = new ID3v2(tFileInputInfo.FullName, out _ErrorMessage);
+                                    ID3v2 tID3v2 = new ID3v2(tFileTargetInfo.FullName, out _ErrorMessage);
                                     if (_ErrorMessage == string.Empty)
                                     {
                                         if (dataGridViewFiles.Rows[_CurrentFileIndex].Cells[ColumnTagInfoArtist.Index].Value != null && (bool)ColumnTagInfoArtist.Tag)
@@ -297,7 +297,7 @@ namespace zalnoTec
                                     // Opened with true as its second argument. A non-empty error
                                     // message skips iTunes tagging for this file without a log
                                     // line.
-                                    MPEG4 tMPEG4 = new MPEG4(tFileInputInfo.FullName, true, out _ErrorMessage);
+                                    MPEG4 tMPEG4 = new MPEG4(tFileTargetInfo.FullName, true, out _ErrorMessage);
                                     if (_ErrorMessage == string.Empty)
                                     {
                                         // A new meta box replaces any existing one, so metadata
@@ -461,8 +461,8 @@ namespace zalnoTec
                     catch { }
                     // Shows the size and ratio, for example "3.3 MB (35%)". The exact size text
                     // depends on FileLengthToString.
-                    dataGridViewFiles.Rows[_CurrentFileIndex].Cells[ColumnSoftwareInfoOutput.Index].Value = string.Format("{0} ({1}%)", Methods.FileLengthToString(tFileInputInfo.Length), tRatio);
-                    richTextBoxProcessInfo.AppendText(string.Format("\nOutput = {0} ({1}%)", Methods.FileLengthToString(tFileInputInfo.Length), tRatio));
+                    dataGridViewFiles.Rows[_CurrentFileIndex].Cells[ColumnSoftwareInfoOutput.Index].Value = string.Format("{0} ({1}%)", Methods.FileLengthToString(tFileTargetInfo.Length), tRatio);
+                    richTextBoxProcessInfo.AppendText(string.Format("\nOutput = {0} ({1}%)", Methods.FileLengthToString(tFileTargetInfo.Length), tRatio));
                     richTextBoxProcessInfo.ScrollToCaret();
                 }
                 else
