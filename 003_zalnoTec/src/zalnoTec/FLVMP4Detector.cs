@@ -209,8 +209,8 @@ namespace zalnoTec
 
                                 foreach (ManagementObject mo in moc)
                                 {
-                                    int intParentProcessID = Convert.ToInt32(mo["ProcessID"]);
-                                    Process procChild = Process.GetProcessById(intParentProcessID);
+                                    int intChildProcessID = Convert.ToInt32(mo["ProcessID"]);
+                                    Process procChild = Process.GetProcessById(intChildProcessID);
                                     procChild.Kill();
                                 }
                             }
