@@ -87,17 +87,17 @@ namespace zalnoTec
         {
             if (prmSortable)
             {
-                foreach (Object ColumnMP3 in this.dataGridViewFiles.Columns)
+                foreach (Object objColumn in this.dataGridViewFiles.Columns)
                 {
-                    DataGridViewColumn ColumnHeaderNow = (DataGridViewColumn)ColumnMP3;
+                    DataGridViewColumn ColumnHeaderNow = (DataGridViewColumn)objColumn;
                     ColumnHeaderNow.SortMode = DataGridViewColumnSortMode.Automatic;
                 }
             }
             else
             {
-                foreach (Object ColumnMP3 in this.dataGridViewFiles.Columns)
+                foreach (Object objColumn in this.dataGridViewFiles.Columns)
                 {
-                    DataGridViewColumn ColumnHeaderNow = (DataGridViewColumn)ColumnMP3;
+                    DataGridViewColumn ColumnHeaderNow = (DataGridViewColumn)objColumn;
                     ColumnHeaderNow.SortMode = DataGridViewColumnSortMode.NotSortable;
                 }
             }
