@@ -427,10 +427,9 @@ namespace zalnoTec
                 // Count
                 for (int x = 0; x < this._CurrentFileIndex; x++)
                 {
-                    long lngOutput;
                     try
                     {
-                        lngOutput = long.Parse(this.dataGridViewFiles.Rows[x].Cells[this.ColumnOutput.Index].Tag.ToString());
+                        long.Parse(this.dataGridViewFiles.Rows[x].Cells[this.ColumnOutput.Index].Tag.ToString());
                         intSucess += 1;
                     }
                     catch
