@@ -23,8 +23,6 @@ namespace zalnoTec
             Row.Cells[this.ColumnFileInfoFileType.Index].Value = prmFileInfo.Extension.ToLower();
             // Example: 3,145,728 bytes gives 3 MB. The size cell uses FileLengthToString, and the
             // raw byte count is kept in Tag, presumably for sorting by size.
-            double FileSizeMB = (prmFileInfo.Length / 1024d / 1024d);
-            FileSizeMB = Math.Round(FileSizeMB, 2);
             Row.Cells[this.ColumnFileInfoFileSize.Index].Value = Methods.FileLengthToString(prmFileInfo.Length);
             Row.Cells[this.ColumnFileInfoFileSize.Index].ToolTipText = String.Format("{0} bytes", prmFileInfo.Length);
             Row.Cells[this.ColumnFileInfoFileSize.Index].Tag = prmFileInfo.Length;
