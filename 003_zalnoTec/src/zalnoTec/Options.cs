@@ -101,7 +101,7 @@ namespace zalnoTec
                 }
                 // The items are the OptionItem objects themselves, and Save reads their Value back
                 // as the key.
-                checkedListBoxMetadata.Items.Add((OptionItem)item, blnChecked);
+                checkedListBoxMetadata.Items.Add(item, blnChecked);
             }
 
             // Artwork
@@ -199,7 +199,7 @@ namespace zalnoTec
                 {
                     blnChecked = true;
                 }
-                checkedListBoxColumns.Items.Add((OptionItem)item, blnChecked);
+                checkedListBoxColumns.Items.Add(item, blnChecked);
             }
 
         }
