@@ -233,7 +233,7 @@ namespace zalnoTec
                 {
                     // The part of the stack with our app ends here because of the Process.Kill
 
-                    // Kill talraVexMP4Detector
+                    // Kill FLVMP4Detector
                     Process procCurrent = Process.GetProcessById(Process.GetCurrentProcess().Id);
                     procCurrent.Kill();
                     procCurrent.WaitForExit();

@@ -136,7 +136,7 @@ namespace zalnoTec
                             {
                                 strExtension = ".m4v";
                             }
-                            string strTempInputFile = string.Format("{0}talraVexMP4Temp{1}", Path.GetTempPath(), strExtension);
+                            string strTempInputFile = string.Format("{0}FLVMP4Temp{1}", Path.GetTempPath(), strExtension);
                             this.FileCopy(strInput, strTempInputFile, true);
                             Application.DoEvents();
                             Process.Start(strTempInputFile);
@@ -464,7 +464,7 @@ namespace zalnoTec
             {
                 try
                 {
-                    string strSavedFile = string.Format("{0}\\talraVexMP4Detector.log", Application.StartupPath);
+                    string strSavedFile = string.Format("{0}\\FLVMP4Detector.log", Application.StartupPath);
                     this.richTextBoxProcessInfo.SaveFile(strSavedFile, RichTextBoxStreamType.PlainText);
                     Process.Start(strSavedFile);
                 }
