@@ -28,14 +28,10 @@ namespace lorraRix
                     // The first six bytes hold three 16-bit numbers: major, minor, revision.
                     byte[] bufVersion = br.ReadBytes(6);
 
-                    byte[] bufMajor = new byte[2]; Array.Copy(bufVersion, 0, bufMajor, 0, 2);
-                    byte[] bufMinor = new byte[2]; Array.Copy(bufVersion, 2, bufMinor, 0, 2);
-                    byte[] bufRevision = new byte[2]; Array.Copy(bufVersion, 4, bufRevision, 0, 2);
-
                     // The byte order is the machine's own; on little-endian, 01 00 02 00 03 00
                     // gives 1.2.3.0. A negative value makes Version throw, which is reported
                     // below.
-                    _Version = new Version(BitConverter.ToInt16(bufMajor, 0), BitConverter.ToInt16(bufMinor, 0), BitConverter.ToInt16(bufRevision, 0), 0);
+                    _Version = new Version(BitConverter.ToInt16(bufVersion, 0), BitConverter.ToInt16(bufVersion, 2), BitConverter.ToInt16(bufVersion, 4), 0);
                 }
             }
             catch (Exception exc)
